@@ -1,0 +1,21 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace CalveTix.GALLALIA.Converters
+{
+	public class ItemAppearingConverter : IValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			
+			// One-way only: gets the item from the event args; any other value gives null.
+			return (value as ItemVisibilityEventArgs)?.Item;
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			throw new NotSupportedException();
+		}
+	}
+}

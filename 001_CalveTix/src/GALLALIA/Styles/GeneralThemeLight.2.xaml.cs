@@ -1,0 +1,27 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace CalveTix.GALLALIA.Styles
+{
+    public partial class GeneralThemeLight : ResourceDictionary
+    {
+        /// <summary>
+        /// Builds the placeholder shown when a list has no matches.
+        /// </summary>
+        private static DataTemplate CreateNoMatchesTemplate()
+        {
+            // The factory runs on each use, so every list gets its own layout and label.
+            return new DataTemplate(() =>
+            {
+                var layout = new StackLayout();
+                layout.Children.Add(new Label
+                {
+                    Text = "There are No Matches",
+                    VerticalOptions = LayoutOptions.CenterAndExpand,
+                    HorizontalOptions = LayoutOptions.CenterAndExpand
+                });
+                return layout;
+            });
+        }
+    }
+}
