@@ -1,0 +1,53 @@
+using CalveTix.Utility.Matching;
+using Xunit;
+
+namespace CalveTix.Tests
+{
+    public class MatchingTests
+    {
+        static decimal Score(string name1, string name2, string postcode1, string postcode2)
+        {
+            var engine = new MatcherEngine();
+            engine.Add("Surname", new NameMatcher(name1, name2), 2);
+            engine.Add("Postcode", new PostcodeMatcher(postcode1, postcode2), 1);
+            engine.Calculate();
+            return engine.Score;
+        }
+
+        [Fact]
+        public void SamePersonWithATypoScoresAboveADifferentPerson()
+        {
+            var typo = Score("JONES", "JONSE", "CF10 1AA", "CF10 1AA");
+            var other = Score("JONES", "WILLIAMS", "CF10 1AA", "SA1 2BB");
+            Assert.True(typo > other);
+            Assert.True(typo < 1M);
+            Assert.Equal(1M, Score("JONES", "JONES", "CF10 1AA", "CF10 1AA"));
+        }
+
+        [Fact]
+        public void MatchersMarkedNotApplicableAddNoWeight()
+        {
+            var engine = new MatcherEngine();
+            engine.Add("Surname", new NameMatcher("JONES", "JONES"), 1);
+            engine.Add("Postcode", new PostcodeMatcher("CF10 1AA", "SA1 2BB") { IsNotApplicable = true }, 5);
+            engine.Calculate();
+            Assert.Equal(1M, engine.Score);
+        }
+
+        [Theory]
+        [InlineData(" 4010232137 ", "4010232137", 1.0)]
+        [InlineData("4010232137", "4010232138", 0.4)]
+        [InlineData("4010232137", "4010232100", 0.0)]
+        public void IdentifierMatcherIgnoresSpacesAndAllowsOneSlip(string left, string right, double expected)
+        {
+            Assert.Equal((decimal)expected, new IdentifierMatcher(left, right).CalculateScore());
+        }
+
+        [Fact]
+        public void PostcodeMatcherIgnoresSpacingAndCase()
+        {
+            Assert.Equal(1M, new PostcodeMatcher("cf101aa", "CF10 1AA").CalculateScore());
+            Assert.True(new PostcodeMatcher("CF10 1AA", "CF10 1AB").CalculateScore() < 1M);
+        }
+    }
+}
