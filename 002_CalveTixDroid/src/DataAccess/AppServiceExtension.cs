@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Java.Net;
 using System.Linq;
 using System.ComponentModel;
 using CalveTix.Droid.AppService;

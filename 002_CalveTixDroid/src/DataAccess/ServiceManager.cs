@@ -24,6 +24,23 @@ using ToDoItem = CalveTix.Models.ToDoItem;
 using Ward = CalveTix.Models.Ward;
 using RequestResultItemSimple = CalveTix.Models.CustomModels.RequestResultItemSimple;
 using MatchPatientSimple = CalveTix.Models.CustomModels.MatchPatientSimple;
+using AuthorisationResult = CalveTix.Models.AuthorisationResult;
+using DocumentDetail = CalveTix.Models.DocumentDetail;
+using EMPISearchCriteria = CalveTix.Models.EMPISearchCriteria;
+using NotificationDetail = CalveTix.Models.NotificationDetail;
+using NotificationTimeSetting = CalveTix.Models.NotificationTimeSetting;
+using PASEntities = CalveTix.Models.PASEntities;
+using PagedPatientList = CalveTix.Models.PagedPatientList;
+using Patient = CalveTix.Models.Patient;
+using PickerItem = CalveTix.Models.PickerItem;
+using ReferenceData = CalveTix.Models.ReferenceData;
+using UserPatientAccessHistory = CalveTix.Models.UserPatientAccessHistory;
+using PatientSimple = CalveTix.Models.CustomModels.PatientSimple;
+using ErrorLog = CalveTix.Models.PhoneDatabase.ErrorLog;
+using HealthBoard = CalveTix.Models.PhoneDatabase.HealthBoard;
+using ScreenshotAudit = CalveTix.Models.PhoneDatabase.ScreenshotAudit;
+using RequestResultResponse = CalveTix.Models.Tests.RequestResultResponse;
+using TestResult = CalveTix.Models.Tests.TestResult;
 using CalveTix.GALLALIA.Enums;
 namespace CalveTix.Droid.DataAccess
 {
@@ -60,7 +77,7 @@ namespace CalveTix.Droid.DataAccess
             // PreAuthenticate sends credentials with the first request instead of waiting for a
             // challenge. The URL is fixed when the instance is built, and GetEnvironment reports
             // it.
-            _appServiceClient = new MobileServices_2_2 { PreAuthenticate = true, Url = "https://calvetix.example/Service/MobileServices_2_2.asmx" };
+            _appServiceClient = new MobileServices_2_2 { PreAuthenticate = true, Url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") ?? "https://calvetix.example/Service/MobileServices_2_2.asmx" };
         }
 
         /// <summary>
