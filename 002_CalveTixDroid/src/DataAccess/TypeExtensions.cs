@@ -1316,9 +1316,9 @@ namespace CalveTix.Droid.DataAccess
             }
 
             // A positive ReportId marks the row as a result; a ReportId of zero or below marks it
-            // as a request that has no report yet. For example, ReportId 1520 gives Result and
-            // ReportId 0 gives Request.
-            var requestResultType = requestResultGridItem.ReportId > 0 ? RequestResultType.Result : RequestResultType.Request;
+            // as a request that has no report yet. For example, ReportId 1520 gives TestResult and
+            // ReportId 0 gives TestRequest.
+            var requestResultType = requestResultGridItem.ReportId > 0 ? RequestResultType.TestResult : RequestResultType.TestRequest;
 
             // Any exception while building the item is caught, and null is returned for that row.
             // A list built by ToAppRequestResultItems can therefore hold null entries, and callers
