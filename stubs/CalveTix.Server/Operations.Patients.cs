@@ -44,7 +44,7 @@ namespace CalveTix.Server
                 AdmittedClinician = admission?.Consultant, AdmittedSpecialty = admission?.Specialty,
                 PatientIsOnWatchList = patient.PatientIsOnWatchList, HasNotifications = patient.HasNotifications,
                 HasTestResults = seed.Results.Any(r => r.HospitalNumber == patient.HospitalNumber),
-                HasToDos = toDos.Count > 0, ToDoIsUrgent = toDos.Any(t => t.Due < DateTime.Now.AddDays(1)), ToDoIsCritical = toDos.Any(t => t.Due < DateTime.Now)
+                HasToDos = toDos.Count > 0, ToDoIsCritical = toDos.Any(t => t.Due < DateTime.Now), ToDoIsUrgent = toDos.Any(t => t.Due < DateTime.Now.AddHours(1)) && !toDos.Any(t => t.Due < DateTime.Now)
             };
         }
 

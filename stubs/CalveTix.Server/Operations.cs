@@ -45,7 +45,7 @@ namespace CalveTix.Server
         /// issued for, and one of the user's health boards); refused calls get the fault the app reads as a 401.
         /// ValidateAuthorisation answers false instead, and UpdateErrorLogs is taken before sign-in with a token only.
         /// </summary>
-        public void Authorise(string operation, AuthorisationRequirements requirements, string authorizationHeader)
+        public void Authorise(string operation, AuthorisationRequirements requirements)
         {
             session = null;
             if (operation.StartsWith("AuthoriseUser"))

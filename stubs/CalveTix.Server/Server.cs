@@ -81,6 +81,7 @@ namespace CalveTix.Server
             Port = port;
             listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Prefixes.Add($"http://localhost:{port}/");
             listener.Start();
             loop = new Thread(Listen) { IsBackground = true, Name = "CalveTix.Server" };
             loop.Start();
@@ -120,7 +121,7 @@ namespace CalveTix.Server
             var status = 200;
             try
             {
-                body = Answer(context.Request.Headers["SOAPAction"], context.Request.Headers["Authorization"], context.Request.InputStream);
+                body = Answer(context.Request.Headers["SOAPAction"], context.Request.InputStream);
             }
             catch (Exception e)
             {
@@ -153,7 +154,7 @@ namespace CalveTix.Server
         }
 
         /// <summary>Reads one SOAP request and returns the answer envelope; throws Fault when it can't.</summary>
-        string Answer(string soapAction, string authorization, Stream input)
+        string Answer(string soapAction, Stream input)
         {
             var action = (soapAction ?? "").Trim('"');
             if (!operations.TryGetValue(action, out var op))
@@ -174,7 +175,7 @@ namespace CalveTix.Server
             var names = op.Contract.GetParameters().Select(p => p.Name).ToList();
             object Arg(string name) => names.IndexOf(name) is int i && i >= 0 ? args[i] : null;
 
-            handlers.Authorise(op.Contract.Name, Arg("authorisationRequirements") as AuthorisationRequirements, authorization);
+            handlers.Authorise(op.Contract.Name, Arg("authorisationRequirements") as AuthorisationRequirements);
             var result = op.Handler.Invoke(handlers, op.Handler.GetParameters()
                 .Select(p => Arg(p.Name) ?? (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null)).ToArray());
             return Envelope(w => op.Response.Serialize(w, new[] { result }));
