@@ -4,12 +4,11 @@ using CalveTix.GALLALIA.Constants;
 using CalveTix.GALLALIA.Enums;
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.GALLALIA.Helpers;
-using CalveTix.Properties;
-using CalveTix.Resx;
 using CalveTix.Views.Login;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Tab = CalveTix.GALLALIA.Enums.Tab;
 
 namespace CalveTix.Views
 {

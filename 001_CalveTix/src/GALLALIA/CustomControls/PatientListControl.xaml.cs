@@ -3,13 +3,7 @@ using Xamarin.Forms.Xaml;
 using Syncfusion.ListView.XForms;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
-using CalveTix.GALLALIA.Models;
-using CalveTix.GALLALIA.ViewModels;
 
-using CalveTix.GALLALIA.Services;
-using CalveTix.Services;
-using CalveTix.Services.Services;
-using CalveTix.CustomControls;
 
 namespace CalveTix.GALLALIA.CustomControls
 {

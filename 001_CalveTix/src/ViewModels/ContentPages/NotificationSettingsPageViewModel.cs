@@ -1,13 +1,10 @@
 using System;
 using CalveTix.Models.PhoneDatabase;
-using CalveTix.GALLALIA.Helpers.Eula;
-using CalveTix.Services;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Views;
 using CalveTix.Views.ContentPages;
 using Xamarin.Forms;
 using static CalveTix.GALLALIA.Helpers.NotificationHelper;
-using static CalveTix.Utility.GeneralUtils;
 using static CalveTix.GALLALIA.Helpers.PopupHelper;
 
 namespace CalveTix.ViewModels.ContentPages

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using CalveTix.GALLALIA.Infrastructure;
 using Xamarin.Forms;
 using CalveTix.GALLALIA.Constants;
-using CalveTix.Models.WebServices;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.Models.CustomModels;
 using CalveTix.Models.PhoneDatabase;

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Windows.Input;
 using Rg.Plugins.Popup.Services;
-using CalveTix.Resources;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

@@ -1,8 +1,6 @@
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
 using CalveTix.ViewModels;
-using CalveTix.ViewModels.Popups;
-using CalveTix.Views.Popups;
 
 namespace CalveTix.Views.ContentPages
 {

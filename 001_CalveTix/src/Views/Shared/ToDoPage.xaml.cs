@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using CalveTix.GALLALIA.Behaviors;
-using CalveTix.GALLALIA.ViewModels;
 using CalveTix.GALLALIA.Constants;
 
 namespace CalveTix.Views.Shared

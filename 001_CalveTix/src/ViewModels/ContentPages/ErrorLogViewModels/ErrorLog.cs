@@ -1,7 +1,4 @@
 using CalveTix.Models.PhoneDatabase;
-using CalveTix.GALLALIA.Services.CookieService;
-using CalveTix.Services.LocalizationService;
-using CalveTix.UserConfiguration;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -15,6 +15,7 @@ using CalveTix.GALLALIA.Helpers;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Views;
 using CalveTix.Views.Shared;
+using Tab = CalveTix.GALLALIA.Enums.Tab;
 
 namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 {

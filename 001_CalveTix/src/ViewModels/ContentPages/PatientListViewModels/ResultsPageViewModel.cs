@@ -5,20 +5,19 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using CalveTix.Models;
-using CalveTix.Models.Patients;
 using CalveTix.Models.Tests;
 using CalveTix.GALLALIA.Constants;
 using CalveTix.GALLALIA.Enums;
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.GALLALIA.Interfaces;
-using CalveTix.Utilities;
 using CalveTix.ViewModels.ContentPages.PatientViewModels.Tests;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Views;
 using CalveTix.Views.ContentPages.PatientViews.Tests;
 using CalveTix.Views.Shared;
 using Xamarin.Forms;
+using Tab = CalveTix.GALLALIA.Enums.Tab;
 
 namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 {

@@ -11,11 +11,11 @@ using CalveTix.GALLALIA.EventArguments;
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.GALLALIA.Interfaces;
-using CalveTix.Utilities;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Views;
 using CalveTix.Views.Shared;
 using Xamarin.Forms;
+using Tab = CalveTix.GALLALIA.Enums.Tab;
 
 namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 {

@@ -8,7 +8,6 @@ using CalveTix.Models;
 using CalveTix.GALLALIA.Constants;
 using CalveTix.GALLALIA.EventArguments;
 using CalveTix.GALLALIA.Helpers;
-using CalveTix.Services.Statics;
 using CalveTix.Views.Shared;
 using Xamarin.Forms;
 using Clinician = CalveTix.Models.Clinician;

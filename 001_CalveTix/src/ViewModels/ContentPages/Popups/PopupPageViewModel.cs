@@ -4,7 +4,6 @@ using System.Windows.Input;
 using CalveTix.Models;
 using CalveTix.GALLALIA.EventArguments;
 using CalveTix.GALLALIA.Helpers;
-using CalveTix.Services.ServiceContracts.Search;
 using MvvmHelpers;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

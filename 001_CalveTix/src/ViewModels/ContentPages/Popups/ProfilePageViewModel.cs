@@ -6,6 +6,7 @@ using System.Windows.Input;
 using CalveTix.Models.PhoneDatabase;
 using CalveTix.GALLALIA.Helpers;
 using Xamarin.Forms;
+using Tab = CalveTix.GALLALIA.Enums.Tab;
 
 namespace CalveTix.ViewModels.ContentPages.Popups
 {

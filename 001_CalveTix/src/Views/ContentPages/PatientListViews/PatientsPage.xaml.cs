@@ -1,5 +1,3 @@
-using CalveTix.ViewModels.Helpers;
-using CalveTix.ViewModels.Rooting.Information;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

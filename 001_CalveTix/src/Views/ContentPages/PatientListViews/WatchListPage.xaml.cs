@@ -1,10 +1,5 @@
-using CalveTix.Controllers;
 using CalveTix.GALLALIA.CustomControls;
-using CalveTix.GALLALIA.DTOs;
-using CalveTix.GALLALIA.POCOs;
-using CalveTix.Services.IWCPWebService;
 using CalveTix.Utility;
-using CalveTix.Utility.UserDefaults;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

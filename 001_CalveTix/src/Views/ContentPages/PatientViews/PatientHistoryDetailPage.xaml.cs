@@ -1,8 +1,5 @@
 using CalveTix.GALLALIA.Behaviors;
-using CalveTix.Services;
-using CalveTix.Views.ContentPages.PatientLookupView;
 using CalveTix.ViewModels.ContentPages.PatientViewModels;
-using CalveTix.Views.UserControls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,9 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using CalveTix.Resources;
-using CalveTix.GALLALIA.Models;
-using CalveTix.GALLALIA.ViewModels;
 using CalveTix.GALLALIA.CustomControls;
 using CalveTix.GALLALIA.Behaviors;
 

@@ -1,8 +1,5 @@
 using Rg.Plugins.Popup.Pages;
 using CalveTix.Effects;
-using CalveTix.EnhancedControls.ViewModels.EducationContentView.Popups;
-using CalveTix.Resources.Styles;
-using CalveTix.Services.Retrofit.PostBuildInformation;
 using CalveTix.ViewModels.ContentPages.PatientViewModels;
 using CalveTix.ViewModels.ContentPages.PatientViewModels.Tests;
 using CalveTix.ViewModels.Shared;

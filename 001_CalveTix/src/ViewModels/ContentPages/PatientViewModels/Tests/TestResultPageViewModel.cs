@@ -9,7 +9,6 @@ using CalveTix.Models.Tests;
 using CalveTix.GALLALIA.Constants;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.GALLALIA.EventArguments;
-using CalveTix.Services.Shared;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Views.ContentPages.Popups;
 using Xamarin.Essentials;

@@ -1,4 +1,3 @@
-using CalveTix.ViewModels.TestsViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

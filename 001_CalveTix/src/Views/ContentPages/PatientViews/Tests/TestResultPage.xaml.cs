@@ -2,8 +2,6 @@ using CalveTix.Models;
 using CalveTix.GALLALIA.Behaviors;
 using CalveTix.GALLALIA.CustomControls;
 using CalveTix.GALLALIA.Enums;
-using CalveTix.GALLALIA.Services;
-using CalveTix.GALLALIA.ViewModels.Tests;
 using CalveTix.Utility;
 using Xamarin.Essentials;
 using Xamarin.Forms;
