@@ -17,7 +17,7 @@ namespace CalveTix.GALLALIA.Helpers
 
         public static async Task<bool> CheckPIN()
         { 
-            string enteredPIN = await PopupHelper.PromptAsync("Please enter your PIN", "Enter PIN", "OK", "Cancel", "PIN", hideText: true, maxLength: 6);
+            string enteredPIN = await PopupHelper.PromptAsync("Please enter your PIN", "Enter PIN", "OK", "Cancel", "PIN", isPassword: true, entryMaxLength: 6);
 
             // A null PIN means the prompt was cancelled, which counts as a failed unlock.
             if (enteredPIN != null)

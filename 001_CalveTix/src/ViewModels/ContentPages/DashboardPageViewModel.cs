@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using CalveTix.Models;
 using CalveTix.Models.PhoneDatabase;
-using CalveTix.Models.ServiceModels;
 using CalveTix.Models.Tests;
 using CalveTix.GALLALIA.Constants;
 using CalveTix.GALLALIA.EventArguments;
@@ -267,9 +266,8 @@ namespace CalveTix.ViewModels.ContentPages
             config.KeyChosenEvent =
                 new System.EventHandler<KeyChosenEventArgs>(HealthBoardChosen);
 
-            // Cancel is disabled, but tapping outside still dismisses the popup without raising
-            // the chosen event.
-            PopupHelper.GeneralPopUp(new ChangeOrganisationPopupPage(config), allowCancel:false, allowClickOutside:true);
+            // Tapping outside dismisses the popup without raising the chosen event.
+            PopupHelper.GeneralPopUp(new ChangeOrganisationPopupPage(config) { CloseWhenBackgroundIsClicked = true });
         }
 
         /// <summary>
@@ -307,7 +305,7 @@ namespace CalveTix.ViewModels.ContentPages
             IssuingAuthorityHelper.SetUserCurrentIssuingAuthority(eventArgs.KeySelected);
             IssuingAuthorityHelper.ClearPatientListCache();
 
-            await App.ServiceManager.Result.GetPASEntitiesAsync(forceUpdate: true);
+            await App.ServiceManager.Result.GetPASEntitiesAsync(clearLocalCache: true);
 
             LoginHelper.SynchroniseDeviceDataWithServer();
 

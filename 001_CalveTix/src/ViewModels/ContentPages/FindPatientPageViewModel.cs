@@ -19,12 +19,11 @@ using CalveTix.ViewModels.Shared;
 using static CalveTix.GALLALIA.Helpers.PermissionsHelper;
 using CalveTix.GALLALIA.Enums;
 using CalveTix.Views;
-using CalveTix.GALLALIA.Helpers.OneSourceIntegration;
 using static CalveTix.GALLALIA.Helpers.ErrorHelper;
 using static CalveTix.GALLALIA.Helpers.PopupHelper;
 using static CalveTix.GALLALIA.Helpers.AsyncHelper;
 using static CalveTix.GALLALIA.Helpers.FormatHelper;
-using CalveTix.Services;
+using Tab = CalveTix.GALLALIA.Enums.Tab;
 
 namespace CalveTix.ViewModels.ContentPages
 {
@@ -49,7 +48,7 @@ namespace CalveTix.ViewModels.ContentPages
             //Open the patient scanner
             if (scanBarCode)
             {
-                PopupHelper.GeneralPopUp(new ScanPage(new ScanViewModel(SearchScan)), closeWhenBackgroundIsClicked: false, animated: true);
+                PopupHelper.GeneralPopUp(new ScanPage(new ScanViewModel(SearchScan)) { CloseWhenBackgroundIsClicked = false }, animate: true);
             }
 
             // The carousel gets four pages, alternating the local PAS view and the all-Wales view.
@@ -336,7 +335,7 @@ namespace CalveTix.ViewModels.ContentPages
 
             try
             {
-                PopupHelper.GeneralPopUp(new ScanPage(new ScanViewModel(SearchScan)), closeWhenBackgroundIsClicked: false, animated: true);
+                PopupHelper.GeneralPopUp(new ScanPage(new ScanViewModel(SearchScan)) { CloseWhenBackgroundIsClicked = false }, animate: true);
             }
             catch
             {

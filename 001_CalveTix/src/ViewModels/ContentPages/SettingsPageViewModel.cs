@@ -11,7 +11,6 @@ using CalveTix.GALLALIA.Enums;
 using CalveTix.GALLALIA.EventArguments;
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.GALLALIA.Helpers;
-using CalveTix.Services;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Views;
 using CalveTix.Views.ContentPages;
@@ -304,7 +303,7 @@ namespace CalveTix.ViewModels.ContentPages
 
             var chooseItemConfig = await IssuingAuthorityHelper.GetChooseItemConfig();
             chooseItemConfig.KeyChosenEvent = IssuingAuthorityChosen;
-            PopupHelper.GeneralPopUp(new ChangeOrganisationPopupPage(chooseItemConfig), isRealBacButtonRequired: false, initiallySelected: true);
+            PopupHelper.GeneralPopUp(new ChangeOrganisationPopupPage(chooseItemConfig));
         }
 
         private void IssuingAuthorityChosen(object sender, KeyChosenEventArgs eventArgs)

@@ -463,7 +463,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
         private void OpenPatientInformationPopup()
         {
             PopupHelper.GeneralPopUp(
-                popUpPage: new PatientInformationPopupPage(new PatientInformationPopupPageViewModel(CurrentPatient,
+                page: new PatientInformationPopupPage(new PatientInformationPopupPageViewModel(CurrentPatient,
                     RefreshData)));
         }
     }

@@ -264,7 +264,7 @@ namespace CalveTix.ViewModels.ContentPages.Popups
             try
             {
                 var success = false;
-                await (await App.ServiceManager).SignOffTestReport((long)_testResult.TestReport.TestReportId, (long)_testResult.TestReport.SpecimenNumber, ActionRequired, AdditionalInformation).ContinueWith(task =>
+                await (await App.ServiceManager).SignOffTestReport(_testResult.TestReport.TestReportId.Value, _testResult.TestReport.SpecimenNumber.Value, ActionRequired, AdditionalInformation).ContinueWith(task =>
                 {
                     success = task.Result;
                 });

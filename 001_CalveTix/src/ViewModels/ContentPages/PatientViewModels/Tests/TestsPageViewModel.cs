@@ -459,8 +459,8 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
                 "You have asked to view a highly sensitive item of information." + "\n" +
                 " " + "\n" +
                 "Your access to this information item will be logged and reported to your clinical supervisor.",
-                proceedLabel: "Proceed",
-                cancelLabel: "Cancel"
+                okText: "Proceed",
+                cancelText: "Cancel"
             );
 
             return proceed;
