@@ -19,12 +19,10 @@ using ErrorLog = CalveTix.Models.PhoneDatabase.ErrorLog;
 using GPStructure = CalveTix.Models.ServiceTypes.GPStructure;
 using HealthBoard = CalveTix.Models.PhoneDatabase.HealthBoard;
 using Hospital = CalveTix.Models.Hospital;
-using HospitalStructure = CalveTix.Models.ServiceTypes.HospitalStructure;
 using InPatientLocationStructure = CalveTix.Models.ServiceTypes.InPatientLocationStructure;
 using IdentifierStructure = CalveTix.Models.ServiceTypes.IdentifierStructure;
 using NotificationDetail = CalveTix.Models.NotificationDetail;
 using NotificationTimeSetting = CalveTix.Models.NotificationTimeSetting;
-using PageStructure = CalveTix.Models.ServiceTypes.PageStructure;
 using PatientDemographicsStructure = CalveTix.Models.ServiceTypes.PatientDemographicsStructure;
 using PatientIdentificationInformationStructure = CalveTix.Models.ServiceTypes.PatientIdentificationInformationStructure;
 using PersonNameStructure = CalveTix.Models.ServiceTypes.PersonNameStructure;
@@ -1320,7 +1318,7 @@ namespace CalveTix.Droid.DataAccess
             // A positive ReportId marks the row as a result; a ReportId of zero or below marks it
             // as a request that has no report yet. For example, ReportId 1520 gives Result and
             // ReportId 0 gives Request.
-            var requestResultType = requestResultGridItem.ReportId > 0 ? RequestResultType.Result : RequestResultType.Request;
+            var requestResultType = requestResultGridItem.ReportId > 0 ? RequestResultType.TestResult : RequestResultType.TestRequest;
 
             // Any exception while building the item is caught, and null is returned for that row.
             // A list built by ToAppRequestResultItems can therefore hold null entries, and callers

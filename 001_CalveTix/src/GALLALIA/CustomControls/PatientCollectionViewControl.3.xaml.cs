@@ -1,5 +1,4 @@
 using MvvmHelpers;
-using CalveTix.GALLALIA.ViewModels;
 using CalveTix.Utility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
