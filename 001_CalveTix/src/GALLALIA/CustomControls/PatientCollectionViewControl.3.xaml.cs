@@ -1,4 +1,5 @@
 using MvvmHelpers;
+using CalveTix.GALLALIA.ViewModels;
 using CalveTix.Utility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
