@@ -2,9 +2,6 @@ using System;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
 using CalveTix.GALLALIA.Interfaces;
 using System.Threading.Tasks;
-using CalveTix.DataAccess;
-using CalveTix.Util;
-using Xamarin.Auth;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -12,6 +9,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
+[assembly: Xamarin.Forms.Dependency(typeof(CalveTix.Droid.DataAccess.Authenticator))]
 namespace CalveTix.Droid.DataAccess
 {
     public class Authenticator : IAuthenticator

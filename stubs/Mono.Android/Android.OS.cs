@@ -1,0 +1,125 @@
+// Stands in for Android.OS (Bundle, Build, Looper, IBinder) of Mono.Android.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace Android.OS
+{
+	public class Bundle : Java.Lang.Object
+	{
+		readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+		public void PutString(string key, string value) => values[key] = value;
+
+		public string GetString(string key) => values.TryGetValue(key, out var value) ? value as string : null;
+	}
+
+	public enum BuildVersionCodes
+	{
+		Lollipop = 21,
+		M = 23,
+		N = 24,
+		O = 26,
+		P = 28,
+		Q = 29,
+		R = 30,
+		S = 31,
+		Tiramisu = 33,
+	}
+
+	public static class Build
+	{
+		public static class VERSION
+		{
+			// The API level of the device this host stands for.
+			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
+		}
+	}
+
+	public interface IBinder
+	{
+	}
+
+	/// <summary>
+	/// The main thread's message loop: one thread runs the posted actions in order.
+	/// </summary>
+	public sealed class Looper
+	{
+		static readonly Lazy<Looper> main = new Lazy<Looper>(() => new Looper());
+		public static Looper MainLooper => main.Value;
+
+		readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+		readonly Thread thread;
+		int busy;
+
+		Looper()
+		{
+			thread = new Thread(Loop) { IsBackground = true, Name = "main" };
+			thread.Start();
+		}
+
+		public Thread Thread => thread;
+
+		public bool IsCurrentThread => Thread.CurrentThread == thread;
+
+		/// <summary>True when nothing is queued or running.</summary>
+		public bool IsIdle => queue.Count == 0 && Volatile.Read(ref busy) == 0;
+
+		/// <summary>The last exception an action posted without a waiter threw.</summary>
+		public event Action<Exception> UnhandledException;
+
+		public void Post(Action action)
+		{
+			Interlocked.Increment(ref busy);
+			queue.Add(() =>
+			{
+				try { action(); }
+				finally { Interlocked.Decrement(ref busy); }
+			});
+		}
+
+		/// <summary>Runs the function on the main thread and waits for its result.</summary>
+		public T Send<T>(Func<T> func)
+		{
+			if (IsCurrentThread)
+				return func();
+			T result = default(T);
+			Exception error = null;
+			using (var done = new ManualResetEventSlim())
+			{
+				Post(() =>
+				{
+					try { result = func(); }
+					catch (Exception ex) { error = ex; }
+					finally { done.Set(); }
+				});
+				done.Wait();
+			}
+			if (error != null)
+				throw new AggregateException(error);
+			return result;
+		}
+
+		public void Send(Action action) => Send<object>(() => { action(); return null; });
+
+		void Loop()
+		{
+			// Forms schedules some continuations from the main thread's context. It is the plain
+			// one, so awaits on this thread resume on pool threads and a blocking wait on a task
+			// from here cannot wait on the thread itself.
+			SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+			foreach (var action in queue.GetConsumingEnumerable())
+			{
+				try { action(); }
+				catch (Exception ex)
+				{
+					if (UnhandledException == null)
+						Console.Error.WriteLine(ex);
+					else
+						UnhandledException(ex);
+				}
+			}
+		}
+	}
+}
