@@ -56,13 +56,11 @@ namespace Android.App
 
 		public void Finish() => IsFinishing = true;
 
-		protected virtual void OnCreate(Bundle savedInstanceState) { }
+		protected internal virtual void OnCreate(Bundle savedInstanceState) { }
 
-		protected virtual void OnStart() { }
+		protected internal virtual void OnStart() { }
 
-		protected virtual void OnResume() { }
-
-		protected virtual void OnPause() { }
+		protected internal virtual void OnResume() { }
 
 		protected virtual void OnActivityResult(int requestCode, [Runtime.GeneratedEnum] Result resultCode, Intent data) { }
 
@@ -76,6 +74,16 @@ namespace Android.App
 		public virtual bool OnSearchRequested(Views.SearchEvent searchEvent) => false;
 
 		public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [Runtime.GeneratedEnum] Content.PM.Permission[] grantResults) { }
+	}
+
+	/// <summary>Drives an activity's lifecycle as the system does.</summary>
+	public class Instrumentation
+	{
+		public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.OnCreate(icicle);
+
+		public void CallActivityOnStart(Activity activity) => activity.OnStart();
+
+		public void CallActivityOnResume(Activity activity) => activity.OnResume();
 	}
 
 	/// <summary>A started service: created once by StartService, kept until StopService.</summary>

@@ -1,0 +1,307 @@
+// Stands in for the Android device that runs the app: starts its activity, shows the screen as text and passes on the user's input.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.OS;
+using Firebase.Messaging;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+using ZXing.Net.Mobile.Forms;
+using Dialog = Xamarin.Forms.Platform.Android.Dialog;
+
+namespace CalveTix.Host
+{
+	public class AndroidDevice
+	{
+		static readonly Looper looper = Looper.MainLooper;
+
+		public Activity Activity { get; }
+
+		AndroidDevice(Activity activity)
+		{
+			Activity = activity;
+		}
+
+		/// <summary>Launches the activity as Android does: created, started, resumed, on the main thread.</summary>
+		public static AndroidDevice Start(Func<Activity> createActivity)
+		{
+			var instrumentation = new Instrumentation();
+			var activity = looper.Send(() =>
+			{
+				var created = createActivity();
+				instrumentation.CallActivityOnCreate(created, null);
+				instrumentation.CallActivityOnStart(created);
+				instrumentation.CallActivityOnResume(created);
+				return created;
+			});
+			var device = new AndroidDevice(activity);
+			device.Settle();
+			return device;
+		}
+
+		/// <summary>Runs one input line; false for quit.</summary>
+		public bool Input(string line)
+		{
+			var parts = line.Trim().Split(new[] { ' ' }, 2);
+			var argument = parts.Length > 1 ? parts[1].Trim() : "";
+			switch (parts[0])
+			{
+				case "quit":
+					return false;
+				case "tap":
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); });
+					break;
+				case "type":
+					var nameAndText = argument.Split(new[] { ' ' }, 2);
+					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); });
+					break;
+				case "back":
+					looper.Send(() => { Activity.OnUserInteraction(); Back(); });
+					break;
+				case "scan":
+					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
+						throw new InvalidOperationException("No scanner is on screen.");
+					break;
+				case "push":
+					var titleAndBody = argument.Split(new[] { '|' }, 2);
+					Push(titleAndBody[0], titleAndBody.Length > 1 ? titleAndBody[1] : "");
+					break;
+				default:
+					throw new ArgumentException("Unknown input: " + line);
+			}
+			Settle();
+			return true;
+		}
+
+		/// <summary>Waits until the app is idle and its screen has stayed the same for half a second (at most 20 s).</summary>
+		public void Settle()
+		{
+			string last = null;
+			var since = DateTime.UtcNow;
+			var deadline = DateTime.UtcNow.AddSeconds(20);
+			while (DateTime.UtcNow < deadline)
+			{
+				Thread.Sleep(50);
+				if (!looper.IsIdle)
+					continue;
+				var now = Screen();
+				if (now != last)
+				{
+					last = now;
+					since = DateTime.UtcNow;
+				}
+				else if (DateTime.UtcNow - since > TimeSpan.FromMilliseconds(500))
+					return;
+			}
+		}
+
+		/// <summary>Waits (at most the timeout) until the condition, checked on the main thread, holds.</summary>
+		public bool WaitFor(Func<bool> condition, int timeoutSeconds = 20)
+		{
+			var deadline = DateTime.UtcNow.AddSeconds(timeoutSeconds);
+			while (DateTime.UtcNow < deadline)
+			{
+				if (looper.Send(condition))
+					return true;
+				Thread.Sleep(50);
+			}
+			return false;
+		}
+
+		/// <summary>The page on screen: a modal page over the main page; a navigation page's current page.</summary>
+		public Page Page => looper.Send(() => PageOnScreen(false));
+
+		static Page PageOnScreen(bool withPopups)
+		{
+			var main = Xamarin.Forms.Application.Current?.MainPage;
+			var page = (withPopups ? PopupNavigation.Instance.PopupStack.LastOrDefault() : null) ?? main?.Navigation.ModalStack.LastOrDefault() ?? main;
+			while (page is IPageContainer<Page> container && container.CurrentPage != null)
+				page = container.CurrentPage;
+			return page;
+		}
+
+		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList());
+
+		static Dialog OpenDialog
+		{
+			get { lock (Dialogs.Open) return Dialogs.Open.LastOrDefault(); }
+		}
+
+		/// <summary>The screen as text: the page, the popups over it, then an open alert.</summary>
+		public string Screen() => looper.Send(() =>
+		{
+			var text = new StringBuilder();
+			var page = PageOnScreen(false);
+			if (page != null)
+				Describe(page, text);
+			foreach (var popup in Popups)
+				Describe(popup, text.Append("popup "));
+			var dialog = OpenDialog;
+			if (dialog != null)
+				text.AppendLine($"alert \"{dialog.Title}\" {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(b => "[" + b + "]")));
+			if (Activity.IsFinishing)
+				text.AppendLine("(the activity has closed)");
+			return text.ToString();
+		});
+
+		static void Describe(Page page, StringBuilder text)
+		{
+			text.AppendLine($"{page.GetType().Name} \"{page.Title}\"");
+			foreach (var element in Visible(page))
+			{
+				string value;
+				switch (element)
+				{
+					case Label label: value = label.Text ?? label.FormattedText?.ToString(); break;
+					case Entry entry: value = entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text; break;
+					case Editor editor: value = editor.Text; break;
+					case Button button: value = button.Text; break;
+					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
+					default: continue;
+				}
+				text.AppendLine($"  {element.GetType().Name}{(element.StyleId == null ? "" : " " + element.StyleId)}: {value}");
+			}
+		}
+
+		/// <summary>The visible elements of a page, in order, with the items of its lists.</summary>
+		static IEnumerable<Element> Visible(Element element)
+		{
+			if (element is VisualElement visual && !visual.IsVisible)
+				yield break;
+			yield return element;
+			IEnumerable<Element> children;
+			switch (element)
+			{
+				case ListView list: children = Cells(list); break;
+				case ViewCell cell: children = new[] { cell.View }; break;
+				case ItemsView items: children = Realize(items); break;
+				default: children = ((IElementController)element).LogicalChildren; break;
+			}
+			foreach (var child in children.Where(c => c != null).ToList())
+				foreach (var descendant in Visible(child))
+					yield return descendant;
+		}
+
+		static IEnumerable<Element> Cells(ListView list)
+		{
+			var items = list.TemplatedItems;
+			return Enumerable.Range(0, items.Count).Select(i => (Element)items[i]);
+		}
+
+		// As a collection view's renderer does: one view per item, made from the item template.
+		static IEnumerable<Element> Realize(ItemsView view)
+		{
+			var items = view.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+			var realized = view.LogicalChildren.OfType<View>().ToList();
+			if (realized.Count != items.Count || realized.Where((v, i) => !ReferenceEquals(v.BindingContext, items[i])).Any())
+			{
+				foreach (var old in realized)
+					view.RemoveLogicalChild(old);
+				foreach (var item in items)
+				{
+					var content = view.ItemTemplate?.CreateContent(item, view) as View ?? new Label { Text = item?.ToString() };
+					content.BindingContext = item;
+					view.AddLogicalChild(content);
+				}
+			}
+			if (items.Count == 0 && view.EmptyView is View empty)
+				return new[] { empty };
+			return view.LogicalChildren;
+		}
+
+		static Element Find(string nameOrText)
+		{
+			// Taps go to the popup on top, if any, else to the page.
+			var elements = Visible(PageOnScreen(true)).ToList();
+			return elements.FirstOrDefault(e => e.StyleId == nameOrText)
+				?? elements.FirstOrDefault(e => (e as Button)?.Text == nameOrText || (e as Label)?.Text == nameOrText)
+				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
+		}
+
+		void Tap(string nameOrText)
+		{
+			var dialog = OpenDialog;
+			if (dialog != null)
+			{
+				if (dialog.Buttons.Contains(nameOrText))
+					dialog.Choose(nameOrText);
+				return;
+			}
+			var element = Find(nameOrText);
+			switch (element)
+			{
+				case Button button:
+					if (button.IsEnabled)
+						((IButtonController)button).SendClicked();
+					return;
+				case Switch toggle:
+					toggle.IsToggled = !toggle.IsToggled;
+					return;
+				case CheckBox check:
+					check.IsChecked = !check.IsChecked;
+					return;
+			}
+			// The touch goes to the nearest element that takes taps: a gesture, a list row.
+			for (var e = element; e != null; e = e.Parent)
+			{
+				var taps = (e as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+				if (taps?.Count > 0)
+				{
+					foreach (var tap in taps)
+						tap.SendTapped((View)e);
+					return;
+				}
+				if (e is Cell cell && cell.Parent is ListView list)
+				{
+					list.NotifyRowTapped(list.TemplatedItems.IndexOf(cell), cell);
+					return;
+				}
+				if (e.Parent is SelectableItemsView items && items.SelectionMode != SelectionMode.None)
+				{
+					items.SelectedItem = e.BindingContext;
+					return;
+				}
+			}
+		}
+
+		static void Type(string name, string text)
+		{
+			switch (Find(name))
+			{
+				case Entry entry:
+					entry.Text = text;
+					if (entry.ReturnCommand != null || typeof(Entry).GetField(nameof(Entry.Completed), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(entry) != null)
+						entry.SendCompleted();
+					break;
+				case Editor editor:
+					editor.Text = text;
+					break;
+				case var other:
+					throw new ArgumentException(name + " is not a text field: " + other.GetType().Name);
+			}
+		}
+
+		void Back()
+		{
+			var dialog = OpenDialog;
+			if (dialog != null)
+				dialog.Choose(null);
+			else
+				Activity.OnBackPressed();
+		}
+
+		// As Firebase delivers a push message: to the app's messaging service, off the main thread.
+		void Push(string title, string body)
+		{
+			var serviceType = Activity.GetType().Assembly.GetTypes().Single(t => typeof(FirebaseMessagingService).IsAssignableFrom(t));
+			var service = (FirebaseMessagingService)System.Activator.CreateInstance(serviceType);
+			Task.Run(() => service.OnMessageReceived(new RemoteMessage(title, body))).Wait();
+		}
+	}
+}
