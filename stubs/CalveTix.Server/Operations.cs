@@ -34,8 +34,6 @@ namespace CalveTix.Server
             this.seed = seed;
         }
 
-        public IReadOnlyList<ErrorLog> ErrorLogs => errorLogs;
-
         SeedUser User => session.User;
 
         string Username => session.User.User.Username;
