@@ -29,7 +29,8 @@ namespace CalveTix.Server
             public XmlSerializer Request, Response;
         }
 
-        readonly Dictionary<string, Operation> operations = new Dictionary<string, Operation>();
+        /// <summary>The operations by SOAPAction, read once from the client's methods.</summary>
+        static readonly Lazy<Dictionary<string, Operation>> operations = new Lazy<Dictionary<string, Operation>>(ReadOperations);
         readonly Operations handlers;
         HttpListener listener;
         Thread loop;
@@ -40,37 +41,37 @@ namespace CalveTix.Server
         public Server(string seedPath = null)
         {
             handlers = new Operations(Seed.Load(seedPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml")));
-            var found = new List<(string action, Operation op, XmlMembersMapping request, XmlMembersMapping response)>();
+        }
+
+        static Dictionary<string, Operation> ReadOperations()
+        {
+            var operations = new Dictionary<string, Operation>();
             var importer = new XmlReflectionImporter("http://tempuri.org/");
+            string Or(string given, string otherwise) => string.IsNullOrEmpty(given) ? otherwise : given;
             foreach (var method in typeof(MobileServices_2_2).GetMethods())
             {
                 var soap = method.GetCustomAttribute<SoapDocumentMethodAttribute>();
                 var handler = typeof(Operations).GetMethod(method.Name);
                 if (soap == null || handler == null)
                     continue;
-                string Or(string given, string otherwise) => string.IsNullOrEmpty(given) ? otherwise : given;
                 var ns = Or(soap.RequestNamespace, "http://tempuri.org/");
                 var parameters = method.GetParameters().Select(p => new XmlReflectionMember { MemberName = p.Name, MemberType = p.ParameterType, XmlAttributes = new XmlAttributes(p) }).ToArray();
                 var result = new[] { new XmlReflectionMember { MemberName = method.Name + "Result", MemberType = method.ReturnType, XmlAttributes = new XmlAttributes(method.ReturnParameter) } };
-                found.Add((soap.Action, new Operation { Contract = method, Handler = handler },
+                // One pair at a time: mappings of the same members (every request with only authorisationRequirements) share a key.
+                var serializers = XmlSerializer.FromMappings(new XmlMapping[]
+                {
                     importer.ImportMembersMapping(Or(soap.RequestElementName, method.Name), ns, parameters, true),
-                    importer.ImportMembersMapping(Or(soap.ResponseElementName, method.Name + "Response"), Or(soap.ResponseNamespace, ns), result, true)));
+                    importer.ImportMembersMapping(Or(soap.ResponseElementName, method.Name + "Response"), Or(soap.ResponseNamespace, ns), result, true)
+                });
+                operations[soap.Action] = new Operation { Contract = method, Handler = handler, Request = serializers[0], Response = serializers[1] };
             }
-            foreach (var (action, op, request, response) in found)
-            {
-                var serializers = XmlSerializer.FromMappings(new XmlMapping[] { request, response });
-                op.Request = serializers[0];
-                op.Response = serializers[1];
-                operations[action] = op;
-            }
+            return operations;
         }
-
-        /// <summary>The names of the operations answered.</summary>
-        public IEnumerable<string> OperationNames => operations.Values.Select(o => o.Contract.Name);
 
         /// <summary>Listens on 127.0.0.1:port (0 takes a free port) and answers requests one after another.</summary>
         public void Start(int port = 0)
         {
+            _ = operations.Value;
             if (port == 0)
             {
                 var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
@@ -157,7 +158,7 @@ namespace CalveTix.Server
         string Answer(string soapAction, Stream input)
         {
             var action = (soapAction ?? "").Trim('"');
-            if (!operations.TryGetValue(action, out var op))
+            if (!operations.Value.TryGetValue(action, out var op))
                 throw new Fault("Client", $"Server did not recognize the value of HTTP Header SOAPAction: {action}.");
             object[] args;
             try
