@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CalveTix.Views.ContentPages.PatientViews.Tests
 {
-    [XamlFilePath("Views/ContentPages/Popups/MismatchPopupPage.xaml")]
     public partial class MismatchPopupPage : PopupPage
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace CalveTix.Views.ContentPages.PatientViews.Tests
 	[XamlFilePath("Views/ContentPages/PatientViews/Tests/TestResultPage.xaml")]
 	public partial class TestResultPage : ContentPage
 	{
-		private sealed partial class ag
+		private sealed partial class ClinicalInformationTemplateLoader
 		{
 			internal object LoadDataTemplate()
 			{

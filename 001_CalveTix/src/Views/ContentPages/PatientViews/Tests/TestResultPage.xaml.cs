@@ -2,8 +2,7 @@ using CalveTix.Models;
 using CalveTix.GALLALIA.Behaviors;
 using CalveTix.GALLALIA.CustomControls;
 using CalveTix.GALLALIA.Enums;
-using CalveTix.GALLALIA.Services;
-using CalveTix.GALLALIA.ViewModels.Tests;
+using CalveTix.ViewModels.ContentPages.PatientViewModels.Tests;
 using CalveTix.Utility;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -25,6 +24,18 @@ namespace CalveTix.Views.ContentPages.PatientViews.Tests
         public TestResultPage()
         {
             InitializeComponent();
+        }
+
+        private TestResultPage TestResultPageView;
+        private Xamarin.Forms.ScrollView MainScroll;
+
+        public TestResultPage(TestResultPageViewModel viewModel) : this()
+        {
+            // The rows' guidelines button reaches the view model through the page by this name.
+            var nameScope = new Xamarin.Forms.Internals.NameScope();
+            Xamarin.Forms.Internals.NameScope.SetNameScope(this, nameScope);
+            ((Xamarin.Forms.Internals.INameScope)nameScope).RegisterName(nameof(TestResultPageView), this);
+            BindingContext = viewModel;
         }
 
         /// <summary>
@@ -260,6 +271,30 @@ namespace CalveTix.Views.ContentPages.PatientViews.Tests
             mainGrid.Children.Add(condensedHeader);
 
             Content = mainGrid;
+        }
+
+        private sealed partial class ClinicalInformationTemplateLoader
+        {
+            internal object[] parentValues;
+            internal TestResultPage root;
+        }
+
+        /// <summary>
+        /// One row per result comment.
+        /// </summary>
+        private sealed class CommentTemplateLoader
+        {
+            internal object[] parentValues;
+            internal TestResultPage root;
+
+            internal object LoadDataTemplate()
+            {
+                var commentLabel = new Label { FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)) };
+                commentLabel.SetBinding(Label.TextProperty, "MainComment");
+                commentLabel.SetDynamicResource(Label.FontFamilyProperty, "CourierNew");
+                commentLabel.SetDynamicResource(Label.TextColorProperty, "GALLALIABlack");
+                return commentLabel;
+            }
         }
     }
 }
