@@ -24,10 +24,5 @@ namespace CalveTix.GALLALIA.CustomControls
                                                control.PatientCollectionViewL.BindingContext = newValue;
                                            }
                                        });
-
-        public PatientCollectionViewControl()
-        {
-            InitializeComponent();
-        }
     }
 }

@@ -1,19 +1,12 @@
 using MvvmHelpers;
-using CalveTix.GALLALIA.ViewModels;
 using CalveTix.Utility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace CalveTix.GALLALIA.CustomControls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PatientCollectionViewControl : StackLayout
     {
-        public PatientCollectionViewControl()
-        {
-            this.InitializeComponent();
-        }
-
         /// <summary>
         /// Looks in this control's own resources first, then in the application's, so a local entry
         /// overrides an app-wide one with the same key. Returns null when neither has the key. A

@@ -1,20 +1,14 @@
 using CalveTix.Helpers;
 using CalveTix.GALLALIA.Helpers;
-using CalveTix.GALLALIA.ViewModels;
-using CalveTix.GALLALIA.Views;
-using CalveTix.Controls;
 using CalveTix.Models;
-using CalveTix.Services;
 using CalveTix.Utility;
 using CalveTix.ViewModels;
 using CalveTix.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Font = CalveTix.Controls.PDFViewer.Font;
 
 namespace CalveTix.GALLALIA.CustomControls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PatientCollectionViewControl : StackLayout
     {
         /// <summary>

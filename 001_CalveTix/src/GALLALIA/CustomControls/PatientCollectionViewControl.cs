@@ -164,5 +164,27 @@ namespace CalveTix.GALLALIA.CustomControls
 			SetUpPatientList(refreshView, PatientCollectionViewSmall, null, smallItemTemplate);
 			Children.Add(refreshView);
 		}
+
+		/// <summary>
+		/// Row of the landscape list: the wide, column-based tile.
+		/// </summary>
+		private sealed class PatientTemplateLarge
+		{
+			internal object[] parentValues;
+			internal PatientCollectionViewControl root;
+
+			internal object LoadDataTemplate() => root.CreatePatientItemView();
+		}
+
+		/// <summary>
+		/// Row of the portrait list: the compact tile.
+		/// </summary>
+		private sealed class PatientTemplateSmall
+		{
+			internal object[] parentValues;
+			internal PatientCollectionViewControl root;
+
+			internal object LoadDataTemplate() => root.LoadPatientItemTemplate();
+		}
 	}
 }

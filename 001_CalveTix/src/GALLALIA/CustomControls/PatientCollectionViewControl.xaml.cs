@@ -1,4 +1,3 @@
-using CalveTix.ManageROI;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using CalveTix.GALLALIA;

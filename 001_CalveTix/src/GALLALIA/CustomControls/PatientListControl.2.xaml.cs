@@ -1,6 +1,5 @@
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.GALLALIA.Interfaces;
-using CalveTix.Resx;
 using CalveTix.Utility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

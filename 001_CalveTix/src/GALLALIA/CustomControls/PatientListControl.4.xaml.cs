@@ -1,6 +1,4 @@
 using System;
-using CalveTix.GALLALIA.BusinessLogic.Models;
-using CalveTix.GALLALIA.ViewModels;
 using CalveTix.Utility;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
