@@ -107,12 +107,16 @@ namespace CalveTix.Droid
                     return;
 
                 App.DarkMode = true;
-                Xamarin.Forms.Application.Current.Resources = new GeneralThemeDark();
+                // The theme is merged into the app's resources, so the styles and converters App
+                // added stay; it takes the place of the theme merged before it.
+                Xamarin.Forms.Application.Current.Resources.MergedDictionaries.Clear();
+                Xamarin.Forms.Application.Current.Resources.MergedDictionaries.Add(new GeneralThemeDark());
 
             }
             else
             {
-                Xamarin.Forms.Application.Current.Resources = new GeneralThemeLight();
+                Xamarin.Forms.Application.Current.Resources.MergedDictionaries.Clear();
+                Xamarin.Forms.Application.Current.Resources.MergedDictionaries.Add(new GeneralThemeLight());
                 App.DarkMode = false;
             }
 

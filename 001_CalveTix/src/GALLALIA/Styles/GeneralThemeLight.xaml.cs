@@ -11,5 +11,24 @@ namespace CalveTix.GALLALIA.Styles
             // Loads the compiled XAML styles; without it the dictionary stays empty.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Builds the placeholder shown when a list has no matches.
+        /// </summary>
+        private static DataTemplate CreateNoMatchesTemplate()
+        {
+            // The factory runs on each use, so every list gets its own layout and label.
+            return new DataTemplate(() =>
+            {
+                var layout = new StackLayout();
+                layout.Children.Add(new Label
+                {
+                    Text = "There are No Matches",
+                    VerticalOptions = LayoutOptions.CenterAndExpand,
+                    HorizontalOptions = LayoutOptions.CenterAndExpand
+                });
+                return layout;
+            });
+        }
     }
 }

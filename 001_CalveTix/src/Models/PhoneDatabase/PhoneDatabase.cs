@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using SQLite;
 using CalveTix.GALLALIA.Constants;
 
@@ -107,5 +111,87 @@ namespace CalveTix.Models.PhoneDatabase
         public string Message { get; set; }
         public DateTime StartDate { get; set; }
         public DateTime? EndDate { get; set; }
+    }
+
+    /// <summary>
+    /// The local SQLite store behind App.PhoneDatabase, a file in the app's data folder (or in
+    /// the folder the CALVETIX_DATA environment variable names).
+    /// </summary>
+    public class PhoneDatabase
+    {
+        /// <summary>
+        /// What belongs to the signed-in user; error logs and screenshot audits stay until they
+        /// have been sent.
+        /// </summary>
+        private static readonly Type[] UserTables = { typeof(Authorisation), typeof(User), typeof(HealthBoard), typeof(NotificationSettings), typeof(LocalSettings) };
+
+        private readonly SQLiteAsyncConnection _database;
+        private readonly Task _tablesCreated;
+
+        public PhoneDatabase() : this(Path.Combine(DataFolder(), "CalveTix.db3"))
+        {
+        }
+
+        public PhoneDatabase(string databasePath)
+        {
+            _database = new SQLiteAsyncConnection(databasePath);
+            _tablesCreated = _database.CreateTablesAsync(CreateFlags.None, UserTables.Concat(new[] { typeof(ErrorLog), typeof(ScreenshotAudit) }).ToArray());
+        }
+
+        private static string DataFolder()
+        {
+            var folder = Environment.GetEnvironmentVariable("CALVETIX_DATA");
+            if (string.IsNullOrEmpty(folder))
+            {
+                folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            }
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        // Callers block on .Result from the UI thread, so no continuation here waits for it.
+
+        /// <summary>
+        /// The first row of a table that holds one row, or null when it is empty.
+        /// </summary>
+        public async Task<T> GetSingletonAsync<T>() where T : DatabaseItem, new()
+        {
+            await _tablesCreated.ConfigureAwait(false);
+            return await _database.Table<T>().FirstOrDefaultAsync().ConfigureAwait(false);
+        }
+
+        public async Task<List<T>> GetItemsAsync<T>() where T : DatabaseItem, new()
+        {
+            await _tablesCreated.ConfigureAwait(false);
+            return await _database.Table<T>().ToListAsync().ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// Inserts a new item (ID 0, which is then set) or updates the stored one.
+        /// </summary>
+        public async Task<int> SaveItemAsync<T>(T item) where T : DatabaseItem, new()
+        {
+            await _tablesCreated.ConfigureAwait(false);
+            if (item.ID != 0)
+            {
+                return await _database.UpdateAsync(item).ConfigureAwait(false);
+            }
+            return await _database.InsertAsync(item).ConfigureAwait(false);
+        }
+
+        public async Task<int> DeleteAllAsync<T>() where T : DatabaseItem, new()
+        {
+            await _tablesCreated.ConfigureAwait(false);
+            return await _database.DeleteAllAsync<T>().ConfigureAwait(false);
+        }
+
+        public async Task ClearUserTables()
+        {
+            await _tablesCreated.ConfigureAwait(false);
+            foreach (var table in UserTables)
+            {
+                await _database.DeleteAllAsync(await _database.GetMappingAsync(table).ConfigureAwait(false)).ConfigureAwait(false);
+            }
+        }
     }
 }
