@@ -134,7 +134,17 @@ namespace CalveTix.Host
 		}
 
 		/// <summary>The screen as text: the page, the popups over it, then an open alert.</summary>
-		public string Screen() => looper.Send(() =>
+		public string Screen()
+		{
+			// Work the app finishes off the main thread may change the page while it is read: then it is read again.
+			for (var attempt = 1; ; attempt++)
+			{
+				try { return looper.Send(ScreenText); }
+				catch (AggregateException ex) when (ex.InnerException is InvalidOperationException && attempt < 5) { Thread.Sleep(50); }
+			}
+		}
+
+		string ScreenText()
 		{
 			var text = new StringBuilder();
 			var page = PageOnScreen(false);
@@ -148,7 +158,7 @@ namespace CalveTix.Host
 			if (Activity.IsFinishing)
 				text.AppendLine("(the activity has closed)");
 			return text.ToString();
-		});
+		}
 
 		static void Describe(Page page, StringBuilder text)
 		{

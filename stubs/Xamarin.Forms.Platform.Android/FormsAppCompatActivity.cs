@@ -1,6 +1,5 @@
 // Stands in for FormsAppCompatActivity of Xamarin.Forms.Platform.Android: hosts the app's pages and drives its lifecycle.
 using System.Linq;
-using Android.OS;
 using AndroidX.AppCompat.App;
 
 namespace Xamarin.Forms.Platform.Android
@@ -13,8 +12,6 @@ namespace Xamarin.Forms.Platform.Android
 		public static int TabLayoutResource { get; set; }
 
 		public static int ToolbarResource { get; set; }
-
-		protected override void OnCreate(Bundle savedInstanceState) => base.OnCreate(savedInstanceState);
 
 		protected void LoadApplication(Xamarin.Forms.Application application)
 		{
@@ -31,21 +28,14 @@ namespace Xamarin.Forms.Platform.Android
 			started = true;
 		}
 
-		protected override void OnResume() => base.OnResume();
-
-		// Back goes to the top page (a modal one first); if it does not handle it, a modal page
-		// is closed, else the activity closes.
+		// Back goes to the page on top (a modal page closes itself); if it does not handle it,
+		// the activity closes.
 		public override void OnBackPressed()
 		{
-			var navigation = application?.MainPage?.Navigation;
-			var top = navigation?.ModalStack.LastOrDefault() ?? application?.MainPage;
+			var main = application?.MainPage;
+			var top = main?.Navigation.ModalStack.LastOrDefault() ?? main;
 			if (top != null && top.SendBackButtonPressed())
 				return;
-			if (navigation != null && navigation.ModalStack.Count > 0)
-			{
-				navigation.PopModalAsync();
-				return;
-			}
 			base.OnBackPressed();
 		}
 	}

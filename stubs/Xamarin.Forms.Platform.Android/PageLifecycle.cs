@@ -8,8 +8,15 @@ namespace Xamarin.Forms.Platform.Android
 		internal static void Track(Application application)
 		{
 			Page shown = null;
+			var replacing = false;
+			// A new main page is shown alone: the modal pages over the old one close with it.
 			void ShowMainPage()
 			{
+				replacing = true;
+				var navigation = application.MainPage?.Navigation;
+				for (var modals = navigation?.ModalStack.Count ?? 0; modals > 0; modals--)
+					navigation.PopModalAsync(false);
+				replacing = false;
 				shown?.SendDisappearing();
 				shown = application.MainPage;
 				Show(shown);
@@ -24,7 +31,8 @@ namespace Xamarin.Forms.Platform.Android
 			application.ModalPopped += (sender, e) =>
 			{
 				e.Modal.SendDisappearing();
-				Top(application)?.SendAppearing();
+				if (!replacing)
+					Top(application)?.SendAppearing();
 			};
 			if (application.MainPage != null)
 				ShowMainPage();
