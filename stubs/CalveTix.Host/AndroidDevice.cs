@@ -38,6 +38,8 @@ namespace CalveTix.Host
 				instrumentation.CallActivityOnCreate(created, null);
 				instrumentation.CallActivityOnStart(created);
 				instrumentation.CallActivityOnResume(created);
+				// The activity lifecycle callbacks tell the current-activity plugin which one is resumed.
+				Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = created;
 				return created;
 			});
 			var device = new AndroidDevice(activity);

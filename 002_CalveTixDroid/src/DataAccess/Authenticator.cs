@@ -2,6 +2,7 @@ using System;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
 using CalveTix.GALLALIA.Interfaces;
 using System.Threading.Tasks;
+using Xamarin.Auth;
 using Android.App;
 using Android.Content;
 using Android.OS;
