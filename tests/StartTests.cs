@@ -12,11 +12,22 @@ using Xunit;
 
 namespace CalveTix.Tests
 {
-    public class StartTests
+    public class StartTests : IDisposable
     {
-        // Started as the host example starts it, on a fresh install (an empty data folder).
-        internal static AndroidDevice Start()
+        readonly Server.Server server = new Server.Server();
+
+        public StartTests()
         {
+            server.Start();
+        }
+
+        public void Dispose() => server.Stop();
+
+        // Started as the host example starts it, on a fresh install (an empty data folder),
+        // against the stand-in server.
+        AndroidDevice Start()
+        {
+            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
             Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
             return AndroidDevice.Start(() => new MainActivity());
         }
