@@ -12,7 +12,6 @@ namespace Android.App
 		public string Label { get; set; }
 		public string Icon { get; set; }
 		public string Theme { get; set; }
-		public bool MainLauncher { get; set; }
 		public Content.PM.ConfigChanges ConfigurationChanges { get; set; }
 	}
 
@@ -50,7 +49,7 @@ namespace Android.App
 
 		public Views.Window Window { get; } = new Views.Window();
 
-		public Views.View CurrentFocus { get; set; }
+		public Views.View CurrentFocus { get; }
 
 		public bool IsFinishing { get; private set; }
 

@@ -31,25 +31,9 @@ namespace Android.Content
 		}
 
 		/// <summary>Starts the service the intent names; it keeps running until stopped.</summary>
-		public virtual ComponentName StartService(Intent service)
-		{
-			App.Service.Start(service.Component);
-			return new ComponentName(PackageName, service.Component.FullName);
-		}
+		public virtual void StartService(Intent service) => App.Service.Start(service.Component);
 
 		public virtual bool StopService(Intent service) => App.Service.Stop(service.Component);
-	}
-
-	public class ComponentName : Java.Lang.Object
-	{
-		public ComponentName(string package, string className)
-		{
-			PackageName = package;
-			ClassName = className;
-		}
-
-		public string PackageName { get; }
-		public string ClassName { get; }
 	}
 
 	public class Intent : Java.Lang.Object

@@ -114,12 +114,6 @@ namespace Android.Webkit
 				cookies[url] = value;
 		}
 
-		public string GetCookie(string url)
-		{
-			lock (cookies)
-				return cookies.TryGetValue(url, out var value) ? value : null;
-		}
-
 		public void RemoveAllCookie()
 		{
 			lock (cookies)

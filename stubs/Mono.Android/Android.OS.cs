@@ -1,18 +1,12 @@
 // Stands in for Android.OS (Bundle, Build, Looper, IBinder) of Mono.Android.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.Threading;
 
 namespace Android.OS
 {
 	public class Bundle : Java.Lang.Object
 	{
-		readonly Dictionary<string, object> values = new Dictionary<string, object>();
-
-		public void PutString(string key, string value) => values[key] = value;
-
-		public string GetString(string key) => values.TryGetValue(key, out var value) ? value as string : null;
 	}
 
 	public enum BuildVersionCodes
