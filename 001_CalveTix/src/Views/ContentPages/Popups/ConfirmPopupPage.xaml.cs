@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CalveTix.Views.ContentPages.Popups
 {
-    [XamlFilePath("Views/ContentPages/Popups/ConfirmPopupPage.xaml")]
     public partial class ConfirmationPopupPage : PopupPage
 	{
         public ConfirmationPopupPage (ConfirmationPopupPageViewModel viewModel)
