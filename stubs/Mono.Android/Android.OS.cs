@@ -99,10 +99,8 @@ namespace Android.OS
 
 		void Loop()
 		{
-			// Forms schedules some continuations from the main thread's context. It is the plain
-			// one, so awaits on this thread resume on pool threads and a blocking wait on a task
-			// from here cannot wait on the thread itself.
-			SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+			// As on Android, awaits on the main thread resume on the main thread.
+			SynchronizationContext.SetSynchronizationContext(new MainThreadContext(this));
 			foreach (var action in queue.GetConsumingEnumerable())
 			{
 				try { action(); }
@@ -115,5 +113,18 @@ namespace Android.OS
 				}
 			}
 		}
+	}
+
+	sealed class MainThreadContext : SynchronizationContext
+	{
+		readonly Looper looper;
+
+		public MainThreadContext(Looper looper) => this.looper = looper;
+
+		public override void Post(SendOrPostCallback d, object state) => looper.Post(() => d(state));
+
+		public override void Send(SendOrPostCallback d, object state) => looper.Send(() => d(state));
+
+		public override SynchronizationContext CreateCopy() => this;
 	}
 }
