@@ -10,6 +10,11 @@ namespace CalveTix.Droid.AppService {
     /// <remarks/>
     public partial class MobileServices_2_2 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        /// <remarks>Each call gets a state object of its own, so calls started without one can be outstanding together.</remarks>
+        new void InvokeAsync(string methodName, object[] parameters, System.Threading.SendOrPostCallback callback, object userState) {
+            base.InvokeAsync(methodName, parameters, callback, userState ?? new object());
+        }
+        
         /// <remarks/>
         public void ValidateAuthorisationAsync(AuthorisationAuditData authorisationData, AuthorisationRequirements authorisationRequirements, object userState) {
             if ((this.ValidateAuthorisationOperationCompleted == null)) {
