@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using SQLite;
+using Xamarin.Essentials;
 using CalveTix.GALLALIA.Constants;
 
 namespace CalveTix.Models.PhoneDatabase
@@ -114,8 +115,7 @@ namespace CalveTix.Models.PhoneDatabase
     }
 
     /// <summary>
-    /// The local SQLite store behind App.PhoneDatabase, a file in the app's data folder (or in
-    /// the folder the CALVETIX_DATA environment variable names).
+    /// The local SQLite store behind App.PhoneDatabase, a file in the app's data folder.
     /// </summary>
     public class PhoneDatabase
     {
@@ -128,7 +128,7 @@ namespace CalveTix.Models.PhoneDatabase
         private readonly SQLiteAsyncConnection _database;
         private readonly Task _tablesCreated;
 
-        public PhoneDatabase() : this(Path.Combine(DataFolder(), "CalveTix.db3"))
+        public PhoneDatabase() : this(Path.Combine(FileSystem.AppDataDirectory, "CalveTix.db3"))
         {
         }
 
@@ -136,17 +136,6 @@ namespace CalveTix.Models.PhoneDatabase
         {
             _database = new SQLiteAsyncConnection(databasePath);
             _tablesCreated = _database.CreateTablesAsync(CreateFlags.None, UserTables.Concat(new[] { typeof(ErrorLog), typeof(ScreenshotAudit) }).ToArray());
-        }
-
-        private static string DataFolder()
-        {
-            var folder = Environment.GetEnvironmentVariable("CALVETIX_DATA");
-            if (string.IsNullOrEmpty(folder))
-            {
-                folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            }
-            Directory.CreateDirectory(folder);
-            return folder;
         }
 
         // Callers block on .Result from the UI thread, so no continuation here waits for it.
