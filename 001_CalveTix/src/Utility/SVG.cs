@@ -11,21 +11,22 @@ namespace CalveTix.Utility
     {
         public static readonly BindableProperty ColourProperty = BindableProperty.Create(nameof(Colour), typeof(Color), typeof(SVG), Color.Default);
         public static readonly BindableProperty ResourceIdProperty = BindableProperty.Create(nameof(ResourceId), typeof(string), typeof(SVG), null, propertyChanged: OnResourceIdChanged);
-        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(SVG), null);
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(SVG), null,
+            propertyChanged: (bindable, oldValue, newValue) => ((SVG)bindable)._label.IsVisible = !string.IsNullOrEmpty((string)newValue));
         public static readonly BindableProperty TextSizeProperty = BindableProperty.Create(nameof(TextSize), typeof(float), typeof(SVG), 14f);
         public static readonly BindableProperty TextXProperty = BindableProperty.Create(nameof(TextX), typeof(float), typeof(SVG), 0f);
         public static readonly BindableProperty TextYProperty = BindableProperty.Create(nameof(TextY), typeof(float), typeof(SVG), 0f);
 
         private readonly Image _icon = new Image { Aspect = Aspect.AspectFit };
+        private readonly Label _label = new Label { HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center, IsVisible = false };
 
         public SVG()
         {
-            var label = new Label { HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center };
-            label.SetBinding(Label.TextProperty, new Binding(nameof(Text), source: this));
-            label.SetBinding(Label.FontSizeProperty, new Binding(nameof(TextSize), source: this));
-            label.SetBinding(TranslationXProperty, new Binding(nameof(TextX), source: this));
-            label.SetBinding(TranslationYProperty, new Binding(nameof(TextY), source: this));
-            Content = new Grid { Children = { _icon, label } };
+            _label.SetBinding(Label.TextProperty, new Binding(nameof(Text), source: this));
+            _label.SetBinding(Label.FontSizeProperty, new Binding(nameof(TextSize), source: this));
+            _label.SetBinding(TranslationXProperty, new Binding(nameof(TextX), source: this));
+            _label.SetBinding(TranslationYProperty, new Binding(nameof(TextY), source: this));
+            Content = new Grid { Children = { _icon, _label } };
         }
 
         public Color Colour
