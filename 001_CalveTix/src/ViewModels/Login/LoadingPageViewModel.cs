@@ -34,7 +34,9 @@ namespace CalveTix.ViewModels.Login
 
         public LoadingPageViewModel()
         {
-            SetStartPage();
+            // Started once the loading page is the main page: a restore that finishes at once
+            // would otherwise set its page before the loading page replaces it.
+            Device.BeginInvokeOnMainThread(SetStartPage);
         }
 
         /// <summary>
