@@ -21,6 +21,9 @@ namespace CalveTix.Host
 	{
 		static readonly Looper looper = Looper.MainLooper;
 
+		// As Android reports an app whose main thread stays blocked.
+		const int NotResponding = 30000;
+
 		public Activity Activity { get; }
 
 		AndroidDevice(Activity activity)
@@ -41,7 +44,7 @@ namespace CalveTix.Host
 				// The activity lifecycle callbacks tell the current-activity plugin which one is resumed.
 				Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = created;
 				return created;
-			});
+			}, NotResponding);
 			var device = new AndroidDevice(activity);
 			device.Settle();
 			return device;
@@ -57,17 +60,17 @@ namespace CalveTix.Host
 				case "quit":
 					return false;
 				case "tap":
-					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); });
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); }, NotResponding);
 					break;
 				case "type":
 					var nameAndText = argument.Split(new[] { ' ' }, 2);
-					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); });
+					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); }, NotResponding);
 					break;
 				case "back":
-					looper.Send(() => { Activity.OnUserInteraction(); Back(); });
+					looper.Send(() => { Activity.OnUserInteraction(); Back(); }, NotResponding);
 					break;
 				case "scan":
-					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
+					if (!looper.Send(() => ZXingScannerView.Scan(argument), NotResponding))
 						throw new InvalidOperationException("No scanner is on screen.");
 					break;
 				case "push":
@@ -109,7 +112,7 @@ namespace CalveTix.Host
 			var deadline = DateTime.UtcNow.AddSeconds(timeoutSeconds);
 			while (DateTime.UtcNow < deadline)
 			{
-				if (looper.Send(condition))
+				if (looper.Send(condition, NotResponding))
 					return true;
 				Thread.Sleep(50);
 			}
@@ -117,7 +120,7 @@ namespace CalveTix.Host
 		}
 
 		/// <summary>The page on screen: a modal page over the main page; a navigation page's current page.</summary>
-		public Page Page => looper.Send(() => PageOnScreen(false));
+		public Page Page => looper.Send(() => PageOnScreen(false), NotResponding);
 
 		static Page PageOnScreen(bool withPopups)
 		{
@@ -128,7 +131,7 @@ namespace CalveTix.Host
 			return page;
 		}
 
-		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList());
+		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList(), NotResponding);
 
 		static Dialog OpenDialog
 		{
@@ -141,7 +144,7 @@ namespace CalveTix.Host
 			// Work the app finishes off the main thread may change the page while it is read: then it is read again.
 			for (var attempt = 1; ; attempt++)
 			{
-				try { return looper.Send(ScreenText); }
+				try { return looper.Send(ScreenText, NotResponding); }
 				catch (AggregateException ex) when (ex.InnerException is InvalidOperationException && attempt < 5) { Thread.Sleep(50); }
 			}
 		}

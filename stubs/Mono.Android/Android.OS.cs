@@ -73,8 +73,11 @@ namespace Android.OS
 			});
 		}
 
-		/// <summary>Runs the function on the main thread and waits for its result.</summary>
-		public T Send<T>(Func<T> func)
+		/// <summary>
+		/// Runs the function on the main thread and waits for its result; past the timeout the
+		/// main thread is not responding and the wait ends with a TimeoutException.
+		/// </summary>
+		public T Send<T>(Func<T> func, int timeoutMilliseconds = Timeout.Infinite)
 		{
 			if (IsCurrentThread)
 				return func();
@@ -88,14 +91,15 @@ namespace Android.OS
 					catch (Exception ex) { error = ex; }
 					finally { done.Set(); }
 				});
-				done.Wait();
+				if (!done.Wait(timeoutMilliseconds))
+					throw new TimeoutException("The app is not responding: its main thread is blocked.");
 			}
 			if (error != null)
 				throw new AggregateException(error);
 			return result;
 		}
 
-		public void Send(Action action) => Send<object>(() => { action(); return null; });
+		public void Send(Action action, int timeoutMilliseconds = Timeout.Infinite) => Send<object>(() => { action(); return null; }, timeoutMilliseconds);
 
 		void Loop()
 		{
