@@ -84,7 +84,7 @@ namespace CalveTix.Host
 			return true;
 		}
 
-		/// <summary>Waits until the app is idle and its screen has stayed the same for half a second (at most 20 s).</summary>
+		/// <summary>Waits until the app is idle and its screen has stayed the same for a second (at most 20 s).</summary>
 		public void Settle()
 		{
 			string last = null;
@@ -101,7 +101,7 @@ namespace CalveTix.Host
 					last = now;
 					since = DateTime.UtcNow;
 				}
-				else if (DateTime.UtcNow - since > TimeSpan.FromMilliseconds(500))
+				else if (DateTime.UtcNow - since > TimeSpan.FromSeconds(1))
 					return;
 			}
 		}
