@@ -23,6 +23,9 @@ namespace CalveTix.Host
 
 		public Activity Activity { get; }
 
+		// The context actions of the row last swiped, shown until the next input.
+		static List<MenuItem> rowActions;
+
 		AndroidDevice(Activity activity)
 		{
 			Activity = activity;
@@ -50,6 +53,8 @@ namespace CalveTix.Host
 		/// <summary>Runs one input line; false for quit.</summary>
 		public bool Input(string line)
 		{
+			var actions = rowActions;
+			rowActions = null;
 			var parts = line.Trim().Split(new[] { ' ' }, 2);
 			var argument = parts.Length > 1 ? parts[1].Trim() : "";
 			switch (parts[0])
@@ -57,7 +62,10 @@ namespace CalveTix.Host
 				case "quit":
 					return false;
 				case "tap":
-					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); });
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument, actions); });
+					break;
+				case "swipe":
+					looper.Send(() => { Activity.OnUserInteraction(); Swipe(argument); });
 					break;
 				case "type":
 					var nameAndText = argument.Split(new[] { ' ' }, 2);
@@ -154,6 +162,8 @@ namespace CalveTix.Host
 				Describe(page, text);
 			foreach (var popup in Popups)
 				Describe(popup, text.Append("popup "));
+			if (rowActions != null)
+				text.AppendLine("actions " + string.Join(" ", rowActions.Select(a => "[" + a.Text + "]")));
 			var dialog = OpenDialog;
 			if (dialog != null)
 				text.AppendLine($"alert \"{dialog.Title}\" {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(b => "[" + b + "]")));
@@ -200,10 +210,20 @@ namespace CalveTix.Host
 					yield return descendant;
 		}
 
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object> appeared = new System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object>();
+
+		// As a list view's renderer does: a row appears (ItemAppearing) when it is first shown.
 		static IEnumerable<Element> Cells(ListView list)
 		{
 			var items = list.TemplatedItems;
-			return Enumerable.Range(0, items.Count).Select(i => (Element)items[i]);
+			var cells = Enumerable.Range(0, items.Count).Select(i => items[i]).ToList();
+			foreach (var cell in cells)
+				if (!appeared.TryGetValue(cell, out _))
+				{
+					appeared.Add(cell, null);
+					list.SendCellAppearing(cell);
+				}
+			return cells;
 		}
 
 		// As a collection view's renderer does: one view per item, made from the item template.
@@ -236,8 +256,26 @@ namespace CalveTix.Host
 				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
 		}
 
-		void Tap(string nameOrText)
+		// A swipe on a row shows its context actions; a tap on one of them runs it.
+		static void Swipe(string nameOrText)
 		{
+			for (Element e = Find(nameOrText); e != null; e = e.Parent)
+				if (e is Cell cell && cell.ContextActions.Count > 0)
+				{
+					rowActions = cell.ContextActions.ToList();
+					return;
+				}
+			throw new ArgumentException("No row with actions holds: " + nameOrText);
+		}
+
+		void Tap(string nameOrText, List<MenuItem> actions = null)
+		{
+			var action = actions?.FirstOrDefault(a => a.Text == nameOrText);
+			if (action != null)
+			{
+				((IMenuItemController)action).Activate();
+				return;
+			}
 			var dialog = OpenDialog;
 			if (dialog != null)
 			{

@@ -18,6 +18,7 @@ namespace CalveTix.Server
         public int PageSize;
         public int ScreenTimeout;
         public int MaximumMultiSelect;
+        public int ResponseDelay;
         public string UserAlert;
         public MessageOfTheDay MessageOfTheDay;
         public VersionCheck[] Versions;

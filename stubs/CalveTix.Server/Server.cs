@@ -40,8 +40,13 @@ namespace CalveTix.Server
 
         public Server(string seedPath = null)
         {
-            handlers = new Operations(Seed.Load(seedPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml")));
+            var seed = Seed.Load(seedPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
+            handlers = new Operations(seed);
+            responseDelay = seed.ResponseDelay;
         }
+
+        /// <summary>How long each answer takes (ms), as a real back-end's does.</summary>
+        readonly int responseDelay;
 
         static Dictionary<string, Operation> ReadOperations()
         {
@@ -179,6 +184,7 @@ namespace CalveTix.Server
             handlers.Authorise(op.Contract.Name, Arg("authorisationRequirements") as AuthorisationRequirements);
             var result = op.Handler.Invoke(handlers, op.Handler.GetParameters()
                 .Select(p => Arg(p.Name) ?? (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null)).ToArray());
+            Thread.Sleep(responseDelay);
             return Envelope(w => op.Response.Serialize(w, new[] { result }));
         }
 
