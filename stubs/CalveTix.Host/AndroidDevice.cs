@@ -9,6 +9,7 @@ using Android.App;
 using Android.OS;
 using Firebase.Messaging;
 using Rg.Plugins.Popup.Services;
+using Syncfusion.SfPullToRefresh.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -69,6 +70,9 @@ namespace CalveTix.Host
 				case "scan":
 					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
 						throw new InvalidOperationException("No scanner is on screen.");
+					break;
+				case "pull":
+					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); });
 					break;
 				case "push":
 					var titleAndBody = argument.Split(new[] { '|' }, 2);
@@ -175,6 +179,7 @@ namespace CalveTix.Host
 					case Editor editor: value = editor.Text; break;
 					case Button button: value = button.Text; break;
 					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
+					case Picker picker: value = picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]; break;
 					default: continue;
 				}
 				text.AppendLine($"  {element.GetType().Name}{(element.StyleId == null ? "" : " " + element.StyleId)}: {value}");
@@ -293,6 +298,16 @@ namespace CalveTix.Host
 					break;
 				case Editor editor:
 					editor.Text = text;
+					break;
+				// A picker's list, a date or a time dialog: the item that reads TEXT, the date or the time chosen.
+				case Picker picker:
+					picker.SelectedIndex = Enumerable.Range(0, picker.Items.Count).First(i => picker.Items[i] == text);
+					break;
+				case DatePicker date:
+					date.Date = DateTime.Parse(text);
+					break;
+				case TimePicker time:
+					time.Time = TimeSpan.Parse(text);
 					break;
 				case var other:
 					throw new ArgumentException(name + " is not a text field: " + other.GetType().Name);

@@ -121,6 +121,12 @@ namespace CalveTix.Server
             var clinician = specialty?.Clinicians.FirstOrDefault(c => c.Code == adtModel.ClinicianCode);
             if (admission == null || ward == null || clinician == null)
                 return false;
+            // PAS answers as WPAS does: a user without PAS rights, or a transfer dated before the spell's last one.
+            if (User.NoPasAccessRights)
+                throw new Fault("Server", "Not A Valid User - No Access Rights");
+            var transferDate = DateTime.ParseExact(adtModel.TransferDate, "yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture);
+            if (admission.LastTransferDateSpecified && transferDate < admission.LastTransferDate)
+                throw new Fault("Server", "WPAS error 9559: a transfer is recorded after this date and time");
             admission.InPatientLocation = new InPatientLocationStructure
             {
                 Hospital = new TypeStructure { TypeId = hospital.Code, Rubric = hospital.Description },
@@ -130,7 +136,7 @@ namespace CalveTix.Server
             admission.Specialty = specialty.Description;
             admission.ConsultantCode = clinician.Code;
             admission.Consultant = clinician.Description;
-            admission.LastTransferDate = DateTime.Now;
+            admission.LastTransferDate = transferDate;
             admission.LastTransferDateSpecified = true;
             return true;
         }
@@ -178,11 +184,12 @@ namespace CalveTix.Server
         public ToDoItem[] GetToDoItemsByPatient(string patientId) => (seed.ToDoItems ?? new ToDoItem[0])
             .Where(t => t.PatientID == patientId && t.IssuingAuthority == issuingAuthority).OrderBy(t => t.Due).ToArray();
 
-        /// <summary>Adds a to-do (ID 0) or replaces the one with its ID, stamping who added, edited or completed it.</summary>
+        /// <summary>Adds a to-do (ID 0, no MasterID) or replaces the one with its ID or MasterID, stamping who added, edited or completed it.</summary>
         public ToDoItem SaveToDoItem(ToDoItem toDoItem)
         {
             var items = (seed.ToDoItems ?? new ToDoItem[0]).ToList();
-            var old = items.FirstOrDefault(t => t.ID == toDoItem.ID && toDoItem.ID != 0);
+            // The app names the item it edits by its MasterID.
+            var old = items.FirstOrDefault(t => (t.ID == toDoItem.ID && toDoItem.ID != 0) || (t.MasterID == toDoItem.MasterID && toDoItem.MasterID != Guid.Empty));
             toDoItem.IssuingAuthority = issuingAuthority;
             toDoItem.CategoryText = seed.ToDoCategories.FirstOrDefault(c => c.Id == toDoItem.CategoryID)?.Name ?? toDoItem.CategoryText;
             if (old == null)
@@ -196,6 +203,7 @@ namespace CalveTix.Server
             else
             {
                 items.Remove(old);
+                toDoItem.ID = old.ID;
                 toDoItem.MasterID = old.MasterID;
                 toDoItem.DateAdded = old.DateAdded;
                 toDoItem.AddedBy = old.AddedBy;

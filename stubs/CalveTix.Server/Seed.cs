@@ -49,6 +49,7 @@ namespace CalveTix.Server
         public List<string> WatchList;
         public string Team;
         public int ReferralsAwaitingPrioritisation;
+        public bool NoPasAccessRights;
         public UserSetting Settings;
         public NotificationSetting NotificationSettings;
         public NotificationTimeSetting TimeSetting;
