@@ -55,6 +55,7 @@ namespace CalveTix
         public App(IOSHelper osHelper) : this()
         {
             OSHelper = osHelper;
+            PhoneDatabase = new PhoneDatabase();
             MainPage = new LoadingPage();
         }
 
@@ -64,7 +65,10 @@ namespace CalveTix
         /// token has expired.
         /// </summary>
         public static Task<IServiceManager> ServiceManager => OSHelper.GetServiceManager();
-        public static PhoneDatabase PhoneDatabase { get; } = new PhoneDatabase();
+        /// <summary>
+        /// Opened by each start of the app, in the data folder it has then.
+        /// </summary>
+        public static PhoneDatabase PhoneDatabase { get; private set; }
         public static Authorisation Authorisation { get; set; }
         public static User User { get; set; }
         public static UserSettings UserSettings { get; set; }
