@@ -9,6 +9,7 @@ using Android.App;
 using Android.OS;
 using Firebase.Messaging;
 using Rg.Plugins.Popup.Services;
+using Syncfusion.SfPullToRefresh.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -25,6 +26,9 @@ namespace CalveTix.Host
 		const int NotResponding = 30000;
 
 		public Activity Activity { get; }
+
+		// The context actions of the row last swiped, shown until the next input.
+		static List<MenuItem> rowActions;
 
 		AndroidDevice(Activity activity)
 		{
@@ -53,6 +57,8 @@ namespace CalveTix.Host
 		/// <summary>Runs one input line; false for quit.</summary>
 		public bool Input(string line)
 		{
+			var actions = rowActions;
+			rowActions = null;
 			var parts = line.Trim().Split(new[] { ' ' }, 2);
 			var argument = parts.Length > 1 ? parts[1].Trim() : "";
 			switch (parts[0])
@@ -60,7 +66,10 @@ namespace CalveTix.Host
 				case "quit":
 					return false;
 				case "tap":
-					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); }, NotResponding);
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument, actions); }, NotResponding);
+					break;
+				case "swipe":
+					looper.Send(() => { Activity.OnUserInteraction(); Swipe(argument); }, NotResponding);
 					break;
 				case "type":
 					var nameAndText = argument.Split(new[] { ' ' }, 2);
@@ -72,6 +81,9 @@ namespace CalveTix.Host
 				case "scan":
 					if (!looper.Send(() => ZXingScannerView.Scan(argument), NotResponding))
 						throw new InvalidOperationException("No scanner is on screen.");
+					break;
+				case "pull":
+					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); }, NotResponding);
 					break;
 				case "push":
 					var titleAndBody = argument.Split(new[] { '|' }, 2);
@@ -157,6 +169,8 @@ namespace CalveTix.Host
 				Describe(page, text);
 			foreach (var popup in Popups)
 				Describe(popup, text.Append("popup "));
+			if (rowActions != null)
+				text.AppendLine("actions " + string.Join(" ", rowActions.Select(a => "[" + a.Text + "]")));
 			var dialog = OpenDialog;
 			if (dialog != null)
 				text.AppendLine($"alert \"{dialog.Title}\" {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(b => "[" + b + "]")));
@@ -178,6 +192,7 @@ namespace CalveTix.Host
 					case Editor editor: value = editor.Text; break;
 					case Button button: value = button.Text; break;
 					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
+					case Picker picker: value = picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]; break;
 					default: continue;
 				}
 				text.AppendLine($"  {element.GetType().Name}{(element.StyleId == null ? "" : " " + element.StyleId)}: {value}");
@@ -203,10 +218,20 @@ namespace CalveTix.Host
 					yield return descendant;
 		}
 
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object> appeared = new System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object>();
+
+		// As a list view's renderer does: a row appears (ItemAppearing) when it is first shown.
 		static IEnumerable<Element> Cells(ListView list)
 		{
 			var items = list.TemplatedItems;
-			return Enumerable.Range(0, items.Count).Select(i => (Element)items[i]);
+			var cells = Enumerable.Range(0, items.Count).Select(i => items[i]).ToList();
+			foreach (var cell in cells)
+				if (!appeared.TryGetValue(cell, out _))
+				{
+					appeared.Add(cell, null);
+					list.SendCellAppearing(cell);
+				}
+			return cells;
 		}
 
 		// As a collection view's renderer does: one view per item, made from the item template.
@@ -239,8 +264,26 @@ namespace CalveTix.Host
 				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
 		}
 
-		void Tap(string nameOrText)
+		// A swipe on a row shows its context actions; a tap on one of them runs it.
+		static void Swipe(string nameOrText)
 		{
+			for (Element e = Find(nameOrText); e != null; e = e.Parent)
+				if (e is Cell cell && cell.ContextActions.Count > 0)
+				{
+					rowActions = cell.ContextActions.ToList();
+					return;
+				}
+			throw new ArgumentException("No row with actions holds: " + nameOrText);
+		}
+
+		void Tap(string nameOrText, List<MenuItem> actions = null)
+		{
+			var action = actions?.FirstOrDefault(a => a.Text == nameOrText);
+			if (action != null)
+			{
+				((IMenuItemController)action).Activate();
+				return;
+			}
 			var dialog = OpenDialog;
 			if (dialog != null)
 			{
@@ -296,6 +339,16 @@ namespace CalveTix.Host
 					break;
 				case Editor editor:
 					editor.Text = text;
+					break;
+				// A picker's list, a date or a time dialog: the item that reads TEXT, the date or the time chosen.
+				case Picker picker:
+					picker.SelectedIndex = Enumerable.Range(0, picker.Items.Count).First(i => picker.Items[i] == text);
+					break;
+				case DatePicker date:
+					date.Date = DateTime.Parse(text);
+					break;
+				case TimePicker time:
+					time.Time = TimeSpan.Parse(text);
 					break;
 				case var other:
 					throw new ArgumentException(name + " is not a text field: " + other.GetType().Name);

@@ -18,6 +18,7 @@ namespace CalveTix.Server
         public int PageSize;
         public int ScreenTimeout;
         public int MaximumMultiSelect;
+        public int ResponseDelay;
         public string UserAlert;
         public MessageOfTheDay MessageOfTheDay;
         public VersionCheck[] Versions;
@@ -49,6 +50,7 @@ namespace CalveTix.Server
         public List<string> WatchList;
         public string Team;
         public int ReferralsAwaitingPrioritisation;
+        public bool NoPasAccessRights;
         public UserSetting Settings;
         public NotificationSetting NotificationSettings;
         public NotificationTimeSetting TimeSetting;
