@@ -24,7 +24,7 @@ namespace CalveTix.Server
         readonly Dictionary<Guid, Session> sessions = new Dictionary<Guid, Session>();
         readonly List<ErrorLog> errorLogs = new List<ErrorLog>();
         readonly List<ScreenshotAudit> screenshotAudits = new List<ScreenshotAudit>();
-        readonly List<UserPatientAccessHistory> accessHistory = new List<UserPatientAccessHistory>();
+        readonly List<UserPatientAccessHistory> accessHistory;
         readonly HashSet<string> acknowledged = new HashSet<string>();
         Session session;
         int issuingAuthority;
@@ -32,6 +32,7 @@ namespace CalveTix.Server
         public Operations(Seed seed)
         {
             this.seed = seed;
+            accessHistory = (seed.AccessHistory ?? new UserPatientAccessHistory[0]).ToList();
         }
 
         SeedUser User => session.User;
@@ -178,7 +179,7 @@ namespace CalveTix.Server
                 {
                     ID = accessHistory.Count + 1, Username = userId, PatientID = known.HospitalNumber, IssuingAuthority = issuingAuthority, FirstAccessed = DateTime.Now
                 });
-            entry.NHSNumber = known.NhsNumber;
+            entry.NHSNumber = known.NhsNumber ?? "";
             entry.PatientName = $"{known.FamilyName?.ToUpperInvariant()}, {known.GivenName}";
             entry.DoB = known.DateOfBirth;
             entry.Age = AgeOn(known.DateOfBirth, known.DateOfDeath > DateTime.MinValue ? known.DateOfDeath : DateTime.Today);

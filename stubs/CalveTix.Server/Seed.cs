@@ -33,6 +33,7 @@ namespace CalveTix.Server
         public ToDoCategory[] ToDoCategories;
         public ToDoItem[] ToDoItems;
         public PatientInformation[] PatientInformation;
+        public UserPatientAccessHistory[] AccessHistory;
         public ReferenceData[] ReferenceData;
 
         public static Seed Load(string path)
