@@ -2,6 +2,7 @@ using CalveTix.GALLALIA.Converters;
 using CalveTix.GALLALIA.Enums;
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.GALLALIA.Helpers;
+using CalveTix.Utility;
 using Xunit;
 
 namespace CalveTix.Tests
@@ -60,6 +61,16 @@ namespace CalveTix.Tests
             Assert.Equal(0, 25.0.SafeDivision(0));
             Assert.True(1.0.IsBetween(0, 1));
             Assert.False(1.01.IsBetween(0, 1));
+        }
+
+        [Fact]
+        public void ServiceDatesAreReadDayFirstAndShownInTheAppsFormat()
+        {
+            Assert.Equal(new System.DateTime(2024, 4, 3, 14, 5, 0), DateTimeFormatter.ParseDateTimeAsDateTime("03/04/2024 14:05"));
+            Assert.Equal(new System.DateTime(2024, 4, 3), DateTimeFormatter.ParseDateTimeAsDateTime("20240403 09:30:00", true));
+            Assert.Equal("03-Apr-2024", DateTimeFormatter.ParseDateTime("2024-04-03 09:30"));
+            Assert.Equal(System.DateTime.MinValue, DateTimeFormatter.ParseDateTimeAsDateTime("  "));
+            Assert.Throws<System.Exception>(() => DateTimeFormatter.ParseDateTimeAsDateTime("3rd April"));
         }
     }
 }
