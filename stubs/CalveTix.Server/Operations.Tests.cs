@@ -49,7 +49,7 @@ namespace CalveTix.Server
             {
                 ResultsSimple = Results.Where(r => r.HospitalNumber == known.HospitalNumber).OrderByDescending(r => r.Date).Select(r => new RequestResultItemSimple
                 {
-                    MatchPatient = match, Details = r.Result.Header.TestList, IsAbnormalResult = r.Result.Header.HasAbnormalResults,
+                    MatchPatient = match, Details = Details(r.Result.Header.TestList, r.Result.Header.SpecimenNumber, r.Date), IsAbnormalResult = r.Result.Header.HasAbnormalResults,
                     IsNewResult = !acknowledged.Contains(Username + "/" + r.ReportId), IsSensitive = r.Result.Header.IsSensitive, IsSignedOff = SignedOff(r),
                     DateOfBirth = known.DateOfBirth, ReportId = r.ReportId, ReportIdString = r.ReportId.ToString(), ID = r.Result.Header.SpecimenNumber,
                     Department = r.Result.Header.Department, Location = r.Result.Header.SourceName, Requestor = r.Result.Header.Clinician,
@@ -57,11 +57,14 @@ namespace CalveTix.Server
                 }).ToArray(),
                 RequestsSimple = seed.Requests.Where(q => q.HospitalNumber == known.HospitalNumber).OrderByDescending(q => q.Date).Select(q => new RequestResultItemSimple
                 {
-                    MatchPatient = match, Details = q.Details, DateOfBirth = known.DateOfBirth, ID = q.RequestNumber, Department = q.Department,
+                    MatchPatient = match, Details = Details(q.Details, q.RequestNumber, q.Date), DateOfBirth = known.DateOfBirth, ID = q.RequestNumber, Department = q.Department,
                     Location = q.Location, Requestor = q.Requestor, DisplayDate = q.Date.ToString("yyyy-MM-ddTHH:mm:ss")
                 }).ToArray()
             };
         }
+
+        /// <summary>A list item's details as the back-end sends them: label^id^date.</summary>
+        static string Details(string label, string id, DateTime date) => $"{label}^{id}^{date:yyyy-MM-ddTHH:mm:ss}";
 
         public ClinicalObservations GetRequest(string requestNumber) => seed.Requests.FirstOrDefault(q => q.RequestNumber == requestNumber && FindPatient(q.HospitalNumber) != null)?.Lab;
 

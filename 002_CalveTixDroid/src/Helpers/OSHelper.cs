@@ -22,7 +22,7 @@ namespace CalveTix.Droid.Helpers
     /// </summary>
     public class OSHelper : IOSHelper
     {
-        public CalveTix.Models.CustomModels.AsyncResults MyResults { get; set; }
+        public CalveTix.Models.CustomModels.AsyncResults MyResults { get; set; } = new CalveTix.Models.CustomModels.AsyncResults();
 
         /// <summary>
         /// Store the platform-specific Context object in the _context member field.
