@@ -79,6 +79,10 @@ namespace CalveTix.Host
 					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
 						throw new InvalidOperationException("No scanner is on screen.");
 					break;
+				case "rotate":
+					looper.Send(() => { var d = Xamarin.Essentials.DeviceDisplay.MainDisplayInfo; Xamarin.Essentials.DeviceDisplay.SetMainDisplayInfo(new Xamarin.Essentials.DisplayInfo(d.Height, d.Width, d.Density,
+						d.Orientation == Xamarin.Essentials.DisplayOrientation.Landscape ? Xamarin.Essentials.DisplayOrientation.Portrait : Xamarin.Essentials.DisplayOrientation.Landscape)); });
+					break;
 				case "pull":
 					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); });
 					break;
@@ -189,6 +193,7 @@ namespace CalveTix.Host
 					case Editor editor: value = editor.Text; break;
 					case Button button: value = button.Text; break;
 					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
+					case CheckBox check: value = check.IsChecked ? "on" : "off"; break;
 					case Picker picker: value = picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]; break;
 					default: continue;
 				}

@@ -8,7 +8,9 @@ namespace CalveTix.Server
 {
     public partial class Operations
     {
-        IEnumerable<SeedResult> Results => seed.Results.Where(r => FindPatient(r.HospitalNumber) != null);
+        /// <summary>The board's results: its PAS patients', and those its laboratory holds for a number no PAS knows.</summary>
+        IEnumerable<SeedResult> Results => seed.Results.Where(r => FindPatient(r.HospitalNumber) != null
+            || r.Result.Header.OrgCode == issuingAuthority.ToString() && !seed.Patients.Any(p => p.HospitalNumber == r.HospitalNumber));
 
         SeedResult Result(string reportId) => Results.FirstOrDefault(r => r.ReportId.ToString() == reportId?.Trim());
 
@@ -45,11 +47,17 @@ namespace CalveTix.Server
                 FirstName = known.GivenName, Surname = known.FamilyName, HospitalNumber = known.HospitalNumber, NhsNumber = known.NhsNumber,
                 DateOfBirth = known.DateOfBirth, Gender = known.Sex, AddressLine1 = known.Address1, PostCode = known.PostCode
             };
+            // A result names the patient as the laboratory holds them; an address it lacks is the PAS one.
+            MatchPatientSimple Named(RequestHistoryItem h) => new MatchPatientSimple
+            {
+                FirstName = h.Forename, Surname = h.Surname, HospitalNumber = h.HospitalNumber, NhsNumber = h.NhsNumber,
+                DateOfBirth = DateTime.Parse(h.Dob), Gender = h.Gender, AddressLine1 = h.AddressLine1 ?? known.Address1, PostCode = h.Postcode ?? known.PostCode
+            };
             return new RequestResultResponse
             {
                 ResultsSimple = Results.Where(r => r.HospitalNumber == known.HospitalNumber).OrderByDescending(r => r.Date).Select(r => new RequestResultItemSimple
                 {
-                    MatchPatient = match, Details = Details(r.Result.Header.TestList, r.Result.Header.SpecimenNumber, r.Date), IsAbnormalResult = r.Result.Header.HasAbnormalResults,
+                    MatchPatient = Named(r.Result.Header), Details = Details(r.Result.Header.TestList, r.Result.Header.SpecimenNumber, r.Date), IsAbnormalResult = r.Result.Header.HasAbnormalResults,
                     IsNewResult = !acknowledged.Contains(Username + "/" + r.ReportId), IsSensitive = r.Result.Header.IsSensitive, IsSignedOff = SignedOff(r),
                     DateOfBirth = known.DateOfBirth, ReportId = r.ReportId, ReportIdString = r.ReportId.ToString(), ID = r.Result.Header.SpecimenNumber,
                     Department = r.Result.Header.Department, Location = r.Result.Header.SourceName, Requestor = r.Result.Header.Clinician,
@@ -76,6 +84,8 @@ namespace CalveTix.Server
             if (result == null)
                 return null;
             result.Result.CanSignOff = !SignedOff(result) && result.Gmc == User.User.GMC;
+            var report = result.Result.TestReportDetails ?? (result.Result.TestReportDetails = new TestReportStructure { TestReportId = new IdentifierStructure { Value = result.ReportId.ToString() } });
+            report.SpecimenNumber = report.SpecimenNumber ?? new IdentifierStructure { Value = result.Result.Header.SpecimenNumber };
             return result.Result;
         }
 
@@ -90,7 +100,7 @@ namespace CalveTix.Server
         public bool SignOffTestReport(string reportID, string specimenNumber, bool actionTaken, string additionalInformation)
         {
             var result = Result(reportID);
-            if (result == null || SignedOff(result) || result.Gmc != User.User.GMC)
+            if (result == null || SignedOff(result) || result.Gmc != User.User.GMC || result.Result.Header.SpecimenNumber != specimenNumber)
                 return false;
             var report = result.Result.TestReportDetails ?? (result.Result.TestReportDetails = new TestReportStructure());
             report.SignedOff = true;
@@ -106,8 +116,12 @@ namespace CalveTix.Server
 
         UnsignedNotificationStructure[] Unsigned(Func<SeedResult, bool> which) => Results.Where(r => !SignedOff(r) && which(r)).OrderByDescending(r => r.Date).Select(r =>
         {
-            var patient = FindPatient(r.HospitalNumber);
             var header = r.Result.Header;
+            var patient = FindPatient(r.HospitalNumber) ?? new Patient
+            {
+                HospitalNumber = header.HospitalNumber, NhsNumber = header.NhsNumber, GivenName = header.Forename, FamilyName = header.Surname,
+                DateOfBirth = DateTime.Parse(header.Dob), Sex = header.Gender
+            };
             return new UnsignedNotificationStructure
             {
                 Patient = new PatientIdentificationInformationStructure
@@ -123,7 +137,7 @@ namespace CalveTix.Server
                 Tests = header.TestList, DateReceived = r.Date, DateReceivedSpecified = true, ResultVersion = header.ResultVersion,
                 IsSensitive = header.IsSensitive, IsSensitiveSpecified = true, SensitiveStatus = header.SensitiveStatus,
                 Clinician = new CareAgentStructure { OrganisationName = header.Clinician, PersonProfessionalCode = new IdentifierStructure { Value = r.Gmc } },
-                Department = new CareAgentStructure { OrganisationName = header.Department },
+                Department = new CareAgentStructure { OrganisationName = header.Department, Identifier = new IdentifierStructure { Value = header.Department } },
                 TestPlacedBy = new CareAgentStructure { Identifier = new IdentifierStructure { Value = r.PlacedBy } },
                 Site = new ServicePointStructure { ServicePointId = new IdentifierStructure { Value = header.Site } }
             };

@@ -1938,6 +1938,7 @@ namespace CalveTix.Droid.DataAccess
                 Items = testResult.Items.ToAppResultHistoryItems(),
                 TestReport = testResult.TestReportDetails.ToAppTestReportStructure(),
                 CanSignOff = testResult.CanSignOff,
+                ReportID = testResult.TestReportDetails?.TestReportId?.Value,
                 SpecimenNumber = testResult.Header.SpecimenNumber,
                 DateReceived = new GALLALIADateTime(testResult.Header.DateReceived),
                 DateCollected = new GALLALIADateTime(testResult.Header.DateCollected),
