@@ -198,6 +198,7 @@ namespace CalveTix.Host
 					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
 					case CheckBox check: value = check.IsChecked ? "on" : "off"; break;
 					case Picker picker: value = picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]; break;
+					case TimePicker time: value = time.Time.ToString(@"hh\:mm"); break;
 					default: continue;
 				}
 				text.AppendLine($"  {element.GetType().Name}{(element.StyleId == null ? "" : " " + element.StyleId)}: {value}");
@@ -264,7 +265,8 @@ namespace CalveTix.Host
 		{
 			// Taps go to the popup on top, if any, else to the page.
 			var elements = Visible(PageOnScreen(true)).ToList();
-			return elements.FirstOrDefault(e => e.StyleId == nameOrText)
+			// A name is the x:Name, else the AutomationId (as UI tests find a view on Android).
+			return elements.FirstOrDefault(e => e.StyleId == nameOrText) ?? elements.FirstOrDefault(e => (e as VisualElement)?.AutomationId == nameOrText)
 				?? elements.FirstOrDefault(e => (e as Button)?.Text == nameOrText || (e as Label)?.Text == nameOrText)
 				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
 		}
@@ -304,7 +306,8 @@ namespace CalveTix.Host
 						((IButtonController)button).SendClicked();
 					return;
 				case Switch toggle:
-					toggle.IsToggled = !toggle.IsToggled;
+					if (toggle.IsEnabled)
+						toggle.IsToggled = !toggle.IsToggled;
 					return;
 				case CheckBox check:
 					check.IsChecked = !check.IsChecked;

@@ -38,6 +38,8 @@ namespace CalveTix.Server
 
         public int Port { get; private set; }
 
+        static int processPort;
+
         public Server(string seedPath = null)
         {
             var seed = Seed.Load(seedPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
@@ -77,6 +79,10 @@ namespace CalveTix.Server
         public void Start(int port = 0)
         {
             _ = operations.Value;
+            // The app reads the service address once per process (its ServiceManager is one per process), so a later
+            // server in the same process takes the port the one before it had.
+            if (port == 0)
+                port = processPort;
             if (port == 0)
             {
                 var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
@@ -84,7 +90,7 @@ namespace CalveTix.Server
                 port = ((IPEndPoint)probe.LocalEndpoint).Port;
                 probe.Stop();
             }
-            Port = port;
+            Port = processPort = port;
             listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Prefixes.Add($"http://localhost:{port}/");

@@ -156,14 +156,15 @@ namespace CalveTix.Models.PhoneDatabase
         }
 
         /// <summary>
-        /// Inserts a new item (ID 0, which is then set) or updates the stored one.
+        /// Inserts a new item (ID 0, which is then set), else stores it under its ID (the row
+        /// with that ID is replaced, or added if there is none).
         /// </summary>
         public async Task<int> SaveItemAsync<T>(T item) where T : DatabaseItem, new()
         {
             await _tablesCreated.ConfigureAwait(false);
             if (item.ID != 0)
             {
-                return await _database.UpdateAsync(item).ConfigureAwait(false);
+                return await _database.InsertOrReplaceAsync(item).ConfigureAwait(false);
             }
             return await _database.InsertAsync(item).ConfigureAwait(false);
         }
