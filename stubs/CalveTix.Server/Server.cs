@@ -89,6 +89,7 @@ namespace CalveTix.Server
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Prefixes.Add($"http://localhost:{port}/");
             listener.Start();
+            stopping = false;
             loop = new Thread(Listen) { IsBackground = true, Name = "CalveTix.Server" };
             loop.Start();
         }
