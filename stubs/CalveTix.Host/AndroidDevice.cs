@@ -96,7 +96,7 @@ namespace CalveTix.Host
 			return true;
 		}
 
-		/// <summary>Waits until the app is idle and its screen has stayed the same for a second (at most 20 s).</summary>
+		/// <summary>Waits until the app is idle, shows no running activity indicator and its screen has stayed the same for a second (at most 20 s).</summary>
 		public void Settle()
 		{
 			string last = null;
@@ -105,7 +105,7 @@ namespace CalveTix.Host
 			while (DateTime.UtcNow < deadline)
 			{
 				Thread.Sleep(50);
-				if (!looper.IsIdle)
+				if (!looper.IsIdle || looper.Send(Working))
 					continue;
 				var now = Screen();
 				if (now != last)
@@ -117,6 +117,11 @@ namespace CalveTix.Host
 					return;
 			}
 		}
+
+		// A running activity indicator on screen: the app is still at work (signing in, restoring a session, loading).
+		static bool Working() =>
+			new[] { PageOnScreen(false) }.Concat(PopupNavigation.Instance.PopupStack).Where(p => p != null)
+				.SelectMany(Visible).OfType<ActivityIndicator>().Any(a => a.IsRunning);
 
 		/// <summary>Waits (at most the timeout) until the condition, checked on the main thread, holds.</summary>
 		public bool WaitFor(Func<bool> condition, int timeoutSeconds = 20)
