@@ -1,0 +1,321 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Android.OS;
+using CalveTix.Models.PhoneDatabase;
+using Microsoft.IdentityModel.Clients.ActiveDirectory;
+using Xamarin.Essentials;
+using Xunit;
+
+namespace CalveTix.Tests
+{
+    /// <summary>
+    /// Signing in, resuming a stored session, unlocking, logging out and the register page (J1-J5),
+    /// each started as MainActivity starts it, against the stand-in server.
+    /// </summary>
+    public class SignInJobsTests : IDisposable
+    {
+        Server.Server server = AppProcess.StartServer();
+
+        public void Dispose() => server.Stop();
+
+        // A seed as the usual one, with the screen timeout and the Android version record changed.
+        static string Seed(int screenTimeout, bool requiredUpdate)
+        {
+            var seed = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"))
+                .Replace("<ScreenTimeout>900000</ScreenTimeout>", $"<ScreenTimeout>{screenTimeout}</ScreenTimeout>");
+            var android = seed.IndexOf("<OperatingSystem>2</OperatingSystem>");
+            var required = seed.IndexOf("<RequiredUpdate>false</RequiredUpdate>", android);
+            seed = seed.Remove(required, "<RequiredUpdate>false</RequiredUpdate>".Length).Insert(required, $"<RequiredUpdate>{requiredUpdate.ToString().ToLower()}</RequiredUpdate>");
+            var path = Path.Combine(Path.GetTempPath(), "calvetix-seed-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(path, seed);
+            return path;
+        }
+
+        void RestartServer(string seedPath)
+        {
+            server.Stop();
+            server = AppProcess.StartServer(seedPath);
+        }
+
+        // The sessions the server holds, by the notification token each was given.
+        string[] SessionsOnServer()
+        {
+            var operations = typeof(Server.Server).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+            var sessions = (IDictionary)operations.GetType().GetField("sessions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(operations);
+            return sessions.Values.Cast<object>().Select(s => (string)s.GetType().GetField("NotificationToken").GetValue(s)).ToArray();
+        }
+
+        static bool Shows(Host.AndroidDevice device, string text) => device.WaitFor(() => device.Screen().Contains(text));
+
+        static string PageName(Host.AndroidDevice device) => device.Page?.GetType().Name;
+
+        [Fact]
+        public void J1_SignInSetsAPinAndOpensTheDashboard()
+        {
+            AppProcess.NewInstall("alice.jones@calvetix.example");
+            Environment.SetEnvironmentVariable("FIREBASE_TOKEN", "token-of-alices-phone");
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
+                device.Input("tap LoginButton");
+                Assert.True(Shows(device, "Secure your account by creating a 6 digit PIN"), device.Screen());
+                device.Input("type PinEntry 123456");
+                device.Input("type PinReEntry 123465");
+                device.Input("tap Save");
+                Assert.True(Shows(device, "PIN does not match. Please Re-Enter your PIN"), device.Screen());
+                device.Input("tap Close");
+                device.Input("type PinReEntry 123456");
+                device.Input("tap Save");
+
+                Assert.True(Shows(device, "OrganisationLabel: Taf Valley University Health Board"), device.Screen());
+                Assert.Equal("CalveTixPage", PageName(device));
+                Assert.Equal("123456", SecureStorage.GetAsync(GALLALIA.Constants.SecureStorageConstants.PIN).Result);
+                Assert.Equal("alice.jones@calvetix.example", App.PhoneDatabase.GetSingletonAsync<Authorisation>().Result.Email);
+                Assert.Equal("ajones", App.PhoneDatabase.GetSingletonAsync<User>().Result.Username);
+                Assert.Equal(new[] { "Taf Valley University Health Board", "Gwynant Health Board" }, App.PhoneDatabase.GetItemsAsync<HealthBoard>().Result.Select(b => b.DisplayName));
+            });
+
+            Assert.Equal(new[] { "token-of-alices-phone" }, SessionsOnServer());
+            Environment.SetEnvironmentVariable("FIREBASE_TOKEN", null);
+        }
+
+        [Fact]
+        public void J2_ASecondStartResumesTheSessionBehindTheUnlockPage()
+        {
+            AppProcess.NewInstall("bethan.williams@calvetix.example");
+            AppProcess.Run(device => AppProcess.SignIn(device));
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+                Assert.Equal("CalveTixPage", Xamarin.Forms.Application.Current.MainPage.GetType().Name);
+                device.Input("type PinEntry 123456");
+                Assert.True(Shows(device, "OrganisationLabel: Taf Valley University Health Board"), device.Screen());
+            });
+        }
+
+        [Fact]
+        public void J3_ATimedOutSessionLocksAndUnlocksByPinWithTheVersionCheck()
+        {
+            RestartServer(Seed(screenTimeout: 3000, requiredUpdate: true));
+            AppProcess.NewInstall("carys.davies@calvetix.example");
+
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device, "246810");
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+
+                device.Input("type PinEntry 135790");
+                Assert.True(Shows(device, "The PIN you entered was incorrect, please try again."), device.Screen());
+                device.Input("tap OK");
+                Assert.Equal("UnlockPage", PageName(device));
+                device.Input("type PinEntry 246810");
+
+                Assert.True(Shows(device, "New Version available, please update!"), device.Screen());
+                Assert.Equal("CalveTixPage", PageName(device));
+            });
+        }
+
+        [Fact]
+        public void J4_LogOutFromTheMenuClearsTheDevice()
+        {
+            AppProcess.NewInstall("alice.jones@calvetix.example");
+
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                device.Input("tap SideMenuButton");
+                device.Input("tap SideMenuLogOut");
+                Assert.True(Shows(device, "Are you sure you wish to log out?"), device.Screen());
+                device.Input("tap No");
+                Assert.Equal("CalveTixPage", PageName(device));
+                device.Input("tap SideMenuButton");
+                device.Input("tap SideMenuLogOut");
+                device.Input("tap Yes");
+
+                Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
+                Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<HealthBoard>().Result.Count == 0), device.Screen());
+                Assert.Null(App.PhoneDatabase.GetSingletonAsync<Authorisation>().Result);
+                Assert.Null(App.PhoneDatabase.GetSingletonAsync<User>().Result);
+                Assert.Null(SecureStorage.GetAsync(GALLALIA.Constants.SecureStorageConstants.PIN).Result);
+                Assert.NotNull(SecureStorage.GetAsync(GALLALIA.Constants.SecureStorageConstants.NotificationToken).Result);
+                Assert.Equal(0, TokenCache.DefaultShared.Count);
+            });
+            Assert.Empty(SessionsOnServer());
+        }
+
+        [Fact]
+        public void J5_RegisterOpensFromTheLoginPageAndGoesBack()
+        {
+            AppProcess.NewInstall();
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
+                device.Input("tap RegisterButton");
+                Assert.Equal("RegisterPage", PageName(device));
+                device.Input("tap BackButton");
+                Assert.Equal("LoginPage", PageName(device));
+            });
+        }
+
+        [Fact]
+        public void APinIsSixDigits()
+        {
+            AppProcess.NewInstall();
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
+                device.Input("tap LoginButton");
+                Assert.True(Shows(device, "Secure your account by creating a 6 digit PIN"), device.Screen());
+                device.Input("type PinEntry 12345");
+                device.Input("type PinReEntry 12345");
+                device.Input("tap Save");
+
+                Assert.True(Shows(device, "Invalid PIN. Please check your PIN"), device.Screen());
+                Assert.Null(SecureStorage.GetAsync(GALLALIA.Constants.SecureStorageConstants.PIN).Result);
+            });
+        }
+
+        [Fact]
+        public void AnAccountTheServerDoesNotKnowIsRefused()
+        {
+            AppProcess.NewInstall("nobody@calvetix.example");
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
+                device.Input("tap LoginButton");
+
+                Assert.True(Shows(device, "nobody@calvetix.example is not registered to use CalveTix."), device.Screen());
+                Assert.Contains("Not registered (403)", device.Screen());
+                Assert.Equal("LoginPage", PageName(device));
+                Assert.Empty(App.PhoneDatabase.GetItemsAsync<HealthBoard>().Result);
+            });
+        }
+
+        [Fact]
+        public void ASessionTheServerNoLongerKnowsEndsAtStart()
+        {
+            AppProcess.NewInstall();
+            AppProcess.Run(device => AppProcess.SignIn(device));
+            RestartServer(null);
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(Shows(device, "User session expired."), device.Screen());
+                Assert.Contains("Session Expired", device.Screen());
+                Assert.Equal("LoginPage", PageName(device));
+                Assert.Null(App.PhoneDatabase.GetSingletonAsync<Authorisation>().Result);
+            });
+        }
+
+        [Fact]
+        public void AnUnreachableServerOffersRetry()
+        {
+            AppProcess.NewInstall();
+            AppProcess.Run(device => AppProcess.SignIn(device));
+            server.Stop();
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(Shows(device, "Unable to connect to the App service."), device.Screen());
+                Assert.Contains("RetryButton: Retry", device.Screen());
+                device.Input("tap OK");
+                AppProcess.OnHost();
+                device.Input("tap RetryButton");
+
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+            }, () => server.Start(server.Port));
+        }
+
+        [Fact]
+        public void FingerprintUnlocksOnAMatchOnly()
+        {
+            AppProcess.NewInstall();
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                // As the settings page saves the choice to use it.
+                App.PhoneDatabase.SaveItemAsync(new LocalSettings { FingerprintEnabled = true }).Wait();
+            });
+
+            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", "nomatch");
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+                device.Input("tap FingerprintButton");
+                Assert.True(Shows(device, "Biometric Login failed, please Login using PIN"), device.Screen());
+                device.Input("tap OK");
+                Assert.DoesNotContain("FingerprintButton", device.Screen());
+                Assert.Equal("UnlockPage", PageName(device));
+            });
+
+            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", "match");
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+                device.Input("tap FingerprintButton");
+                Assert.True(device.WaitFor(() => PageName(device) == "CalveTixPage"), device.Screen());
+            });
+            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", null);
+        }
+
+        [Fact]
+        public void LosingTheNetworkLocksTheApp()
+        {
+            AppProcess.NewInstall();
+
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Looper.MainLooper.Send(() => Connectivity.SetState(NetworkAccess.None));
+
+                Assert.True(Shows(device, "Network is Not Available"), device.Screen());
+                Assert.Equal("UnlockPage", PageName(device));
+            });
+        }
+
+        [Fact]
+        public void EachTapKeepsTheSessionOpen()
+        {
+            RestartServer(Seed(screenTimeout: 4000, requiredUpdate: false));
+            AppProcess.NewInstall();
+
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                var end = DateTime.Now.AddSeconds(6);
+                while (DateTime.Now < end)
+                    device.Input("tap PageNameLabel");
+                Assert.Equal("CalveTixPage", PageName(device));
+
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+            });
+        }
+
+        [Fact]
+        public void LogOutFromTheUnlockPage()
+        {
+            AppProcess.NewInstall();
+            AppProcess.Run(device => AppProcess.SignIn(device));
+
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
+                device.Input("tap LogOutButton");
+                Assert.True(Shows(device, "Are you sure you wish to log out?"), device.Screen());
+                device.Input("tap Yes");
+
+                Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
+                Assert.True(device.WaitFor(() => App.PhoneDatabase.GetSingletonAsync<Authorisation>().Result == null), device.Screen());
+            });
+            Assert.Empty(SessionsOnServer());
+        }
+    }
+}
