@@ -19,7 +19,12 @@ namespace CalveTix.Tests
     {
         Server.Server server = AppProcess.StartServer();
 
-        public void Dispose() => server.Stop();
+        public void Dispose()
+        {
+            server.Stop();
+            Environment.SetEnvironmentVariable("FIREBASE_TOKEN", null);
+            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", null);
+        }
 
         // A seed as the usual one, with the screen timeout and the Android version record changed.
         static string Seed(int screenTimeout, bool requiredUpdate)
@@ -80,7 +85,6 @@ namespace CalveTix.Tests
             });
 
             Assert.Equal(new[] { "token-of-alices-phone" }, SessionsOnServer());
-            Environment.SetEnvironmentVariable("FIREBASE_TOKEN", null);
         }
 
         [Fact]
@@ -263,7 +267,6 @@ namespace CalveTix.Tests
                 device.Input("tap FingerprintButton");
                 Assert.True(device.WaitFor(() => PageName(device) == "CalveTixPage"), device.Screen());
             });
-            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", null);
         }
 
         [Fact]
