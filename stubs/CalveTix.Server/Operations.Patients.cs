@@ -105,9 +105,13 @@ namespace CalveTix.Server
 
         public PagedPatientList GetPatientsBySpecialtyMultipleSimple(string[] specialtyCode, int page) => Admitted(a => a.SpecialtyCode, specialtyCode, page, true);
 
-        public PASEntities GetPASEntities() => seed.PASEntities;
+        /// <summary>The PAS lists of the caller's health board.</summary>
+        PASEntities BoardEntities => seed.PASEntities.Where(e => e.IssuingAuthority == issuingAuthority)
+            .Select(e => new PASEntities { Hospitals = e.Hospitals, Specialties = e.Specialties }).FirstOrDefault() ?? new PASEntities { Hospitals = new Hospital[0], Specialties = new Specialty[0] };
 
-        public PASEntities GetPASEntitiesFresh() => seed.PASEntities;
+        public PASEntities GetPASEntities() => BoardEntities;
+
+        public PASEntities GetPASEntitiesFresh() => BoardEntities;
 
         public AdmissionDetailsStructure[] GetPatientAdmissionDetails(string hospitalNumber) => FindPatient(hospitalNumber)?.AdmissionDetails;
 
@@ -115,9 +119,9 @@ namespace CalveTix.Server
         public bool TransferPatient(Patient patient, AdtModel adtModel)
         {
             var admission = FindPatient(patient?.HospitalNumber) is Patient known ? Current(known) : null;
-            var hospital = seed.PASEntities.Hospitals.FirstOrDefault(h => h.Code == adtModel?.HospitalCode);
+            var hospital = BoardEntities.Hospitals.FirstOrDefault(h => h.Code == adtModel?.HospitalCode);
             var ward = hospital?.Wards.FirstOrDefault(w => w.Code == adtModel.WardCode);
-            var specialty = seed.PASEntities.Specialties.FirstOrDefault(s => s.Code == adtModel?.SpecialityCode);
+            var specialty = BoardEntities.Specialties.FirstOrDefault(s => s.Code == adtModel?.SpecialityCode);
             var clinician = specialty?.Clinicians.FirstOrDefault(c => c.Code == adtModel.ClinicianCode);
             if (admission == null || ward == null || clinician == null)
                 return false;

@@ -135,9 +135,9 @@ namespace CalveTix.Server
         public UnsignedNotificationStructure[] GetResultsAwaitingSignOfListByTeam() =>
             Unsigned(r => seed.Users.Any(u => u.User.Username == r.PlacedBy && u.Team != null && u.Team == User.Team));
 
-        public int GetReferralsAwaitingPrioritisationCount() => User.ReferralsAwaitingPrioritisation;
+        public int GetReferralsAwaitingPrioritisationCount() => (User.ReferralsAwaitingPrioritisation ?? new List<string>()).Count(h => FindPatient(h) != null);
 
-        public int GetDALsAwaitingSignOffCountByGMC(string gmcCode) => seed.Documents.Count(d => d.Dal && d.Document.Draft && d.Document.GMCCode == gmcCode && FindPatient(d.HospitalNumber) != null);
+        public int GetDALsAwaitingSignOffCountByGMC(string gmcCode) => seed.DocumentIndexUnavailable?.Contains(issuingAuthority) == true ? -2 : seed.Documents.Count(d => d.Dal && d.Document.Draft && d.Document.GMCCode == gmcCode && FindPatient(d.HospitalNumber) != null);
 
         public byte[] GetPDFBytes(string url) => seed.Pdfs?.FirstOrDefault(p => p.Url == url)?.Bytes;
 

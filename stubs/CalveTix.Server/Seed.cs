@@ -24,11 +24,13 @@ namespace CalveTix.Server
         public VersionCheck[] Versions;
         public HealthBoard[] HealthBoards;
         public SeedUser[] Users;
-        public PASEntities PASEntities;
+        public SeedPASEntities[] PASEntities;
         public Patient[] Patients;
         public SeedResult[] Results;
         public SeedRequest[] Requests;
         public SeedDocument[] Documents;
+        /// <summary>The health boards whose document index cannot be searched: their DAL counts come back as -2, as the service reports it.</summary>
+        public int[] DocumentIndexUnavailable;
         public SeedPdf[] Pdfs;
         public ToDoCategory[] ToDoCategories;
         public ToDoItem[] ToDoItems;
@@ -49,11 +51,18 @@ namespace CalveTix.Server
         public int[] IssuingAuthorities;
         public List<string> WatchList;
         public string Team;
-        public int ReferralsAwaitingPrioritisation;
+        /// <summary>The patients (hospital numbers) referred to the user and awaiting their prioritisation.</summary>
+        public List<string> ReferralsAwaitingPrioritisation;
         public bool NoPasAccessRights;
         public UserSetting Settings;
         public NotificationSetting NotificationSettings;
         public NotificationTimeSetting TimeSetting;
+    }
+
+    /// <summary>The PAS lists of one health board: its hospitals with their wards, its specialties with their clinicians.</summary>
+    public class SeedPASEntities : PASEntities
+    {
+        public int IssuingAuthority;
     }
 
     /// <summary>A test result: its report, the patient it belongs to, the clinician (GMC) it is in the name of, who placed it.</summary>

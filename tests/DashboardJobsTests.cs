@@ -1,0 +1,246 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.OS;
+using CalveTix.Droid;
+using CalveTix.GALLALIA.Helpers;
+using CalveTix.Host;
+using Rg.Plugins.Popup.Services;
+using Xunit;
+
+namespace CalveTix.Tests
+{
+    /// <summary>
+    /// J6 dashboard counts, J7 switch organisation, J37 message of the day and user alert, J38 diagnostics:
+    /// the app started as MainActivity starts it, against the stand-in server.
+    /// </summary>
+    public class DashboardJobsTests : IDisposable
+    {
+        Server.Server server;
+        AndroidDevice device;
+
+        // The app's work still under way finishes before its server goes.
+        public void Dispose()
+        {
+            device?.Settle();
+            server?.Stop();
+        }
+
+        // A fresh install in a fresh process: the app's session and popups live as long as the process, so an earlier test's are cleared.
+        // The service client takes its address once per process, so each server listens where the first one did.
+        AndroidDevice Start(string account, params string[] seedChanges)
+        {
+            var seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml");
+            if (seedChanges.Length > 0)
+            {
+                var text = File.ReadAllText(seed);
+                for (var i = 0; i < seedChanges.Length; i += 2)
+                {
+                    Assert.Contains(seedChanges[i], text);
+                    text = text.Replace(seedChanges[i], seedChanges[i + 1]);
+                }
+                File.WriteAllText(seed = Path.GetTempFileName(), text);
+            }
+            server = new Server.Server(seed);
+            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
+            server.Start(url == null ? 0 : new Uri(url).Port);
+            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
+            Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
+            Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
+            App.Authorisation = null;
+            App.User = null;
+            App.UserSettings = null;
+            App.LoggedIn = false;
+            Looper.MainLooper.Send(() => { PopupNavigation.Instance.PopAllAsync(false); });
+            device = AndroidDevice.Start(() => new MainActivity());
+            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage" && device.Popups.Count == 0, 60), device.Screen());
+            // Sign-in clears the store without waiting; its tables are made by the time a user taps Log In.
+            App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Wait();
+            return device;
+        }
+
+        static void Shows(AndroidDevice device, string text, int seconds = 30) =>
+            Assert.True(device.WaitFor(() => device.Screen().Contains(text), seconds), "Expected: " + text + "\n" + device.Screen());
+
+        // Signs in and sets a PIN, then waits for the dashboard's last tile.
+        static void SignIn(AndroidDevice device)
+        {
+            device.Input("tap LoginButton");
+            Shows(device, "Entry PinReEntry", 60);
+            device.Input("type PinEntry 123456");
+            device.Input("type PinReEntry 123456");
+            device.Input("tap Save");
+            Shows(device, "Label WatchListOverdueCount: ");
+        }
+
+        static void ClosePopup(AndroidDevice device, string button = "OK")
+        {
+            var open = device.Popups.Count;
+            device.Input("tap " + button);
+            Assert.True(device.WaitFor(() => device.Popups.Count == open - 1), device.Screen());
+        }
+
+        [Fact]
+        public void DashboardTilesShowTheSignedInUsersCountsAndOpenTheirLists()
+        {
+            var device = Start("alice.jones@calvetix.example");
+            SignIn(device);
+            Shows(device, "ReferralsCount: 3\n  Label: Documents Awaiting Sign Off\n  Label DocumentsCount: 1\n  Label: Results Awaiting Sign Off\n  Label ResultsAwaitingCount: 3\n"
+                + "  Label: Results In My Name\n  Label ResultsInMyNameCount: 3\n  Label: Results Placed By Me\n  Label ResultsPlacedByMeCount: 3\n"
+                + "  Label: Watch List Patients\n  Label WatchListPatientsCount: 2\n  Label: Watch List New Results\n  Label WatchListResultsCount: 3\n"
+                + "  Label: Watch List Overdue To Dos\n  Label WatchListOverdueCount: 1\n");
+            Shows(device, "NotificationLabel: 3");
+            ClosePopup(device);
+
+            device.Input("tap ResultsInMyNameCount");
+            Shows(device, "PageNameLabel: Unsigned Result List");
+            Shows(device, "GMC: 7012345");
+            Shows(device, "Urea and electrolytes");
+
+            device.Input("tap HomeButtonLogo");
+            Shows(device, "WatchListPatientsCount: 2");
+            device.Input("tap WatchListPatientsCount");
+            Shows(device, "PageNameLabel: Watch List");
+            Shows(device, "PARRY, Dafydd");
+            Assert.Contains("MORGAN, Gareth", device.Screen());
+        }
+
+        [Fact]
+        public void SwitchingOrganisationMovesTheDashboardAndListsToTheOtherBoard()
+        {
+            var device = Start("alice.jones@calvetix.example");
+            SignIn(device);
+            ClosePopup(device);
+
+            device.Input("tap OrganisationLabel");
+            Shows(device, "Label: Taf Valley University Health Board\n  Label: 3\n  Label: Gwynant Health Board\n  Label: 1\n");
+            device.Input("tap Gwynant Health Board");
+            Shows(device, "OrganisationLabel: Gwynant Health Board");
+            Shows(device, "ReferralsCount: 1\n");
+            Shows(device, "WatchListPatientsCount: 1\n");
+            Shows(device, "ResultsInMyNameCount: 0\n");
+            Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Result.Single().CurrentIssuingAuthority == 8));
+
+            device.Input("tap SideMenuButton");
+            device.Input("tap SideMenuSettings");
+            Shows(device, "PageNameLabel: Settings");
+            device.Input("tap Hospital");
+            Shows(device, "Label: Ysbyty Gwynant");
+            Assert.DoesNotContain("Taf Valley University Hospital", device.Screen());
+            device.Input("back");
+
+            device.Input("tap Organisation");
+            Shows(device, "popup ChangeOrganisationPopupPage");
+            device.Input("tap Taf Valley University Health Board");
+            Shows(device, "Label: Taf Valley University Health Board\n  Label: Filters\n  Label: Hospital\n  Label: Taf Valley University Hospital");
+            Assert.True(device.WaitFor(() => App.User.CurrentIssuingAuthority == 7 && device.Popups.Count == 0), device.Screen());
+        }
+
+        [Fact]
+        public void EnteringTheShellShowsTheUserAlertAndTheMessageOfTheDay()
+        {
+            var device = Start("alice.jones@calvetix.example");
+            SignIn(device);
+            Shows(device, "popup AlertPopupPage \"\"\n  Label: The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.\n  Button: OK");
+            ClosePopup(device);
+
+            Shows(device, "MessageOfTheDayTitle: Winter pressures");
+            device.Input("tap MessageOfTheDayTitle");
+            Shows(device, "Label: Winter pressures\n  Label: Please check the watch list for delayed discharges before 10:00.\n  Button: Close");
+            ClosePopup(device, "Close");
+        }
+
+        [Fact]
+        public void LoginScreensShowTheEnvironmentAndVersionAndListsTheirLoadTime()
+        {
+            var device = Start("alice.jones@calvetix.example", "<RequiredUpdate>false</RequiredUpdate>\n    </VersionCheck>\n  </Versions>", "<RequiredUpdate>true</RequiredUpdate>\n    </VersionCheck>\n  </Versions>");
+            Assert.Contains("VersionLabel: Version: 1.0", device.Screen());
+            device.Input("tap VersionLabel");
+            Shows(device, "Label: Environment\n  Label: https://calvetix.example/Service/MobileServices.asmx\n  Button: OK");
+            ClosePopup(device);
+
+            SignIn(device);
+            Shows(device, "Label: New Version available, please update!");
+            ClosePopup(device);
+            ClosePopup(device);
+
+            device.Input("tap ResultsPlacedByMeCount");
+            Shows(device, "Label: 3 Tests.");
+            device.Input("tap PageTimerInfo");
+            Shows(device, "popup AlertPopupPage \"\"\n  Label: Page Timer\n  Label: This page took ");
+            Assert.Matches(@"This page took \d+(\.\d+)? seconds? to load\.", device.Screen());
+        }
+    
+        [Fact]
+        public void DocumentsThatCannotBeRetrievedAreReportedAndCountedAsNone()
+        {
+            var device = Start("alice.jones@calvetix.example", "</Documents>", "</Documents>\n  <DocumentIndexUnavailable><int>7</int></DocumentIndexUnavailable>");
+            SignIn(device);
+            Shows(device, "Label: Document Error\n  Label: Unable to Retrieve Document Information.\n  Button: OK");
+            Assert.Contains("DocumentsCount: 0\n", device.Screen());
+            Assert.Contains("ResultsInMyNameCount: 3\n", device.Screen());
+        }
+
+        [Fact]
+        public void AUserWithOneBoardAndNoGmcHasNoOrganisationToChooseAndNoDocumentsInTheirName()
+        {
+            var device = Start("bethan.williams@calvetix.example");
+            SignIn(device);
+            Shows(device, "ResultsInMyNameCount: 0\n");
+            Assert.Contains("DocumentsCount: 0\n", device.Screen());
+            Assert.Contains("ReferralsCount: 0\n", device.Screen());
+            Assert.Contains("WatchListPatientsCount: 2\n", device.Screen());
+            ClosePopup(device);
+
+            device.Input("tap OrganisationLabel");
+            Assert.Empty(device.Popups);
+            Assert.Contains("OrganisationLabel: Taf Valley University Health Board", device.Screen());
+        }
+
+        [Fact]
+        public void ChoosingTheOrganisationInUseClosesThePopupAndKeepsIt()
+        {
+            var device = Start("alice.jones@calvetix.example");
+            SignIn(device);
+            ClosePopup(device);
+
+            device.Input("tap OrganisationLabel");
+            Shows(device, "Label: Gwynant Health Board\n  Label: 1\n");
+            device.Input("tap Taf Valley University Health Board");
+            Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
+            Assert.Equal(7, App.User.CurrentIssuingAuthority);
+            Assert.Contains("WatchListPatientsCount: 2\n", device.Screen());
+        }
+
+        [Fact]
+        public void WithNoMessageForTodayAndNoAlertTheShellShowsNeither()
+        {
+            var device = Start("alice.jones@calvetix.example",
+                "<StartDate>2026-01-01T00:00:00</StartDate>", "<StartDate>2026-01-01T00:00:00</StartDate>\n    <EndDate>2026-02-01T00:00:00</EndDate>",
+                "<UserAlert>The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.</UserAlert>", "<UserAlert> </UserAlert>");
+            SignIn(device);
+            device.Settle();
+            Assert.Empty(device.Popups);
+            Assert.DoesNotContain("MessageOfTheDayTitle", device.Screen());
+        }
+
+        [Theory]
+        [InlineData("2.2.0", "1.0", true)]
+        [InlineData("1.0", "1.0", false)]
+        [InlineData("0.9.5", "1.0", false)]
+        [InlineData("", "1.0", false)]
+        [InlineData("2.2-beta", "1.0", true)]
+        public void AnUpdateIsAskedForOnlyWhenTheLatestVersionIsNewer(string latest, string installed, bool newer)
+        {
+            Assert.Equal(newer, VersionCheckHelper.IsNewer(latest, installed));
+        }
+
+        [Fact]
+        public void LoadTimesAreGivenInSecondsToTwoPlaces()
+        {
+            Assert.Equal(0.02, AsyncHelper.ConvertPageTimer(0.0249));
+            Assert.Equal("second", GrammarHelper.PluralCheckTimer("second", 1));
+            Assert.Equal("seconds", GrammarHelper.PluralCheckTimer("second", 0.02));
+        }
+    }
+}
