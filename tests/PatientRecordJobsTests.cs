@@ -1,0 +1,292 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.OS;
+using CalveTix.Droid;
+using CalveTix.Droid.AppService;
+using CalveTix.Host;
+using CalveTix.ViewModels.ContentPages;
+using Rg.Plugins.Popup.Services;
+using Xunit;
+
+namespace CalveTix.Tests
+{
+    /// <summary>
+    /// J12 patient record, J16 quick note, J17 to-dos, J24 documents, J26 transfer: the app started as MainActivity
+    /// starts it, signed in, a patient found on the Find tab, against the stand-in server.
+    /// </summary>
+    public class PatientRecordJobsTests : IDisposable
+    {
+        readonly Server.Server server = new Server.Server();
+
+        public void Dispose() => server.Stop();
+
+        // A fresh install signed in as the account, in an application domain of its own (as a start on a device gets a
+        // process of its own: the app keeps its state in statics); the body crosses into it, so it captures nothing.
+        void Run(Action<AndroidDevice> body, string account = "alice.jones@calvetix.example")
+        {
+            server.Start();
+            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
+            Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
+            Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
+            // Not unloaded: its main thread still runs, as a process's does until the system ends it.
+            var domain = AppDomain.CreateDomain("CalveTix-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("body", body);
+            domain.DoCallBack(RunBody);
+            if (domain.GetData("failure") is string failure)
+                throw new Exception(failure);
+        }
+
+        static void RunBody()
+        {
+            try
+            {
+                var device = AndroidDevice.Start(() => new MainActivity());
+                Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
+                device.Input("tap LoginButton");
+                Shows(device, "Entry PinReEntry", 60);
+                device.Input("type PinEntry 123456");
+                device.Input("type PinReEntry 123456");
+                device.Input("tap Save");
+                Shows(device, "popup AlertPopupPage");
+                Tap(device, "OK", "Label CellLabel: Find");
+                ((Action<AndroidDevice>)AppDomain.CurrentDomain.GetData("body"))(device);
+            }
+            catch (Exception ex)
+            {
+                AppDomain.CurrentDomain.SetData("failure", ex.ToString());
+            }
+        }
+
+        static void OpenPatient(AndroidDevice device, string nhsNumber)
+        {
+            Tap(device, "Find", "Button SearchNHSNumberButton");
+            device.Input("type NHSNumberEntry " + nhsNumber);
+            Shows(device, "Button EditQuickNote");
+        }
+
+        static void Shows(AndroidDevice device, string text, int seconds = 30) =>
+            Assert.True(device.WaitFor(() => device.Screen().Contains(text), seconds), "Expected: " + text + "\n" + device.Screen());
+
+        static void Tap(AndroidDevice device, string nameOrText, string thenShows)
+        {
+            device.Input("tap " + nameOrText);
+            Shows(device, thenShows);
+        }
+
+        // The back-end as another device signed in as the account sees it.
+        static (MobileServices_2_2, AuthorisationRequirements) Client(string email)
+        {
+            var client = new MobileServices_2_2 { Url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL"), AuthorisationHeader = "Bearer token-t" };
+            var signIn = client.AuthoriseUser("token-t", email, new AuthorisationAuditData(), null);
+            return (client, new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-t", IssuingAuthority = 7 });
+        }
+
+        [Fact]
+        public void PatientRecordShowsThePatientWritesTheAccessHistoryAndPullsFreshData()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Shows(device, "Label PatientName: MORGAN, Gareth (M)");
+                Shows(device, "Label: General Medicine\n  Label: Consultant:\n  Label: Dr Rhys Evans\n  Label controlLabel: Ward:\n  Label: Ward A1 Acute Medicine\n  Label: Address:\n  Label Address: 12 Heol y Llan\n"
+                    + "  Label: Quick Note:\n  Label: 08-Dec-2026\n  Label QuickNote: Daughter is next of kin; call before any move.");
+                Shows(device, "Label ControlLabel: TESTS\n  Label NotificationLabel: 2\n  Label ControlLabel: TO DO\n  Label NotificationLabel: 1\n");
+                Tap(device, "Address", "Label: Address\n  Label: 12 Heol y Llan\nWhitchurch\n");
+                Tap(device, "OK", "Label CellLabel: Find");
+
+                var (client, credentials) = Client("bethan.williams@calvetix.example");
+                Assert.Contains(client.GetPatientHistory(credentials, "ajones", 7), h => h.PatientID == "H100001");
+                Assert.True(client.AddPatientInformation("H100001", "Family meeting booked for Friday", credentials));
+
+                device.Input("pull PullToRefresh");
+
+                Shows(device, "Label QuickNote: Family meeting booked for Friday");
+            });
+        }
+
+        [Fact]
+        public void DeceasedPatientOnTheWatchListIsOfferedRemovalOnOpening()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232145");
+                Shows(device, "Label DateOfDeath: 02-Nov-2026");
+                Tap(device, "WatchListIcon", "Patient successfully added to your watchlist");
+                device.Input("back");
+
+                device.Input("type NHSNumberToolbarEntry 4010232145");
+                Shows(device, "This patient is marked deceased in the Patient Administration System, do you wish to remove them from your personal watch list?\n  Button: Remove\n  Button: Keep On List");
+                device.Input("tap Remove");
+
+                var (client, credentials) = Client("alice.jones@calvetix.example");
+                Assert.True(device.WaitFor(() => !client.IsPatientOnWatchList("NHSnumber", "4010232145", credentials)), device.Screen());
+            });
+        }
+
+        [Fact]
+        public void QuickNoteIsSavedOnTheServerShownOnTheRecordAndListedInItsHistory()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Tap(device, "EditQuickNote", "Editor QuickNoteEditor: Daughter is next of kin; call before any move.");
+                device.Input("type QuickNoteEditor Nil by mouth from midnight");
+                Tap(device, "Save", "Label QuickNote: Nil by mouth from midnight");
+                Shows(device, $"Label: {DateTime.Now:dd-MMM-yyyy}\n  Label QuickNote:");
+
+                Tap(device, "History", "Label: Quick Note History");
+                Shows(device, "Label: Dr Alice Jones\n  Label: Nil by mouth from midnight\n");
+                Shows(device, "Label: 08-Dec-2026 18:00\n  Label: Bethan Williams\n  Label: Daughter is next of kin; call before any move.");
+                Tap(device, "Daughter is next of kin; call before any move.", "Label: Quick Note By:\n  Label: Bethan Williams");
+            });
+        }
+
+        [Fact]
+        public void EmptyQuickNoteIsSentAndRefusedSoTheLastNoteStays()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Tap(device, "EditQuickNote", "Editor QuickNoteEditor: Daughter");
+                device.Input("type QuickNoteEditor ");
+                device.Input("tap Save");
+                Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
+
+                Shows(device, "Label QuickNote: Daughter is next of kin; call before any move.");
+                var (client, credentials) = Client("alice.jones@calvetix.example");
+                Assert.Single(client.GetPatientInformationHistoryByPatient("H100001", credentials));
+            });
+        }
+
+        [Fact]
+        public void ToDoAddedAndCompletedUpdatesTheListAndThePatientsCount()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Tap(device, "TO DO", "Label: Repeat FBC in the morning\n  Label: Completed\n  Button ShowAllCompleted: Show All Completed");
+                Tap(device, "ShowAllCompleted", "Label: CT head after fall\n  Label: No acute findings");
+
+                Tap(device, "AddToDo", "Entry ItemTextEntry: ");
+                device.Input("type CategoryPicker Imaging");
+                device.Input("type ItemTextEntry Chest X-ray after drain");
+                device.Input("tap Tomorrow");
+                Tap(device, "Save", "Label: Chest X-ray after drain\n  Label: Completed");
+                device.Input("back");
+                Shows(device, "Label ControlLabel: TO DO\n  Label NotificationLabel: 2");
+
+                Tap(device, "TO DO", "Label: Chest X-ray after drain");
+                Tap(device, "Chest X-ray after drain", "Switch CompletedSwitch: off");
+                device.Input("tap CompletedSwitch");
+                device.Input("type CompletedTextEditor No pneumothorax");
+                Tap(device, "Save", "Label: Chest X-ray after drain\n  Label: No pneumothorax");
+                Assert.True(device.WaitFor(() => !device.Screen().Contains("Label: Chest X-ray after drain\n  Label: Completed")), device.Screen());
+                device.Input("back");
+                Shows(device, "Label ControlLabel: TO DO\n  Label NotificationLabel: 1");
+            });
+        }
+
+        [Fact]
+        public void ToDoSaveIsRefusedWithoutCategoryOrTextOrWithAPastDueDate()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Tap(device, "TO DO", "Button AddToDo: Add");
+                Tap(device, "AddToDo", "Entry ItemTextEntry: ");
+                void SaveRefused()
+                {
+                    device.Input("tap Save");
+                    Assert.Contains("Entry ItemTextEntry", device.Screen());
+                }
+
+                device.Input("type ItemTextEntry Refer to dietitian");
+                device.Input("tap None");
+                SaveRefused();
+                device.Input("type CategoryPicker Other");
+                device.Input("type ItemTextEntry");
+                SaveRefused();
+                device.Input("type ItemTextEntry Refer to dietitian");
+                device.Input("tap Specific");
+                device.Input($"type DueDatePicker {DateTime.Today.AddDays(-1):yyyy-MM-dd}");
+                SaveRefused();
+
+                device.Input("tap None");
+                Tap(device, "Save", "Label: Other\n  Label: ");
+                Shows(device, "Label: Refer to dietitian");
+            });
+        }
+
+        [Fact]
+        public void DocumentsListSearchesAndFiltersThePatientsDocuments()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Tap(device, "DOCUMENTS", "Label: Discharge advice letter\n  Label: 12-Dec-2026 16:00\n  Label: DAL\n  Label: Dr Alice Jones\n  Label: Clinic letter - cardiology\n");
+                var thumbnails = Looper.MainLooper.Send(() => ((DocumentListPageViewModel)Xamarin.Forms.Application.Current.MainPage.BindingContext).DocumentList.Select(d => d.ThumbnailImage).ToList());
+                Assert.Equal(2, thumbnails.Count);
+                Assert.All(thumbnails, t => Assert.True(((Xamarin.Forms.StreamImageSource)t).Stream(default).Result.Length > 0));
+
+                Tap(device, "Filter", "Label: Select Author");
+                Tap(device, "Document Date", "Label: Event Date");
+                Tap(device, "Event Date", "Label: Sort By\n  Label: Event Date");
+                Tap(device, "Select Author", "Label: No Filter");
+                device.Input("tap Dr Alice Jones");
+                Tap(device, "BackArrow", "Label: Author\n  Label: Dr Alice Jones");
+                Tap(device, "Submit Filter", "Button Filter: Filter (1)\n  Label: Discharge advice letter\n");
+                Assert.True(device.WaitFor(() => !device.Screen().Contains("cardiology")), device.Screen());
+
+                device.Input("type SearchEntry cardiology");
+                Shows(device, "Label: Clinic letter - cardiology");
+                Assert.True(device.WaitFor(() => !device.Screen().Contains("Discharge advice letter")), device.Screen());
+            });
+        }
+
+        [Fact]
+        public void TransferMovesThePatientAndALaterDatedOneIsRefused()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4010232137");
+                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
+                Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
+                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
+                Tap(device, "Reset", "Label: Ward A1 Acute Medicine\n  Button Transfer");
+
+                Tap(device, "Specialty:", "Label: Geriatric Medicine");
+                Tap(device, "General Surgery", "Label: Select Clinician");
+                Tap(device, "Consultant:", "Label: Mr Owen Thomas");
+                Tap(device, "Mr Owen Thomas", "Label: Mr Owen Thomas\n  Label: Ward:");
+                Tap(device, "Ward:", "Label: Ward B2 Surgery");
+                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
+                Tap(device, "Transfer", "Patient Transferred Successfully");
+                Tap(device, "OK", "Label: General Surgery\n  Label: Consultant:\n  Label: Mr Owen Thomas\n  Label controlLabel: Ward:\n  Label: Ward B2 Surgery\n  Label: Address:");
+                var (client, credentials) = Client("alice.jones@calvetix.example");
+                Assert.Equal("B2", client.GetPatientAdmissionDetails("H100001", credentials).Single(a => a.AdmissionType == AdmissionDetailsType.Current).InPatientLocation.Ward.TypeId);
+
+                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
+                Tap(device, "Ward:", "Label: Ward A1 Acute Medicine");
+                Tap(device, "Ward A1 Acute Medicine", "Label: Ward A1 Acute Medicine\n  Button Transfer");
+                device.Input($"type TransferDatePicker {DateTime.Today.AddDays(-1):yyyy-MM-dd}");
+                Tap(device, "Transfer", "Label: Transfer Failed\n  Label: Another transfer has been recorded after this date or time");
+            });
+        }
+
+        [Fact]
+        public void TransferByAUserWithoutPasRightsShowsThePermissionMessage()
+        {
+            Run(device =>
+            {
+                OpenPatient(device, "4857773465");
+                Tap(device, "TRANSFER", "Label: Dr Huw Bowen");
+                Tap(device, "Consultant:", "Label: Dr Rhys Evans");
+                Tap(device, "Dr Rhys Evans", "Label: Dr Rhys Evans\n  Label: Ward:");
+                device.Input("tap Transfer");
+
+                Shows(device, "Label: Patient is not Transferred\n  Label: Permissions required in WPAS");
+            }, "carys.davies@calvetix.example");
+        }
+    }
+}
