@@ -22,7 +22,13 @@ namespace CalveTix.Host
 	{
 		static readonly Looper looper = Looper.MainLooper;
 
+		// As Android reports an app whose main thread stays blocked.
+		const int NotResponding = 30000;
+
 		public Activity Activity { get; }
+
+		// The context actions of the row last swiped, shown until the next input.
+		static List<MenuItem> rowActions;
 
 		AndroidDevice(Activity activity)
 		{
@@ -42,7 +48,7 @@ namespace CalveTix.Host
 				// The activity lifecycle callbacks tell the current-activity plugin which one is resumed.
 				Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = created;
 				return created;
-			});
+			}, NotResponding);
 			var device = new AndroidDevice(activity);
 			device.Settle();
 			return device;
@@ -51,6 +57,8 @@ namespace CalveTix.Host
 		/// <summary>Runs one input line; false for quit.</summary>
 		public bool Input(string line)
 		{
+			var actions = rowActions;
+			rowActions = null;
 			var parts = line.Trim().Split(new[] { ' ' }, 2);
 			var argument = parts.Length > 1 ? parts[1].Trim() : "";
 			switch (parts[0])
@@ -58,21 +66,28 @@ namespace CalveTix.Host
 				case "quit":
 					return false;
 				case "tap":
-					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); });
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument, actions); }, NotResponding);
+					break;
+				case "swipe":
+					looper.Send(() => { Activity.OnUserInteraction(); Swipe(argument); }, NotResponding);
 					break;
 				case "type":
 					var nameAndText = argument.Split(new[] { ' ' }, 2);
-					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); });
+					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); }, NotResponding);
 					break;
 				case "back":
-					looper.Send(() => { Activity.OnUserInteraction(); Back(); });
+					looper.Send(() => { Activity.OnUserInteraction(); Back(); }, NotResponding);
 					break;
 				case "scan":
-					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
+					if (!looper.Send(() => ZXingScannerView.Scan(argument), NotResponding))
 						throw new InvalidOperationException("No scanner is on screen.");
 					break;
+				case "rotate":
+					looper.Send(() => { var d = Xamarin.Essentials.DeviceDisplay.MainDisplayInfo; Xamarin.Essentials.DeviceDisplay.SetMainDisplayInfo(new Xamarin.Essentials.DisplayInfo(d.Height, d.Width, d.Density,
+						d.Orientation == Xamarin.Essentials.DisplayOrientation.Landscape ? Xamarin.Essentials.DisplayOrientation.Portrait : Xamarin.Essentials.DisplayOrientation.Landscape)); });
+					break;
 				case "pull":
-					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); });
+					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); }, NotResponding);
 					break;
 				case "push":
 					var titleAndBody = argument.Split(new[] { '|' }, 2);
@@ -85,7 +100,7 @@ namespace CalveTix.Host
 			return true;
 		}
 
-		/// <summary>Waits until the app is idle and its screen has stayed the same for half a second (at most 20 s).</summary>
+		/// <summary>Waits until the app is idle and its screen has stayed the same for a second (at most 20 s).</summary>
 		public void Settle()
 		{
 			string last = null;
@@ -102,7 +117,7 @@ namespace CalveTix.Host
 					last = now;
 					since = DateTime.UtcNow;
 				}
-				else if (DateTime.UtcNow - since > TimeSpan.FromMilliseconds(500))
+				else if (DateTime.UtcNow - since > TimeSpan.FromSeconds(1))
 					return;
 			}
 		}
@@ -113,7 +128,7 @@ namespace CalveTix.Host
 			var deadline = DateTime.UtcNow.AddSeconds(timeoutSeconds);
 			while (DateTime.UtcNow < deadline)
 			{
-				if (looper.Send(condition))
+				if (looper.Send(condition, NotResponding))
 					return true;
 				Thread.Sleep(50);
 			}
@@ -121,7 +136,7 @@ namespace CalveTix.Host
 		}
 
 		/// <summary>The page on screen: a modal page over the main page; a navigation page's current page.</summary>
-		public Page Page => looper.Send(() => PageOnScreen(false));
+		public Page Page => looper.Send(() => PageOnScreen(false), NotResponding);
 
 		static Page PageOnScreen(bool withPopups)
 		{
@@ -132,7 +147,7 @@ namespace CalveTix.Host
 			return page;
 		}
 
-		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList());
+		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList(), NotResponding);
 
 		static Dialog OpenDialog
 		{
@@ -145,7 +160,7 @@ namespace CalveTix.Host
 			// Work the app finishes off the main thread may change the page while it is read: then it is read again.
 			for (var attempt = 1; ; attempt++)
 			{
-				try { return looper.Send(ScreenText); }
+				try { return looper.Send(ScreenText, NotResponding); }
 				catch (AggregateException ex) when (ex.InnerException is InvalidOperationException && attempt < 5) { Thread.Sleep(50); }
 			}
 		}
@@ -158,6 +173,8 @@ namespace CalveTix.Host
 				Describe(page, text);
 			foreach (var popup in Popups)
 				Describe(popup, text.Append("popup "));
+			if (rowActions != null)
+				text.AppendLine("actions " + string.Join(" ", rowActions.Select(a => "[" + a.Text + "]")));
 			var dialog = OpenDialog;
 			if (dialog != null)
 				text.AppendLine($"alert \"{dialog.Title}\" {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(b => "[" + b + "]")));
@@ -179,6 +196,7 @@ namespace CalveTix.Host
 					case Editor editor: value = editor.Text; break;
 					case Button button: value = button.Text; break;
 					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
+					case CheckBox check: value = check.IsChecked ? "on" : "off"; break;
 					case Picker picker: value = picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]; break;
 					default: continue;
 				}
@@ -205,10 +223,20 @@ namespace CalveTix.Host
 					yield return descendant;
 		}
 
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object> appeared = new System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object>();
+
+		// As a list view's renderer does: a row appears (ItemAppearing) when it is first shown.
 		static IEnumerable<Element> Cells(ListView list)
 		{
 			var items = list.TemplatedItems;
-			return Enumerable.Range(0, items.Count).Select(i => (Element)items[i]);
+			var cells = Enumerable.Range(0, items.Count).Select(i => items[i]).ToList();
+			foreach (var cell in cells)
+				if (!appeared.TryGetValue(cell, out _))
+				{
+					appeared.Add(cell, null);
+					list.SendCellAppearing(cell);
+				}
+			return cells;
 		}
 
 		// As a collection view's renderer does: one view per item, made from the item template.
@@ -241,8 +269,26 @@ namespace CalveTix.Host
 				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
 		}
 
-		void Tap(string nameOrText)
+		// A swipe on a row shows its context actions; a tap on one of them runs it.
+		static void Swipe(string nameOrText)
 		{
+			for (Element e = Find(nameOrText); e != null; e = e.Parent)
+				if (e is Cell cell && cell.ContextActions.Count > 0)
+				{
+					rowActions = cell.ContextActions.ToList();
+					return;
+				}
+			throw new ArgumentException("No row with actions holds: " + nameOrText);
+		}
+
+		void Tap(string nameOrText, List<MenuItem> actions = null)
+		{
+			var action = actions?.FirstOrDefault(a => a.Text == nameOrText);
+			if (action != null)
+			{
+				((IMenuItemController)action).Activate();
+				return;
+			}
 			var dialog = OpenDialog;
 			if (dialog != null)
 			{

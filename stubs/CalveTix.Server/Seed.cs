@@ -18,6 +18,7 @@ namespace CalveTix.Server
         public int PageSize;
         public int ScreenTimeout;
         public int MaximumMultiSelect;
+        public int ResponseDelay;
         public string UserAlert;
         public MessageOfTheDay MessageOfTheDay;
         public VersionCheck[] Versions;
@@ -32,6 +33,7 @@ namespace CalveTix.Server
         public ToDoCategory[] ToDoCategories;
         public ToDoItem[] ToDoItems;
         public PatientInformation[] PatientInformation;
+        public UserPatientAccessHistory[] AccessHistory;
         public ReferenceData[] ReferenceData;
 
         public static Seed Load(string path)
