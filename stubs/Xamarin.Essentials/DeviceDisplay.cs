@@ -1,4 +1,4 @@
-// Stands in for Xamarin.Essentials' DeviceDisplay: the host sets the screen (SetMainDisplayInfo).
+// Stands in for Xamarin.Essentials' DeviceDisplay: the host sets the screen (CALVETIX_DISPLAY, SetMainDisplayInfo).
 using System;
 
 namespace Xamarin.Essentials
@@ -30,7 +30,16 @@ namespace Xamarin.Essentials
 
     public static class DeviceDisplay
     {
-        public static DisplayInfo MainDisplayInfo { get; private set; } = new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait);
+        public static DisplayInfo MainDisplayInfo { get; private set; } = Parse(Environment.GetEnvironmentVariable("CALVETIX_DISPLAY")) ?? new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait);
+
+        // The screen a setting names, WIDTHxHEIGHT@DENSITY in pixels (e.g. 1600x2560@2, a tablet).
+        static DisplayInfo? Parse(string setting)
+        {
+            var parts = setting?.Split('x', '@');
+            if (parts?.Length != 3 || !double.TryParse(parts[0], out var w) || !double.TryParse(parts[1], out var h) || !double.TryParse(parts[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var d))
+                return null;
+            return new DisplayInfo(w, h, d, w > h ? DisplayOrientation.Landscape : DisplayOrientation.Portrait);
+        }
 
         public static event EventHandler<DisplayInfoChangedEventArgs> MainDisplayInfoChanged;
 

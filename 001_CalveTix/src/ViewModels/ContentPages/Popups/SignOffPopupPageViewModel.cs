@@ -289,8 +289,6 @@ namespace CalveTix.ViewModels.ContentPages.Popups
             {
                 LoadingSpinnerVisible = false;
             }
-
-            await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync();
         }
 
         public ICommand SignOffCommand => new Command(SignOff);
