@@ -32,7 +32,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
             get
             {
                 // Unlike CurrentPatient, Request is not null-checked here.
-                return $"Test Request {CurrentPatient?.ObfuscatedHospitalNumber}, {Request.RequestedDateTime}";
+                return $"Test Request {CurrentPatient?.ObfuscatedHospitalNumber}, {Request.RequestedDateTime.ShortDateDetails}";
             }
         }
         public TestRequest Request
