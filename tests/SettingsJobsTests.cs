@@ -1,14 +1,11 @@
 using System;
-using System.IO;
-using System.Threading;
-using Android.OS;
-using CalveTix.Droid;
-using CalveTix.GALLALIA.Helpers;
+using System.Linq;
+using CalveTix.Droid.AppService;
 using CalveTix.Host;
 using CalveTix.Models.PhoneDatabase;
-using Plugin.Fingerprint;
+using ErrorLog = CalveTix.Models.PhoneDatabase.ErrorLog;
+using User = CalveTix.Models.PhoneDatabase.User;
 using Plugin.Messaging;
-using Rg.Plugins.Popup.Services;
 using Xunit;
 
 namespace CalveTix.Tests
@@ -19,59 +16,19 @@ namespace CalveTix.Tests
     /// </summary>
     public class SettingsJobsTests : IDisposable
     {
-        readonly Server.Server server = new Server.Server();
-        readonly string data = Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N"));
-
-        public SettingsJobsTests()
-        {
-            server.Start();
-        }
+        Server.Server server = AppProcess.StartServer();
 
         public void Dispose()
         {
             server.Stop();
-            // The app is one per process: what this start left signed in, timed or open ends with the test.
-            Looper.MainLooper.Send(() =>
-            {
-                App.LoggedIn = false;
-                SessionManagerHelper.Instance.EndTrackSession();
-                PopupNavigation.Instance.PopAllAsync(false);
-            });
-            CrossFingerprint.HostAnswer = null;
+            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", null);
             Environment.SetEnvironmentVariable("ANDROID_SIM_STATE", null);
         }
 
-        // Started as the host example starts it, on the same data folder each time (a new start keeps what was saved).
-        AndroidDevice Start(string account = "alice.jones@calvetix.example")
-        {
-            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
-            Environment.SetEnvironmentVariable("CALVETIX_DATA", data);
-            Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
-            return AndroidDevice.Start(() => new MainActivity());
-        }
+        static bool Shows(AndroidDevice device, string text) => device.WaitFor(() => device.Screen().Contains(text));
 
-        // J1: signs in, sets the PIN 123456 and closes the user alert over the dashboard.
-        AndroidDevice SignIn(string account = "alice.jones@calvetix.example")
-        {
-            var device = Start(account);
-            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage" && device.Popups.Count == 0), device.Screen());
-            device.Input("tap LoginButton");
-            Assert.True(Shows(device, "Entry PinEntry"), device.Screen());
-            device.Input("type PinEntry 123456");
-            device.Input("type PinReEntry 123456");
-            device.Input("tap Save");
-            Assert.True(Shows(device, "PageNameLabel: Dashboard") && Shows(device, "popup AlertPopupPage"), device.Screen());
-            device.Input("tap OK");
-            return device;
-        }
-
-        static bool Shows(AndroidDevice device, string text)
-        {
-            for (var i = 0; i < 100; i++, Thread.Sleep(100))
-                if (device.Screen().Contains(text))
-                    return true;
-            return false;
-        }
+        // The first row of a table of the app's local database.
+        static T Stored<T>() where T : DatabaseItem, new() => App.PhoneDatabase.GetSingletonAsync<T>().GetAwaiter().GetResult();
 
         static void OpenSettings(AndroidDevice device)
         {
@@ -80,178 +37,350 @@ namespace CalveTix.Tests
             Assert.True(Shows(device, "PageNameLabel: Settings"), device.Screen());
         }
 
+        // A second start on the same install: unlocked by PIN, its user alert read.
+        static void Unlock(AndroidDevice device)
+        {
+            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "UnlockPage"), device.Screen());
+            device.Input("type PinEntry 123456");
+            Assert.True(Shows(device, "PageNameLabel: Dashboard"), device.Screen());
+            if (device.Popups.Count > 0)
+                device.Input("tap OK");
+        }
+
         [Fact]
         public void J27_APushShowsInAQueuedPopupAndOffersTheWatchList()
         {
-            var device = SignIn();
+            AppProcess.NewInstall();
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
 
-            device.Input("push New result|A new result for PARRY, Dafydd");
-            Assert.Contains("Label: A new result for PARRY, Dafydd", device.Screen());
-            device.Input("tap OK");
-            Assert.Contains("Do you wish to go to the Watchlist?", device.Screen());
-            device.Input("tap No");
-            Assert.Contains("PageNameLabel: Dashboard", device.Screen());
+                device.Input("push New result|A new result for PARRY, Dafydd");
+                Assert.Contains("Label: A new result for PARRY, Dafydd", device.Screen());
+                device.Input("tap OK");
+                Assert.Contains("Do you wish to go to the Watchlist?", device.Screen());
+                device.Input("tap No");
+                Assert.Contains("PageNameLabel: Dashboard", device.Screen());
 
-            device.Input("push Critical result|Potassium 6.9 for MORGAN, Gareth");
-            device.Input("tap OK");
-            device.Input("tap Yes");
-            var screen = device.Screen();
-            Assert.Contains("2 Of 2 Patients.", screen);
-            Assert.Contains("MORGAN, Gareth", screen);
-            Assert.Empty(device.Popups);
+                device.Input("push Critical result|Potassium 6.9 for MORGAN, Gareth");
+                device.Input("tap OK");
+                device.Input("tap Yes");
+                Assert.True(Shows(device, "2 Of 2 Patients."), device.Screen());
+                Assert.Contains("MORGAN, Gareth", device.Screen());
+                Assert.Empty(device.Popups);
 
-            // Logged out, notifications are unregistered: a push shows nothing.
-            device.Input("tap SideMenuButton");
-            device.Input("tap Log Out");
-            device.Input("tap Yes");
-            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
-            device.Input("push New result|A new result for PARRY, Dafydd");
-            Assert.DoesNotContain("PARRY", device.Screen());
+                // Logged out, notifications are unregistered: a push shows nothing.
+                device.Input("tap SideMenuButton");
+                device.Input("tap Log Out");
+                device.Input("tap Yes");
+                Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
+                device.Input("push New result|A new result for PARRY, Dafydd");
+                Assert.DoesNotContain("PARRY", device.Screen());
+            });
         }
 
         [Fact]
         public void J28_EachNotificationSwitchIsSavedAndShownOnANewStart()
         {
-            var device = SignIn();
-            OpenSettings(device);
-            device.Input("tap Notification Settings");
-            Assert.Contains("Switch InProgressSwitch: off", device.Screen());
+            AppProcess.NewInstall();
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenSettings(device);
+                device.Input("tap Notification Settings");
+                Assert.True(Shows(device, "Switch InProgressSwitch: off"), device.Screen());
 
-            device.Input("tap InProgressSwitch");
-            device.Input("tap POCTSwitch");
-            device.Input("tap AuthorisedSwitch");
+                device.Input("tap InProgressSwitch");
+                device.Input("tap POCTSwitch");
+                device.Input("tap AuthorisedSwitch");
 
-            var local = App.PhoneDatabase.GetSingletonAsync<NotificationSettings>().Result;
-            Assert.Equal(1, local.ID);
-            Assert.True(local.InProgress);
-            Assert.False(local.POCT);
-            Assert.True(local.Authorised);
+                var local = Stored<NotificationSettings>();
+                Assert.Equal(1, local.ID);
+                Assert.True(local.InProgress);
+                Assert.False(local.POCT);
+                Assert.True(local.Authorised);
+            });
 
-            device = Start();
-            device.Input("type PinEntry 123456");
-            Assert.True(Shows(device, "PageNameLabel: Dashboard"), device.Screen());
-            if (device.Popups.Count > 0)
-                device.Input("tap OK");
-            OpenSettings(device);
-            device.Input("tap Notification Settings");
-            var screen = device.Screen();
-            Assert.Contains("Switch InProgressSwitch: on", screen);
-            Assert.Contains("Switch POCTSwitch: off", screen);
-            Assert.Contains("Switch AuthorisedSwitch: on", screen);
+            AppProcess.Run(device =>
+            {
+                Unlock(device);
+                OpenSettings(device);
+                device.Input("tap Notification Settings");
+                Assert.True(Shows(device, "Switch InProgressSwitch: on"), device.Screen());
+                Assert.Contains("Switch POCTSwitch: off", device.Screen());
+                Assert.Contains("Switch AuthorisedSwitch: on", device.Screen());
+            });
         }
 
         [Fact]
         public void J29_TheWeeklyScheduleIsSavedOnGoingBackAndShownAgain()
         {
-            var device = SignIn("rhian.owen@calvetix.example");
-            OpenSettings(device);
-            device.Input("tap Notification Times");
-            Assert.True(Shows(device, "Label: Always On"), device.Screen());
-            // Nothing stored yet: always on, the days hidden.
-            Assert.DoesNotContain("Label: Monday", device.Screen());
+            AppProcess.NewInstall("rhian.owen@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenSettings(device);
+                device.Input("tap Notification Times");
+                Assert.True(Shows(device, "Label: Always On"), device.Screen());
+                // Nothing stored yet: always on, the days hidden.
+                Assert.DoesNotContain("Label: Monday", device.Screen());
 
-            device.Input("tap AlwaysOnToggle");
-            device.Input("tap SaturdayOnToggle");
-            device.Input("type SaturdayStartTime 09:30");
-            device.Input("type SaturdayEndTime 12:00");
-            device.Input("tap SundayOnToggle");
-            device.Input("type SundayEndTime 16:15");
-            device.Input("tap BackArrow");
-            Assert.Contains("PageNameLabel: Settings", device.Screen());
+                device.Input("tap AlwaysOnToggle");
+                device.Input("tap SaturdayOnToggle");
+                device.Input("type SaturdayStartTime 09:30");
+                device.Input("type SaturdayEndTime 12:00");
+                device.Input("tap SundayOnToggle");
+                device.Input("type SundayEndTime 16:15");
+                device.Input("tap BackArrow");
+                Assert.Contains("PageNameLabel: Settings", device.Screen());
 
-            device.Input("tap Notification Times");
-            var screen = device.Screen();
-            Assert.Contains("Label: Monday", screen);
-            Assert.Contains("Label: Saturday\n  Switch: on\n  Label: Start\n  TimePicker: 09:30\n  Label: End\n  TimePicker: 12:00", screen.Replace("\r", ""));
-            Assert.Contains("Label: Sunday\n  Switch: on\n  Label: Start\n  TimePicker: 00:00\n  Label: End\n  TimePicker: 16:15", screen.Replace("\r", ""));
+                device.Input("tap Notification Times");
+                var screen = device.Screen().Replace("\r", "");
+                Assert.Contains("Label: Monday", screen);
+                Assert.Contains("Label: Saturday\n  Switch: on\n  Label: Start\n  TimePicker: 09:30\n  Label: End\n  TimePicker: 12:00", screen);
+                Assert.Contains("Label: Sunday\n  Switch: on\n  Label: Start\n  TimePicker: 00:00\n  Label: End\n  TimePicker: 16:15", screen);
+            });
+        }
+
+        [Fact]
+        public void J30_ListDefaultsAreSavedOnTheServerAndThePatientListFollowsThem()
+        {
+            AppProcess.NewInstall();
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenSettings(device);
+
+                device.Input("tap Taf Valley University Hospital");
+                device.Input("tap Llandaff Community Hospital");
+                // The hospital's wards only; the old default ward is dropped.
+                device.Input("tap Select Ward");
+                Assert.DoesNotContain("Ward A1 Acute Medicine", device.Screen());
+                device.Input("tap Ward C3 Rehabilitation");
+                device.Input("tap BackArrow");
+                device.Input("tap Dr Rhys Evans");
+                device.Input("tap Dr Megan Price");
+                device.Input("tap Dr Sian Lewis");
+                device.Input("tap BackArrow");
+                device.Input("tap General Medicine");
+                device.Input("tap Geriatric Medicine");
+                device.Input("tap BackArrow");
+                device.Input("tap Default Patient List");
+                device.Input("tap Consultant");
+                device.Input("tap Default Result List");
+                device.Input("tap Results Placed By Me");
+                var screen = device.Screen();
+                Assert.Contains("Label: Llandaff Community Hospital", screen);
+                Assert.Contains("Label: Ward C3 Rehabilitation", screen);
+                Assert.Contains("Label: 3 Consultants Selected", screen);
+                Assert.Contains("Label: 2 Specialties Selected", screen);
+                Assert.Contains("Label: Default Patient List\n  Label: Consultant", screen.Replace("\r", ""));
+                Assert.Contains("Label: Results Placed By Me", screen);
+
+                // The cached list filters were cleared: the patient list opens on the chosen consultants.
+                device.Input("tap Patients");
+                Assert.True(Shows(device, "PARRY, Dafydd"), device.Screen());
+                Assert.Contains("Label: 3 Consultants Selected", device.Screen());
+                Assert.Contains("KOWALSKA, Anna", device.Screen());
+            });
+
+            var client = new MobileServices_2_2 { Url = $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx" };
+            var signIn = client.AuthoriseUser("token-j30", "alice.jones@calvetix.example", new AuthorisationAuditData(), null);
+            var saved = client.GetUserSettings(new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-j30", IssuingAuthority = 7 });
+            Assert.Equal("LHT", saved.DefaultHospital);
+            Assert.Equal(new[] { "C3" }, saved.DefaultWards);
+            Assert.Equal(new[] { "C1001", "C1002", "C3001" }, saved.DefaultConsultants.OrderBy(c => c));
+            Assert.Equal(new[] { "300", "430" }, saved.DefaultSpecialties.OrderBy(c => c));
+            Assert.Equal(1, saved.DefaultPatientListType);
+            Assert.Equal(5, saved.DefaultResultListType);
+        }
+
+        [Fact]
+        public void J31_RefreshListFiltersFetchesFreshPasEntities()
+        {
+            AppProcess.NewInstall("carys.davies@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenSettings(device);
+
+                device.Input("tap Refresh List Filters");
+                Assert.True(Shows(device, "Label: PAS Refreshed"), device.Screen());
+                device.Input("tap Ok");
+                Assert.Empty(device.Popups);
+                // The hospital picker lists the board's hospitals from the refreshed entities.
+                device.Input("tap Ysbyty Gwynant");
+                Assert.True(Shows(device, "PageNameLabel: Long Picker"), device.Screen());
+                Assert.Contains("Label: No Default\n  Label: Ysbyty Gwynant", device.Screen().Replace("\r", ""));
+            });
         }
 
         [Fact]
         public void J32_TheFingerprintSwitchIsSavedWithADisclaimerAndOffersFingerprintUnlock()
         {
-            CrossFingerprint.HostAnswer = "match";
-            var device = SignIn();
-            OpenSettings(device);
-            Assert.Contains("Switch FingerprintSwitch: off", device.Screen());
+            Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", "match");
+            AppProcess.NewInstall();
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenSettings(device);
+                Assert.Contains("Switch FingerprintSwitch: off", device.Screen());
 
-            device.Input("tap FingerprintSwitch");
-            Assert.Contains("Disclaimer", device.Screen());
-            device.Input("tap OK");
-            Assert.True(App.PhoneDatabase.GetSingletonAsync<LocalSettings>().Result.FingerprintEnabled);
-
-            // J3 follows it: a new start offers the fingerprint, which unlocks.
-            device = Start();
-            Assert.True(Shows(device, "Button FingerprintButton"), device.Screen());
-            device.Input("tap FingerprintButton");
-            Assert.True(Shows(device, "PageNameLabel: Dashboard"), device.Screen());
-            if (device.Popups.Count > 0)
+                device.Input("tap FingerprintSwitch");
+                Assert.True(Shows(device, "Disclaimer"), device.Screen());
                 device.Input("tap OK");
+                Assert.True(Stored<LocalSettings>().FingerprintEnabled);
+            });
 
-            // Turned off: saved, no disclaimer.
-            OpenSettings(device);
-            device.Input("tap FingerprintSwitch");
-            Assert.Empty(device.Popups);
-            Assert.False(App.PhoneDatabase.GetSingletonAsync<LocalSettings>().Result.FingerprintEnabled);
+            // J3 follows it: a new start offers the fingerprint, which unlocks; turned off, it is saved with no disclaimer.
+            AppProcess.Run(device =>
+            {
+                Assert.True(Shows(device, "Button FingerprintButton"), device.Screen());
+                device.Input("tap FingerprintButton");
+                Assert.True(Shows(device, "PageNameLabel: Dashboard"), device.Screen());
+                if (device.Popups.Count > 0)
+                    device.Input("tap OK");
+
+                OpenSettings(device);
+                device.Input("tap FingerprintSwitch");
+                Assert.Empty(device.Popups);
+                Assert.False(Stored<LocalSettings>().FingerprintEnabled);
+            });
         }
 
         [Fact]
         public void J33_TheProfilePopupShowsTheSignedInUser()
         {
-            var device = SignIn("rhian.owen@calvetix.example");
+            AppProcess.NewInstall("rhian.owen@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
 
-            device.Input("tap SideMenuButton");
-            device.Input("tap Profile");
-            var screen = device.Screen();
-            Assert.Contains("popup ProfilePopupPage", screen);
-            Assert.Contains("Label: rowen", screen);
-            Assert.Contains("Label: Dr Rhian Owen", screen);
-            Assert.Contains("Label: Emergency Medicine", screen);
-            Assert.Contains("Label: rhian.owen@calvetix.example", screen);
-            Assert.Contains("Label: 7055501", screen);
-            device.Input("tap Close");
-            Assert.Empty(device.Popups);
+                device.Input("tap SideMenuButton");
+                device.Input("tap Profile");
+                var screen = device.Screen();
+                Assert.Contains("popup ProfilePopupPage", screen);
+                Assert.Contains("Label: rowen", screen);
+                Assert.Contains("Label: Dr Rhian Owen", screen);
+                Assert.Contains("Label: Emergency Medicine", screen);
+                Assert.Contains("Label: rhian.owen@calvetix.example", screen);
+                Assert.Contains("Label: 7055501", screen);
+                device.Input("tap Close");
+                Assert.Empty(device.Popups);
+            });
         }
 
         [Fact]
         public void J34_CallSupportDialsTheNumberOfTheCurrentHealthBoard()
         {
-            Environment.SetEnvironmentVariable("ANDROID_SIM_STATE", "Absent,Ready");
-            var device = SignIn("rhian.owen@calvetix.example");
-            var dialled = CrossMessaging.Current.PhoneDialer.NumbersDialled.Count;
+            AppProcess.NewInstall("rhian.owen@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
+                var dialled = CrossMessaging.Current.PhoneDialer.NumbersDialled;
+                // No SIM ready: the number is shown, the call button is not.
+                device.Input("tap SideMenuButton");
+                device.Input("tap Call Support");
+                Assert.Contains("please phone 01632 960007 weekdays", device.Screen());
+                Assert.DoesNotContain("Button: Call", device.Screen());
+                device.Input("tap Close");
 
-            device.Input("tap SideMenuButton");
-            device.Input("tap Call Support");
-            Assert.Contains("please phone 01632 960007 weekdays", device.Screen());
-            device.Input("tap Call");
-            Assert.Equal("01632 960007", CrossMessaging.Current.PhoneDialer.NumbersDialled[dialled]);
-            Assert.Empty(device.Popups);
+                Environment.SetEnvironmentVariable("ANDROID_SIM_STATE", "Absent,Ready");
+                device.Input("tap SideMenuButton");
+                device.Input("tap Call Support");
+                Assert.Contains("please phone 01632 960007 weekdays", device.Screen());
+                device.Input("tap Call");
+                Assert.Equal(new[] { "01632 960007" }, dialled);
+                Assert.Empty(device.Popups);
 
-            device.Input("tap OrganisationLabel");
-            device.Input("tap Braroren Health Board");
-            device.Input("tap SideMenuButton");
-            device.Input("tap Call Support");
-            Assert.Contains("please phone 01632 960008 weekdays", device.Screen());
-            device.Input("tap Call");
-            Assert.Equal("01632 960008", CrossMessaging.Current.PhoneDialer.NumbersDialled[dialled + 1]);
+                device.Input("tap OrganisationLabel");
+                device.Input("tap Braroren Health Board");
+                device.Input("tap SideMenuButton");
+                device.Input("tap Call Support");
+                Assert.Contains("please phone 01632 960008 weekdays", device.Screen());
+                device.Input("tap Call");
+                Assert.Equal(new[] { "01632 960007", "01632 960008" }, dialled);
+            });
         }
 
         [Fact]
         public void J35_InfectionControlGuidanceOpensFromTheLoginScreenAndTheShell()
         {
-            var device = Start();
-            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
-            device.Input("tap Infection Control");
-            Assert.Contains("popup InfectionControlPopupPage", device.Screen());
-            device.Input("tap Acknowledge");
-            Assert.Empty(device.Popups);
+            AppProcess.NewInstall();
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
+                device.Input("tap Infection Control");
+                Assert.Contains("popup InfectionControlPopupPage", device.Screen());
+                device.Input("tap Acknowledge");
+                Assert.Empty(device.Popups);
 
-            device = SignIn();
-            device.Input("tap SideMenuButton");
-            device.Input("tap Infection Control");
-            Assert.Contains("Hand hygiene before and after contact", device.Screen());
-            device.Input("tap Acknowledge");
-            Assert.Empty(device.Popups);
-            Assert.Contains("PageNameLabel: Dashboard", device.Screen());
+                AppProcess.SignIn(device);
+                device.Input("tap SideMenuButton");
+                device.Input("tap Infection Control");
+                Assert.Contains("Hand hygiene before and after contact", device.Screen());
+                device.Input("tap Acknowledge");
+                Assert.Empty(device.Popups);
+                Assert.Contains("PageNameLabel: Dashboard", device.Screen());
+            });
+        }
+
+        [Fact]
+        public void J36_AnErrorIsLoggedShownBeforeAndAfterSignInAndUploaded()
+        {
+            AppProcess.NewInstall();
+            // The back-end is down at the first sign-in, and back for the second.
+            server.Stop();
+            AppProcess.Run(device =>
+            {
+                Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
+                device.Input("tap LoginButton");
+                Assert.True(Shows(device, "Connection Error"), device.Screen());
+                device.Input("tap OK");
+                device.Input("tap Error Log");
+                Assert.True(Shows(device, "ExternalErrorLogPage"), device.Screen());
+                Assert.Contains("Label: LoginPage", device.Screen());
+                device.Input("tap Error: ConnectFailure (Connection refused)");
+                Assert.Contains("ExternalErrorLogItemPage", device.Screen());
+                Assert.Contains("Label: Stack Trace:", device.Screen());
+                device.Input("back");
+                device.Input("back");
+                Assert.False(Stored<ErrorLog>().SentToService);
+
+                AppProcess.OnHost();
+                AppProcess.SignIn(device);
+                Assert.True(device.WaitFor(() => Stored<ErrorLog>().SentToService), device.Screen());
+                Assert.Single(App.PhoneDatabase.GetItemsAsync<ErrorLog>().GetAwaiter().GetResult());
+
+                device.Input("tap SideMenuButton");
+                device.Input("tap Error Log");
+                Assert.Contains("PageNameLabel: Error Log", device.Screen());
+                device.Input("tap Error: ConnectFailure (Connection refused)");
+                Assert.Contains("Label: Stack Trace:", device.Screen());
+                device.Input("tap BackArrow");
+                Assert.Contains("PageNameLabel: Error Log", device.Screen());
+            }, () => server = AppProcess.StartServer());
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task TheRulesTheseJobsRestOn()
+        {
+            // The local notification settings are kept as row 1: a save under an ID adds that row, then replaces it.
+            var database = new PhoneDatabase(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".db3"));
+            await database.SaveItemAsync(new NotificationSettings { ID = 1, POCT = true });
+            await database.SaveItemAsync(new NotificationSettings { ID = 1, POCT = false });
+            var row = Assert.Single(await database.GetItemsAsync<NotificationSettings>());
+            Assert.Equal(1, row.ID);
+            Assert.False(row.POCT);
+
+            // The support number goes by the current health board: 109 to 111 share one; no user or an unlisted board gets the help desk.
+            App.User = null;
+            Assert.Equal("your local IT help desk", ViewModels.ContentPages.Popups.SupportPopupPageViewModel.SupportPhoneNumber());
+            App.User = new User { CurrentIssuingAuthority = 110 };
+            Assert.Equal("01632 960004", ViewModels.ContentPages.Popups.SupportPopupPageViewModel.SupportPhoneNumber());
+            App.User.CurrentIssuingAuthority = 7;
+            Assert.Equal("your local IT help desk", ViewModels.ContentPages.Popups.SupportPopupPageViewModel.SupportPhoneNumber());
+            App.User = null;
         }
     }
 }

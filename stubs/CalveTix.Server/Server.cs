@@ -38,8 +38,6 @@ namespace CalveTix.Server
 
         public int Port { get; private set; }
 
-        static int processPort;
-
         public Server(string seedPath = null)
         {
             var seed = Seed.Load(seedPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
@@ -79,10 +77,6 @@ namespace CalveTix.Server
         public void Start(int port = 0)
         {
             _ = operations.Value;
-            // The app reads the service address once per process (its ServiceManager is one per process), so a later
-            // server in the same process takes the port the one before it had.
-            if (port == 0)
-                port = processPort;
             if (port == 0)
             {
                 var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
@@ -90,7 +84,7 @@ namespace CalveTix.Server
                 port = ((IPEndPoint)probe.LocalEndpoint).Port;
                 probe.Stop();
             }
-            Port = processPort = port;
+            Port = port;
             listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Prefixes.Add($"http://localhost:{port}/");

@@ -247,7 +247,7 @@ namespace CalveTix.GALLALIA.Helpers
             ScreenshotAuditHelper.SendUnsentLogs();
             
             // Grab user settings form web server
-            App.UserSettings = await (await App.ServiceManager).GetUserSettingsAsync();
+            App.UserSettings = await (await App.ServiceManager).GetUserSettingsAsync(false);
         }
 
         /// <summary>

@@ -127,10 +127,12 @@ namespace CalveTix.ViewModels.ContentPages.ErrorLogViewModels
 
         /// <summary>
         /// Opens the detail page for the current selection, then clears it so tapping the same row
-        /// again raises a change.
+        /// again raises a change; the list raises ItemSelected again for that clearing, which opens
+        /// nothing.
         /// </summary>
         void GoToErrorLogItem()
         {
+            if (SelectedErrorLogItem == null) return;
             OpenPage(new ErrorLogItemPage(), new ErrorLogItemPageViewModel(SelectedErrorLogItem));
             SelectedErrorLogItem = null;
         }
