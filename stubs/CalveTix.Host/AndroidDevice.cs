@@ -80,7 +80,7 @@ namespace CalveTix.Host
 						throw new InvalidOperationException("No scanner is on screen.");
 					break;
 				case "pull":
-					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); });
+					looper.Send(() => { Activity.OnUserInteraction(); Pull(Find(argument)); });
 					break;
 				case "push":
 					var titleAndBody = argument.Split(new[] { '|' }, 2);
@@ -259,6 +259,22 @@ namespace CalveTix.Host
 			return elements.FirstOrDefault(e => e.StyleId == nameOrText)
 				?? elements.FirstOrDefault(e => (e as Button)?.Text == nameOrText || (e as Label)?.Text == nameOrText)
 				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
+		}
+
+		// A pull-to-refresh, or a list that refreshes on a pull (the one holding the element named), pulled down.
+		static void Pull(Element element)
+		{
+			for (var e = element; e != null; e = e.Parent)
+				switch (e)
+				{
+					case SfPullToRefresh pull:
+						pull.StartRefreshing();
+						return;
+					case ListView list when list.IsPullToRefreshEnabled:
+						list.BeginRefresh();
+						return;
+				}
+			throw new ArgumentException("Nothing there refreshes on a pull.");
 		}
 
 		// A swipe on a row shows its context actions; a tap on one of them runs it.
