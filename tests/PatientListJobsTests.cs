@@ -175,7 +175,7 @@ namespace CalveTix.Tests
         // The rules the jobs rest on.
 
         [Fact]
-        public void ThePickerTakesNoMoreThanTheServersMaximum()
+        public void ThePickerTakesNoMoreThanTheServersMaximumAndAPullReloadsTheList()
         {
             SignIn();
             Input("tap Patients", "3 Of 3 Patients.");
@@ -186,6 +186,7 @@ namespace CalveTix.Tests
             Input("tap Dr Nia Rowlands", "Please unselect another item before selecting this one");
             Input("tap OK");
             Assert.Contains("5 Consultants Selected", Input("tap BackArrow", "Of 5 Patients."));
+            Assert.Contains("PARRY, Dafydd", Input("pull EVANS, Tomos", "5 Of 5 Patients."));
         }
 
         [Fact]
