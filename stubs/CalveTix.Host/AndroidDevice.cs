@@ -287,12 +287,27 @@ namespace CalveTix.Host
 			switch (Find(name))
 			{
 				case Entry entry:
+					// An entry the app submits itself as the text comes in (SubmitOnMaxCharLimit) hides the keyboard: no return key follows.
+					var submitted = false;
+					EventHandler onCompleted = (sender, e) => submitted = true;
+					entry.Completed += onCompleted;
 					entry.Text = text;
-					if (entry.ReturnCommand != null || typeof(Entry).GetField(nameof(Entry.Completed), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(entry) != null)
+					entry.Completed -= onCompleted;
+					if (!submitted && (entry.ReturnCommand != null || typeof(Entry).GetField(nameof(Entry.Completed), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(entry) != null))
 						entry.SendCompleted();
 					break;
 				case Editor editor:
 					editor.Text = text;
+					break;
+				// A picker's list, a date or a time dialog: the item that reads TEXT, the date or the time chosen.
+				case Picker picker:
+					picker.SelectedIndex = Enumerable.Range(0, picker.Items.Count).First(i => picker.Items[i] == text);
+					break;
+				case DatePicker date:
+					date.Date = DateTime.Parse(text);
+					break;
+				case TimePicker time:
+					time.Time = TimeSpan.Parse(text);
 					break;
 				case var other:
 					throw new ArgumentException(name + " is not a text field: " + other.GetType().Name);

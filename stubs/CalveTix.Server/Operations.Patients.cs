@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CalveTix.Droid.AppService;
 
 namespace CalveTix.Server
@@ -73,13 +74,22 @@ namespace CalveTix.Server
 
         public PatientSimple[] SearchForPatientSimple(string domain, string patientId) => SearchForPatient(domain, patientId).Select(Simple).ToArray();
 
-        /// <summary>The eMPI holds every patient of every health board, with or without a hospital number.</summary>
-        public Patient[] SearchEMPIByNHSNumber(string nhsNumber) => seed.Patients.Where(p => p.NhsNumber == nhsNumber?.Replace(" ", "")).ToArray();
+        /// <summary>The eMPI holds every patient of every health board; the hospital number it gives is the caller's health board's, if any.</summary>
+        public Patient[] SearchEMPIByNHSNumber(string nhsNumber) => seed.Patients.Where(p => p.NhsNumber == nhsNumber?.Replace(" ", "")).Select(Empi).ToArray();
 
         public Patient[] SearchEMPIBySearchCriteria(EMPISearchCriteria searchCriteria) => seed.Patients.Where(p =>
             string.Equals(p.FamilyName, searchCriteria.FamilyName?.Trim(), StringComparison.OrdinalIgnoreCase)
             && (string.IsNullOrWhiteSpace(searchCriteria.GivenName) || p.GivenName.StartsWith(searchCriteria.GivenName.Trim(), StringComparison.OrdinalIgnoreCase))
-            && p.DateOfBirth.Date == searchCriteria.DateOfBirth.Date).ToArray();
+            && p.DateOfBirth.Date == searchCriteria.DateOfBirth.Date).Select(Empi).ToArray();
+
+        Patient Empi(Patient patient)
+        {
+            if (patient.IssuingAuthority == issuingAuthority)
+                return patient;
+            var other = (Patient)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(patient, null);
+            other.HospitalNumber = null;
+            return other;
+        }
 
         public PagedPatientList GetPatientsByWard(string wardCode, int page) => Admitted(WardOf, new[] { wardCode }, page, false);
 

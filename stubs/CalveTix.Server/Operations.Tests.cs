@@ -35,9 +35,12 @@ namespace CalveTix.Server
 
         public bool AuditResultSummaryViewed(Patient patient) => FindPatient(patient?.HospitalNumber) != null;
 
+        /// <summary>The patient's results and requests in brief; each one's Details read "label^id^date", as the app splits them.</summary>
         public RequestResultResponse GetRequestResultItemsByPatientSimple(Patient patient)
         {
-            var known = FindPatient(patient?.HospitalNumber);
+            // A patient known only to the eMPI (no local hospital number) has the all-Wales results held for the NHS number.
+            var known = FindPatient(patient?.HospitalNumber) ?? (string.IsNullOrEmpty(patient?.HospitalNumber) && !string.IsNullOrEmpty(patient?.NhsNumber)
+                ? seed.Patients.FirstOrDefault(p => p.NhsNumber == patient.NhsNumber && !string.IsNullOrEmpty(p.HospitalNumber)) : null);
             if (known == null)
                 return new RequestResultResponse { ResultsSimple = new RequestResultItemSimple[0], RequestsSimple = new RequestResultItemSimple[0] };
             var match = new MatchPatientSimple
@@ -47,9 +50,9 @@ namespace CalveTix.Server
             };
             return new RequestResultResponse
             {
-                ResultsSimple = Results.Where(r => r.HospitalNumber == known.HospitalNumber).OrderByDescending(r => r.Date).Select(r => new RequestResultItemSimple
+                ResultsSimple = seed.Results.Where(r => r.HospitalNumber == known.HospitalNumber).OrderByDescending(r => r.Date).Select(r => new RequestResultItemSimple
                 {
-                    MatchPatient = match, Details = r.Result.Header.TestList, IsAbnormalResult = r.Result.Header.HasAbnormalResults,
+                    MatchPatient = match, Details = $"{r.Result.Header.TestList}^{r.Result.Header.SpecimenNumber}^{r.Date:yyyy-MM-ddTHH:mm:ss}", IsAbnormalResult = r.Result.Header.HasAbnormalResults,
                     IsNewResult = !acknowledged.Contains(Username + "/" + r.ReportId), IsSensitive = r.Result.Header.IsSensitive, IsSignedOff = SignedOff(r),
                     DateOfBirth = known.DateOfBirth, ReportId = r.ReportId, ReportIdString = r.ReportId.ToString(), ID = r.Result.Header.SpecimenNumber,
                     Department = r.Result.Header.Department, Location = r.Result.Header.SourceName, Requestor = r.Result.Header.Clinician,
@@ -57,7 +60,7 @@ namespace CalveTix.Server
                 }).ToArray(),
                 RequestsSimple = seed.Requests.Where(q => q.HospitalNumber == known.HospitalNumber).OrderByDescending(q => q.Date).Select(q => new RequestResultItemSimple
                 {
-                    MatchPatient = match, Details = q.Details, DateOfBirth = known.DateOfBirth, ID = q.RequestNumber, Department = q.Department,
+                    MatchPatient = match, Details = $"{q.Details}^{q.RequestNumber}^{q.Date:yyyy-MM-ddTHH:mm:ss}", DateOfBirth = known.DateOfBirth, ID = q.RequestNumber, Department = q.Department,
                     Location = q.Location, Requestor = q.Requestor, DisplayDate = q.Date.ToString("yyyy-MM-ddTHH:mm:ss")
                 }).ToArray()
             };

@@ -492,6 +492,7 @@ namespace CalveTix.ViewModels.ContentPages
                 {
                     Patients = patients,
                     NHSNumber = NHSNumberSearch,
+                    IsNHSNumberSearch = NHSSearchEnabled,
                     EMPISearchCriteria = new EMPISearchCriteria()
                     {
                         GivenName = Forename,

@@ -214,7 +214,8 @@ namespace CalveTix.ViewModels.ContentPages
                     PagedPatients = new PagedPatientList()
                     {
                         MoreAvailable = false,
-                        PatientsSimple = _patientsSimple
+                        PatientsSimple = _patientsSimple,
+                        TotalCount = _patientsSimple?.Count ?? 0
                     };
 
 
