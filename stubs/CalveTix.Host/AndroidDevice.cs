@@ -9,6 +9,7 @@ using Android.App;
 using Android.OS;
 using Firebase.Messaging;
 using Rg.Plugins.Popup.Services;
+using Syncfusion.SfPullToRefresh.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -21,7 +22,13 @@ namespace CalveTix.Host
 	{
 		static readonly Looper looper = Looper.MainLooper;
 
+		// As Android reports an app whose main thread stays blocked.
+		const int NotResponding = 30000;
+
 		public Activity Activity { get; }
+
+		// The context actions of the row last swiped, shown until the next input.
+		static List<MenuItem> rowActions;
 
 		AndroidDevice(Activity activity)
 		{
@@ -41,7 +48,7 @@ namespace CalveTix.Host
 				// The activity lifecycle callbacks tell the current-activity plugin which one is resumed.
 				Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = created;
 				return created;
-			});
+			}, NotResponding);
 			var device = new AndroidDevice(activity);
 			device.Settle();
 			return device;
@@ -50,6 +57,8 @@ namespace CalveTix.Host
 		/// <summary>Runs one input line; false for quit.</summary>
 		public bool Input(string line)
 		{
+			var actions = rowActions;
+			rowActions = null;
 			var parts = line.Trim().Split(new[] { ' ' }, 2);
 			var argument = parts.Length > 1 ? parts[1].Trim() : "";
 			switch (parts[0])
@@ -57,18 +66,28 @@ namespace CalveTix.Host
 				case "quit":
 					return false;
 				case "tap":
-					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument); });
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument, actions); }, NotResponding);
+					break;
+				case "swipe":
+					looper.Send(() => { Activity.OnUserInteraction(); Swipe(argument); }, NotResponding);
 					break;
 				case "type":
 					var nameAndText = argument.Split(new[] { ' ' }, 2);
-					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); });
+					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); }, NotResponding);
 					break;
 				case "back":
-					looper.Send(() => { Activity.OnUserInteraction(); Back(); });
+					looper.Send(() => { Activity.OnUserInteraction(); Back(); }, NotResponding);
 					break;
 				case "scan":
-					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
+					if (!looper.Send(() => ZXingScannerView.Scan(argument), NotResponding))
 						throw new InvalidOperationException("No scanner is on screen.");
+					break;
+				case "rotate":
+					looper.Send(() => { var d = Xamarin.Essentials.DeviceDisplay.MainDisplayInfo; Xamarin.Essentials.DeviceDisplay.SetMainDisplayInfo(new Xamarin.Essentials.DisplayInfo(d.Height, d.Width, d.Density,
+						d.Orientation == Xamarin.Essentials.DisplayOrientation.Landscape ? Xamarin.Essentials.DisplayOrientation.Portrait : Xamarin.Essentials.DisplayOrientation.Landscape)); });
+					break;
+				case "pull":
+					looper.Send(() => { Activity.OnUserInteraction(); Pull(Find(argument)); }, NotResponding);
 					break;
 				case "push":
 					var titleAndBody = argument.Split(new[] { '|' }, 2);
@@ -81,7 +100,7 @@ namespace CalveTix.Host
 			return true;
 		}
 
-		/// <summary>Waits until the app is idle and its screen has stayed the same for half a second (at most 20 s).</summary>
+		/// <summary>Waits until the app is idle, shows no running activity indicator and its screen has stayed the same for a second (at most 20 s).</summary>
 		public void Settle()
 		{
 			string last = null;
@@ -90,7 +109,7 @@ namespace CalveTix.Host
 			while (DateTime.UtcNow < deadline)
 			{
 				Thread.Sleep(50);
-				if (!looper.IsIdle)
+				if (!looper.IsIdle || looper.Send(Working))
 					continue;
 				var now = Screen();
 				if (now != last)
@@ -98,10 +117,15 @@ namespace CalveTix.Host
 					last = now;
 					since = DateTime.UtcNow;
 				}
-				else if (DateTime.UtcNow - since > TimeSpan.FromMilliseconds(500))
+				else if (DateTime.UtcNow - since > TimeSpan.FromSeconds(1))
 					return;
 			}
 		}
+
+		// A running activity indicator on screen: the app is still at work (signing in, restoring a session, loading).
+		static bool Working() =>
+			new[] { PageOnScreen(false) }.Concat(PopupNavigation.Instance.PopupStack).Where(p => p != null)
+				.SelectMany(Visible).OfType<ActivityIndicator>().Any(a => a.IsRunning);
 
 		/// <summary>Waits (at most the timeout) until the condition, checked on the main thread, holds.</summary>
 		public bool WaitFor(Func<bool> condition, int timeoutSeconds = 20)
@@ -109,7 +133,7 @@ namespace CalveTix.Host
 			var deadline = DateTime.UtcNow.AddSeconds(timeoutSeconds);
 			while (DateTime.UtcNow < deadline)
 			{
-				if (looper.Send(condition))
+				if (looper.Send(condition, NotResponding))
 					return true;
 				Thread.Sleep(50);
 			}
@@ -117,7 +141,7 @@ namespace CalveTix.Host
 		}
 
 		/// <summary>The page on screen: a modal page over the main page; a navigation page's current page.</summary>
-		public Page Page => looper.Send(() => PageOnScreen(false));
+		public Page Page => looper.Send(() => PageOnScreen(false), NotResponding);
 
 		static Page PageOnScreen(bool withPopups)
 		{
@@ -128,7 +152,7 @@ namespace CalveTix.Host
 			return page;
 		}
 
-		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList());
+		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList(), NotResponding);
 
 		static Dialog OpenDialog
 		{
@@ -141,7 +165,7 @@ namespace CalveTix.Host
 			// Work the app finishes off the main thread may change the page while it is read: then it is read again.
 			for (var attempt = 1; ; attempt++)
 			{
-				try { return looper.Send(ScreenText); }
+				try { return looper.Send(ScreenText, NotResponding); }
 				catch (AggregateException ex) when (ex.InnerException is InvalidOperationException && attempt < 5) { Thread.Sleep(50); }
 			}
 		}
@@ -154,6 +178,8 @@ namespace CalveTix.Host
 				Describe(page, text);
 			foreach (var popup in Popups)
 				Describe(popup, text.Append("popup "));
+			if (rowActions != null)
+				text.AppendLine("actions " + string.Join(" ", rowActions.Select(a => "[" + a.Text + "]")));
 			var dialog = OpenDialog;
 			if (dialog != null)
 				text.AppendLine($"alert \"{dialog.Title}\" {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(b => "[" + b + "]")));
@@ -175,6 +201,8 @@ namespace CalveTix.Host
 					case Editor editor: value = editor.Text; break;
 					case Button button: value = button.Text; break;
 					case Switch toggle: value = toggle.IsToggled ? "on" : "off"; break;
+					case CheckBox check: value = check.IsChecked ? "on" : "off"; break;
+					case Picker picker: value = picker.SelectedIndex < 0 ? "" : picker.Items[picker.SelectedIndex]; break;
 					default: continue;
 				}
 				text.AppendLine($"  {element.GetType().Name}{(element.StyleId == null ? "" : " " + element.StyleId)}: {value}");
@@ -200,10 +228,20 @@ namespace CalveTix.Host
 					yield return descendant;
 		}
 
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object> appeared = new System.Runtime.CompilerServices.ConditionalWeakTable<Cell, object>();
+
+		// As a list view's renderer does: a row appears (ItemAppearing) when it is first shown.
 		static IEnumerable<Element> Cells(ListView list)
 		{
 			var items = list.TemplatedItems;
-			return Enumerable.Range(0, items.Count).Select(i => (Element)items[i]);
+			var cells = Enumerable.Range(0, items.Count).Select(i => items[i]).ToList();
+			foreach (var cell in cells)
+				if (!appeared.TryGetValue(cell, out _))
+				{
+					appeared.Add(cell, null);
+					list.SendCellAppearing(cell);
+				}
+			return cells;
 		}
 
 		// As a collection view's renderer does: one view per item, made from the item template.
@@ -236,8 +274,42 @@ namespace CalveTix.Host
 				?? throw new ArgumentException("Nothing on screen is named or reads: " + nameOrText);
 		}
 
-		void Tap(string nameOrText)
+		// A pull-to-refresh, or a list that refreshes on a pull (the one holding the element named), pulled down.
+		static void Pull(Element element)
 		{
+			for (var e = element; e != null; e = e.Parent)
+				switch (e)
+				{
+					case SfPullToRefresh pull:
+						pull.StartRefreshing();
+						return;
+					case ListView list when list.IsPullToRefreshEnabled:
+						list.BeginRefresh();
+						return;
+				}
+			throw new ArgumentException("Nothing there refreshes on a pull.");
+		}
+
+		// A swipe on a row shows its context actions; a tap on one of them runs it.
+		static void Swipe(string nameOrText)
+		{
+			for (Element e = Find(nameOrText); e != null; e = e.Parent)
+				if (e is Cell cell && cell.ContextActions.Count > 0)
+				{
+					rowActions = cell.ContextActions.ToList();
+					return;
+				}
+			throw new ArgumentException("No row with actions holds: " + nameOrText);
+		}
+
+		void Tap(string nameOrText, List<MenuItem> actions = null)
+		{
+			var action = actions?.FirstOrDefault(a => a.Text == nameOrText);
+			if (action != null)
+			{
+				((IMenuItemController)action).Activate();
+				return;
+			}
 			var dialog = OpenDialog;
 			if (dialog != null)
 			{
@@ -287,13 +359,8 @@ namespace CalveTix.Host
 			switch (Find(name))
 			{
 				case Entry entry:
-					// An entry the app submits itself as the text comes in (SubmitOnMaxCharLimit) hides the keyboard: no return key follows.
-					var submitted = false;
-					EventHandler onCompleted = (sender, e) => submitted = true;
-					entry.Completed += onCompleted;
 					entry.Text = text;
-					entry.Completed -= onCompleted;
-					if (!submitted && (entry.ReturnCommand != null || typeof(Entry).GetField(nameof(Entry.Completed), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(entry) != null))
+					if (entry.ReturnCommand != null || typeof(Entry).GetField(nameof(Entry.Completed), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(entry) != null)
 						entry.SendCompleted();
 					break;
 				case Editor editor:

@@ -115,9 +115,13 @@ namespace CalveTix.Server
 
         public PagedPatientList GetPatientsBySpecialtyMultipleSimple(string[] specialtyCode, int page) => Admitted(a => a.SpecialtyCode, specialtyCode, page, true);
 
-        public PASEntities GetPASEntities() => seed.PASEntities;
+        /// <summary>The PAS lists of the caller's health board.</summary>
+        PASEntities BoardEntities => seed.PASEntities.Where(e => e.IssuingAuthority == issuingAuthority)
+            .Select(e => new PASEntities { Hospitals = e.Hospitals, Specialties = e.Specialties }).FirstOrDefault() ?? new PASEntities { Hospitals = new Hospital[0], Specialties = new Specialty[0] };
 
-        public PASEntities GetPASEntitiesFresh() => seed.PASEntities;
+        public PASEntities GetPASEntities() => BoardEntities;
+
+        public PASEntities GetPASEntitiesFresh() => BoardEntities;
 
         public AdmissionDetailsStructure[] GetPatientAdmissionDetails(string hospitalNumber) => FindPatient(hospitalNumber)?.AdmissionDetails;
 
@@ -125,12 +129,18 @@ namespace CalveTix.Server
         public bool TransferPatient(Patient patient, AdtModel adtModel)
         {
             var admission = FindPatient(patient?.HospitalNumber) is Patient known ? Current(known) : null;
-            var hospital = seed.PASEntities.Hospitals.FirstOrDefault(h => h.Code == adtModel?.HospitalCode);
+            var hospital = BoardEntities.Hospitals.FirstOrDefault(h => h.Code == adtModel?.HospitalCode);
             var ward = hospital?.Wards.FirstOrDefault(w => w.Code == adtModel.WardCode);
-            var specialty = seed.PASEntities.Specialties.FirstOrDefault(s => s.Code == adtModel?.SpecialityCode);
+            var specialty = BoardEntities.Specialties.FirstOrDefault(s => s.Code == adtModel?.SpecialityCode);
             var clinician = specialty?.Clinicians.FirstOrDefault(c => c.Code == adtModel.ClinicianCode);
             if (admission == null || ward == null || clinician == null)
                 return false;
+            // PAS answers as WPAS does: a user without PAS rights, or a transfer dated before the spell's last one.
+            if (User.NoPasAccessRights)
+                throw new Fault("Server", "Not A Valid User - No Access Rights");
+            var transferDate = DateTime.ParseExact(adtModel.TransferDate, "yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture);
+            if (admission.LastTransferDateSpecified && transferDate < admission.LastTransferDate)
+                throw new Fault("Server", "WPAS error 9559: a transfer is recorded after this date and time");
             admission.InPatientLocation = new InPatientLocationStructure
             {
                 Hospital = new TypeStructure { TypeId = hospital.Code, Rubric = hospital.Description },
@@ -140,7 +150,7 @@ namespace CalveTix.Server
             admission.Specialty = specialty.Description;
             admission.ConsultantCode = clinician.Code;
             admission.Consultant = clinician.Description;
-            admission.LastTransferDate = DateTime.Now;
+            admission.LastTransferDate = transferDate;
             admission.LastTransferDateSpecified = true;
             return true;
         }
@@ -188,11 +198,12 @@ namespace CalveTix.Server
         public ToDoItem[] GetToDoItemsByPatient(string patientId) => (seed.ToDoItems ?? new ToDoItem[0])
             .Where(t => t.PatientID == patientId && t.IssuingAuthority == issuingAuthority).OrderBy(t => t.Due).ToArray();
 
-        /// <summary>Adds a to-do (ID 0) or replaces the one with its ID, stamping who added, edited or completed it.</summary>
+        /// <summary>Adds a to-do (ID 0, no MasterID) or replaces the one with its ID or MasterID, stamping who added, edited or completed it.</summary>
         public ToDoItem SaveToDoItem(ToDoItem toDoItem)
         {
             var items = (seed.ToDoItems ?? new ToDoItem[0]).ToList();
-            var old = items.FirstOrDefault(t => t.ID == toDoItem.ID && toDoItem.ID != 0);
+            // The app names the item it edits by its MasterID.
+            var old = items.FirstOrDefault(t => (t.ID == toDoItem.ID && toDoItem.ID != 0) || (t.MasterID == toDoItem.MasterID && toDoItem.MasterID != Guid.Empty));
             toDoItem.IssuingAuthority = issuingAuthority;
             toDoItem.CategoryText = seed.ToDoCategories.FirstOrDefault(c => c.Id == toDoItem.CategoryID)?.Name ?? toDoItem.CategoryText;
             if (old == null)
@@ -206,6 +217,7 @@ namespace CalveTix.Server
             else
             {
                 items.Remove(old);
+                toDoItem.ID = old.ID;
                 toDoItem.MasterID = old.MasterID;
                 toDoItem.DateAdded = old.DateAdded;
                 toDoItem.AddedBy = old.AddedBy;
