@@ -1,0 +1,225 @@
+using System;
+using System.Linq;
+using CalveTix.Host;
+using CalveTix.ViewModels.ContentPages.PatientViewModels;
+using Xunit;
+
+namespace CalveTix.Tests
+{
+    /// <summary>Finding a patient: by NHS or hospital number (J8), by barcode (J9), in the eMPI (J10); the read-only eMPI patient (J13).</summary>
+    public class FindPatientJobsTests : IDisposable
+    {
+        readonly Server.Server server = AppProcess.StartServer();
+
+        public void Dispose()
+        {
+            server.Stop();
+            Environment.SetEnvironmentVariable("CALVETIX_PERMISSIONS", null);
+        }
+
+        // A fresh install in a process of its own, the camera permission granted or not, signed in up to the dashboard.
+        static void Run(Action<AndroidDevice> body, bool camera = false)
+        {
+            AppProcess.NewInstall();
+            Environment.SetEnvironmentVariable("CALVETIX_PERMISSIONS", camera ? "Camera" : null);
+            AppProcess.Run(body);
+        }
+
+        static bool Shows(AndroidDevice device, params string[] texts) => device.WaitFor(() => texts.All(device.Screen().Contains));
+
+        static void Then(AndroidDevice device, string input, params string[] texts)
+        {
+            device.Input(input);
+            Assert.True(Shows(device, texts), device.Screen());
+        }
+
+        [Fact]
+        public void J8_AnNhsNumberWithTwoRegistrationsListsBothAndARowOpensThatPatient()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+
+                Then(device, "type NHSNumberEntry 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
+                Then(device, "tap Bowen, Rhiannon", "Patient H***009", "PatientName: BOWEN, Rhiannon (F)", "7 Heol Hir");
+            });
+        }
+
+        [Fact]
+        public void J9_TheHeaderBarcodeScanFindsTheScannedPatient()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+
+                Then(device, "tap BarcodeButton", "Find Patient Page", "popup ScanPage");
+                Then(device, "scan H100003", "PatientName: PARRY, Dafydd (M)");
+                Assert.Empty(device.Popups);
+            }, camera: true);
+        }
+
+        [Fact]
+        public void J10_AnEmpiSearchByNameAndDateOfBirthListsTheMatchesAndOneWithALocalNumberOpensItsRecord()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+                Then(device, "tap EMPITab", "EMPISearchButton");
+
+                device.Input("type ForenameEntry Rhian");
+                device.Input("type SurnameEntry Bowen");
+                device.Input("type DOBPicker 1958-10-03");
+                Then(device, "tap EMPISearchButton", "eMPI Search Results", "Bowen, Rhian\n", "Bowen, Rhiannon");
+                Then(device, "tap Bowen, Rhian", "Patient H***008", "PatientName: BOWEN, Rhian (F)");
+            });
+        }
+
+        [Fact]
+        public void J13_AnEmpiPatientOfAnotherHealthBoardOpensReadOnlyWithTheirTests()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+                device.Input("type EMPINHSNumberEntry 4857773465");
+                Then(device, "tap EMPISearchButton", "eMPI Search Results", "Jenkins, Nia");
+
+                Then(device, "tap Jenkins, Nia", "Read Only Patient Page", "Not In Local PAS", "485 777 3465", "1 Ffordd yr Wyddfa");
+                Then(device, "tap TESTS", "Patient Tests", "Full blood count");
+            });
+        }
+
+        // The rules and branches the jobs rest on.
+
+        [Fact]
+        public void J8_ANumberTheAppRefusesOrTheServerDoesNotKnowIsAlertedAndAHospitalNumberIsSearchedAsOne()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+
+                Then(device, "type NHSNumberEntry 12345", "Invalid NHS Number", "Please enter a valid NHS Number");
+                device.Input("tap OK");
+                Then(device, "type NHSNumberEntry 1234567890", "Selected Patient Not Found", "Patient ID: 123 456 7890");
+                device.Input("tap OK");
+                Then(device, "tap NoNHSNumberLink", "HospitalNumberEntry");
+                Then(device, "type HospitalNumberEntry  ", "Invalid Hospital Number");
+                device.Input("tap OK");
+                Then(device, "type HospitalNumberEntry H100002", "PatientName: HUGHES, Eleri (F)");
+            });
+        }
+
+        [Fact]
+        public void J8_TheHeaderBoxSearchesTheNumberTypedIntoIt()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+
+                Then(device, "type NHSNumberToolbarEntry 9999999999", "Selected Patient Not Found", "Patient ID: 999 999 9999");
+                while (device.Popups.Count > 0)
+                    device.Input("tap OK");
+                Then(device, "type NHSNumberToolbarEntry 4010232137", "PatientName: MORGAN, Gareth (M)");
+            });
+        }
+
+        [Fact]
+        public void J8_BackFromAPatientTheResultListIsSearchedAgainAndIsNotCalledEmpty()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+                Then(device, "type NHSNumberEntry 4010232218", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
+                Assert.DoesNotContain("No patients found", device.Screen());
+                Then(device, "tap Bowen, Rhian", "Patient H***008");
+
+                // Searched again, the rows carry the names as the server gives them.
+                Then(device, "back", "Patient Search", "BOWEN, Rhian\n", "BOWEN, Rhiannon\n");
+                Assert.DoesNotContain("No patients found", device.Screen());
+            });
+        }
+
+        [Fact]
+        public void J9_WithoutTheCameraPermissionTheScannerStaysClosed()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+
+                Then(device, "tap BarcodeButton", "Unable to access Barcode Scanner", "does not have permissions to access the camera");
+                Assert.DoesNotContain("ScanPage", device.Screen());
+            });
+        }
+
+        [Fact]
+        public void J9_TheFindPagesScanIconScansAnNhsNumberWithTwoRegistrationsIntoTheResultList()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+
+                Then(device, "tap ScanBarcodeButton", "popup ScanPage");
+                Then(device, "scan 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
+            }, camera: true);
+        }
+
+        [Fact]
+        public void J10_SearchStaysOffUntilForenameSurnameAndDateOfBirthAreAllGivenAndAnEmptyAnswerIsUnavailable()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+
+                device.Input("type ForenameEntry Rhian");
+                device.Input("type SurnameEntry Bowen");
+                device.Input("tap EMPISearchButton");
+                Assert.Contains("Find Patient Page", device.Screen());
+                Assert.Empty(device.Popups);
+
+                device.Input("tap Clear");
+                device.Input("type EMPINHSNumberEntry 1234567890");
+                Then(device, "tap EMPISearchButton", "eMPI Unavailable", "Unable to search against the eMPI");
+            });
+        }
+
+        [Fact]
+        public void J10_BackFromAPatientAnNhsNumberSearchIsRepeatedByNhsNumber()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+                device.Input("type EMPINHSNumberEntry 4010232137");
+                Then(device, "tap EMPISearchButton", "eMPI Search Results", "Morgan, Gareth");
+                Then(device, "tap Morgan, Gareth", "PatientName: MORGAN, Gareth (M)");
+
+                Then(device, "back", "eMPI Search Results", "Morgan, Gareth");
+                var results = (EMPISearchResultPageViewModel)device.Page.BindingContext;
+                Assert.True(device.WaitFor(() => results.DisplayCountMessage == "1 Patient."), results.DisplayCountMessage);
+            });
+        }
+
+        [Fact]
+        public void J13_AReadOnlyPatientWithNoTestsOrDocumentsIsToldSo()
+        {
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Then(device, "tap Find", "Find Patient Page");
+                device.Input("type EMPINHSNumberEntry 7213456784");
+                Then(device, "tap EMPISearchButton", "Price, Lowri");
+                Then(device, "tap Price, Lowri", "Read Only Patient Page", "PRICE, Lowri (F)");
+
+                Then(device, "tap TESTS", "No Tests Available", "Patient has no results or requests");
+                device.Input("tap Close");
+                Then(device, "tap DOCUMENTS", "No Documents Available", "Patient has no documents");
+            });
+        }
+    }
+}
