@@ -39,7 +39,9 @@ namespace CalveTix.Server
 
         public RequestResultResponse GetRequestResultItemsByPatientSimple(Patient patient)
         {
-            var known = FindPatient(patient?.HospitalNumber);
+            // A patient known only to the eMPI (no local hospital number) has the all-Wales results held for the NHS number.
+            var known = FindPatient(patient?.HospitalNumber) ?? (string.IsNullOrEmpty(patient?.HospitalNumber) && !string.IsNullOrEmpty(patient?.NhsNumber)
+                ? seed.Patients.FirstOrDefault(p => p.NhsNumber == patient.NhsNumber && !string.IsNullOrEmpty(p.HospitalNumber)) : null);
             if (known == null)
                 return new RequestResultResponse { ResultsSimple = new RequestResultItemSimple[0], RequestsSimple = new RequestResultItemSimple[0] };
             var match = new MatchPatientSimple
@@ -55,7 +57,7 @@ namespace CalveTix.Server
             };
             return new RequestResultResponse
             {
-                ResultsSimple = Results.Where(r => r.HospitalNumber == known.HospitalNumber).OrderByDescending(r => r.Date).Select(r => new RequestResultItemSimple
+                ResultsSimple = seed.Results.Where(r => r.HospitalNumber == known.HospitalNumber).OrderByDescending(r => r.Date).Select(r => new RequestResultItemSimple
                 {
                     MatchPatient = Named(r.Result.Header), Details = Details(r.Result.Header.TestList, r.Result.Header.SpecimenNumber, r.Date), IsAbnormalResult = r.Result.Header.HasAbnormalResults,
                     IsNewResult = !acknowledged.Contains(Username + "/" + r.ReportId), IsSensitive = r.Result.Header.IsSensitive, IsSignedOff = SignedOff(r),
