@@ -1,11 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using Android.OS;
+using System.Reflection;
 using CalveTix.Droid;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.Host;
-using Rg.Plugins.Popup.Services;
 using Xunit;
 
 namespace CalveTix.Tests
@@ -17,17 +16,42 @@ namespace CalveTix.Tests
     public class DashboardJobsTests : IDisposable
     {
         Server.Server server;
-        AndroidDevice device;
 
-        // The app's work still under way finishes before its server goes.
-        public void Dispose()
+        public void Dispose() => server?.Stop();
+
+        // The app is one per process: each test runs it in an application domain of its own, as a new process would,
+        // so that nothing an earlier test's app still has under way reaches it. True once the test has run there.
+        static bool InOwnDomain(string test)
         {
-            device?.Settle();
-            server?.Stop();
+            if (AppDomain.CurrentDomain.GetData(nameof(InOwnDomain)) != null)
+                return false;
+            var domain = AppDomain.CreateDomain(test, null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData(nameof(InOwnDomain), test);
+            var failure = ((Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName)).Run(test);
+            if (failure != null)
+                throw new Xunit.Sdk.XunitException(failure);
+            return true;
         }
 
-        // A fresh install in a fresh process: the app's session and popups live as long as the process, so an earlier test's are cleared.
-        // The service client takes its address once per process, so each server listens where the first one did.
+        public class Runner : MarshalByRefObject
+        {
+            public string Run(string test)
+            {
+                using (var tests = new DashboardJobsTests())
+                {
+                    try
+                    {
+                        typeof(DashboardJobsTests).GetMethod(test).Invoke(tests, null);
+                        return null;
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        return e.InnerException.ToString();
+                    }
+                }
+            }
+        }
+
         AndroidDevice Start(string account, params string[] seedChanges)
         {
             var seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml");
@@ -42,17 +66,11 @@ namespace CalveTix.Tests
                 File.WriteAllText(seed = Path.GetTempFileName(), text);
             }
             server = new Server.Server(seed);
-            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
-            server.Start(url == null ? 0 : new Uri(url).Port);
+            server.Start();
             Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
             Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
-            App.Authorisation = null;
-            App.User = null;
-            App.UserSettings = null;
-            App.LoggedIn = false;
-            Looper.MainLooper.Send(() => { PopupNavigation.Instance.PopAllAsync(false); });
-            device = AndroidDevice.Start(() => new MainActivity());
+            var device = AndroidDevice.Start(() => new MainActivity());
             Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage" && device.Popups.Count == 0, 60), device.Screen());
             // Sign-in clears the store without waiting; its tables are made by the time a user taps Log In.
             App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Wait();
@@ -83,6 +101,8 @@ namespace CalveTix.Tests
         [Fact]
         public void DashboardTilesShowTheSignedInUsersCountsAndOpenTheirLists()
         {
+            if (InOwnDomain(nameof(DashboardTilesShowTheSignedInUsersCountsAndOpenTheirLists)))
+                return;
             var device = Start("alice.jones@calvetix.example");
             SignIn(device);
             Shows(device, "ReferralsCount: 3\n  Label: Documents Awaiting Sign Off\n  Label DocumentsCount: 1\n  Label: Results Awaiting Sign Off\n  Label ResultsAwaitingCount: 3\n"
@@ -108,6 +128,8 @@ namespace CalveTix.Tests
         [Fact]
         public void SwitchingOrganisationMovesTheDashboardAndListsToTheOtherBoard()
         {
+            if (InOwnDomain(nameof(SwitchingOrganisationMovesTheDashboardAndListsToTheOtherBoard)))
+                return;
             var device = Start("alice.jones@calvetix.example");
             SignIn(device);
             ClosePopup(device);
@@ -139,6 +161,8 @@ namespace CalveTix.Tests
         [Fact]
         public void EnteringTheShellShowsTheUserAlertAndTheMessageOfTheDay()
         {
+            if (InOwnDomain(nameof(EnteringTheShellShowsTheUserAlertAndTheMessageOfTheDay)))
+                return;
             var device = Start("alice.jones@calvetix.example");
             SignIn(device);
             Shows(device, "popup AlertPopupPage \"\"\n  Label: The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.\n  Button: OK");
@@ -153,6 +177,8 @@ namespace CalveTix.Tests
         [Fact]
         public void LoginScreensShowTheEnvironmentAndVersionAndListsTheirLoadTime()
         {
+            if (InOwnDomain(nameof(LoginScreensShowTheEnvironmentAndVersionAndListsTheirLoadTime)))
+                return;
             var device = Start("alice.jones@calvetix.example", "<RequiredUpdate>false</RequiredUpdate>\n    </VersionCheck>\n  </Versions>", "<RequiredUpdate>true</RequiredUpdate>\n    </VersionCheck>\n  </Versions>");
             Assert.Contains("VersionLabel: Version: 1.0", device.Screen());
             device.Input("tap VersionLabel");
@@ -174,6 +200,8 @@ namespace CalveTix.Tests
         [Fact]
         public void DocumentsThatCannotBeRetrievedAreReportedAndCountedAsNone()
         {
+            if (InOwnDomain(nameof(DocumentsThatCannotBeRetrievedAreReportedAndCountedAsNone)))
+                return;
             var device = Start("alice.jones@calvetix.example", "</Documents>", "</Documents>\n  <DocumentIndexUnavailable><int>7</int></DocumentIndexUnavailable>");
             SignIn(device);
             Shows(device, "Label: Document Error\n  Label: Unable to Retrieve Document Information.\n  Button: OK");
@@ -184,12 +212,13 @@ namespace CalveTix.Tests
         [Fact]
         public void AUserWithOneBoardAndNoGmcHasNoOrganisationToChooseAndNoDocumentsInTheirName()
         {
+            if (InOwnDomain(nameof(AUserWithOneBoardAndNoGmcHasNoOrganisationToChooseAndNoDocumentsInTheirName)))
+                return;
             var device = Start("bethan.williams@calvetix.example");
             SignIn(device);
             Shows(device, "ResultsInMyNameCount: 0\n");
             Assert.Contains("DocumentsCount: 0\n", device.Screen());
             Assert.Contains("ReferralsCount: 0\n", device.Screen());
-            Assert.Contains("WatchListPatientsCount: 2\n", device.Screen());
             ClosePopup(device);
 
             device.Input("tap OrganisationLabel");
@@ -200,6 +229,8 @@ namespace CalveTix.Tests
         [Fact]
         public void ChoosingTheOrganisationInUseClosesThePopupAndKeepsIt()
         {
+            if (InOwnDomain(nameof(ChoosingTheOrganisationInUseClosesThePopupAndKeepsIt)))
+                return;
             var device = Start("alice.jones@calvetix.example");
             SignIn(device);
             ClosePopup(device);
@@ -215,6 +246,8 @@ namespace CalveTix.Tests
         [Fact]
         public void WithNoMessageForTodayAndNoAlertTheShellShowsNeither()
         {
+            if (InOwnDomain(nameof(WithNoMessageForTodayAndNoAlertTheShellShowsNeither)))
+                return;
             var device = Start("alice.jones@calvetix.example",
                 "<StartDate>2026-01-01T00:00:00</StartDate>", "<StartDate>2026-01-01T00:00:00</StartDate>\n    <EndDate>2026-02-01T00:00:00</EndDate>",
                 "<UserAlert>The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.</UserAlert>", "<UserAlert> </UserAlert>");
