@@ -281,8 +281,8 @@ namespace CalveTix.Tests
             {
                 OpenPatient(device, "4857773465");
                 Tap(device, "TRANSFER", "Label: Dr Huw Bowen");
-                Tap(device, "Consultant:", "Label: Dr Rhys Evans");
-                Tap(device, "Dr Rhys Evans", "Label: Dr Rhys Evans\n  Label: Ward:");
+                Tap(device, "Consultant:", "Label: Dr Ffion Rowlands");
+                Tap(device, "Dr Ffion Rowlands", "Label: Dr Ffion Rowlands\n  Label: Ward:");
                 device.Input("tap Transfer");
 
                 Shows(device, "Label: Patient is not Transferred\n  Label: Permissions required in WPAS");
