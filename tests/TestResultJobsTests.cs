@@ -25,7 +25,12 @@ namespace CalveTix.Tests
             DeviceDisplay.SetMainDisplayInfo(new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait));
         }
 
-        public void Dispose() => server.Stop();
+        public void Dispose()
+        {
+            // A popup a test leaves open would stay over the next test's app.
+            Looper.MainLooper.Send(() => Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync(false).Wait(1000));
+            server.Stop();
+        }
 
         // Signed in as the account given, with PIN 123456, on the dashboard.
         AndroidDevice SignIn(string account = "alice.jones@calvetix.example")
@@ -33,11 +38,28 @@ namespace CalveTix.Tests
             Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
             Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
+            // The service client is made once a process, for the first test's server: it is pointed at this one.
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var serviceManager = typeof(Droid.DataAccess.ServiceManager).GetField("Instance", flags).GetValue(null);
+            ((System.Web.Services.Protocols.WebClientProtocol)serviceManager.GetType().GetField("_appServiceClient", flags).GetValue(serviceManager)).Url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
             var device = AndroidDevice.Start(() => new MainActivity());
-            Do(device, "tap LoginButton", "PinReEntry");
-            device.Input("type PinEntry 123456");
-            device.Input("type PinReEntry 123456");
-            Do(device, "tap Save", "ReferralsCount");
+            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
+            // The app a test before signed into (one per process) may yet report its session expired: then sign in again.
+            for (var attempt = 0; attempt < 3 && !device.Screen().Contains("ReferralsCount"); attempt++)
+            {
+                Thread.Sleep(1000);
+                while (device.Popups.Count > 0)
+                    device.Input("back");
+                try
+                {
+                    Until(device, "tap LoginButton", "PinReEntry", "Session Expired");
+                    device.Input("type PinEntry 123456");
+                    device.Input("type PinReEntry 123456");
+                    Until(device, "tap Save", "ReferralsCount", "Session Expired");
+                }
+                catch (AggregateException) { }
+            }
+            Assert.Contains("ReferralsCount", device.Screen());
             while (device.Popups.Count > 0)
                 device.Input("back");
             return device;
@@ -46,11 +68,7 @@ namespace CalveTix.Tests
         // Runs an input line, then waits until the screen shows the text.
         static string Do(AndroidDevice device, string input, string shows)
         {
-            device.Input(input);
-            var deadline = DateTime.UtcNow.AddSeconds(30);
-            string screen;
-            while (!(screen = device.Screen()).Contains(shows) && DateTime.UtcNow < deadline)
-                Thread.Sleep(100);
+            var screen = Until(device, input, shows);
             Assert.True(screen.Contains(shows), screen);
             return screen;
         }
@@ -59,6 +77,16 @@ namespace CalveTix.Tests
         {
             Do(device, "type NHSNumberToolbarEntry " + nhsNumber, "ControlLabel: TESTS");
             return Do(device, "tap Tests", "Patient Tests");
+        }
+
+        static string Until(AndroidDevice device, string input, params string[] shows)
+        {
+            device.Input(input);
+            var deadline = DateTime.UtcNow.AddSeconds(60);
+            string screen;
+            while (!shows.Any((screen = device.Screen()).Contains) && DateTime.UtcNow < deadline)
+                Thread.Sleep(100);
+            return screen;
         }
 
         static int Count(string text, string part) => text.Split(new[] { part }, StringSplitOptions.None).Length - 1;
@@ -85,6 +113,143 @@ namespace CalveTix.Tests
             Assert.Contains("Filter (2)", screen);
             Assert.DoesNotContain("Chlamydia screen", screen);
             Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("MRI pelvis"), screen);
+        }
+        [Fact]
+        public void J19_AcknowledgingClearsTheNewFlagsAndTheBadgeFollows()
+        {
+            var device = SignIn();
+            var screen = OpenTests(device, "4010232137");
+            Assert.Equal(2, Count(screen, "Label: New\n"));
+            Assert.Contains("NotificationLabel: 3", screen);
+
+            // Opening a new result acknowledges it.
+            Do(device, "tap Full blood count", "Test Result H***001, 5001");
+            device.Input("back");
+            screen = Do(device, "tap Results", "Patient Tests");
+            Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 2")), device.Screen());
+            Assert.True(device.WaitFor(() => Count(device.Screen(), "Label: New\n") == 1), device.Screen());
+
+            screen = Do(device, "tap Acknowledge", "Notifications Acknowledged");
+            Assert.DoesNotContain("Label: New\n", screen);
+            Assert.DoesNotContain("Acknowledge New Results", screen);
+            Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 1")), device.Screen());
+        }
+
+        [Fact]
+        public void J20_AResultShowsItsItemsAfterTheSensitiveCheckAndPdfsOpenInTheViewer()
+        {
+            DeviceDisplay.SetMainDisplayInfo(new DisplayInfo(1600, 2560, 2, DisplayOrientation.Portrait));
+            var device = SignIn();
+            OpenTests(device, "9434765870");
+            Do(device, "tap Chlamydia screen", "highly sensitive");
+            var screen = Do(device, "tap Cancel", "Patient Tests");
+            Assert.Empty(device.Popups);
+            Do(device, "tap Chlamydia screen", "highly sensitive");
+            screen = Do(device, "tap Proceed", "Chlamydia trachomatis NAAT   Not detected");
+            Assert.Contains(": Dr K Laboratory", screen);
+            Assert.Contains("08-Dec-2026 11:45", screen);
+
+            OpenTests(device, "4010232137");
+            screen = Do(device, "tap Full blood count", "Haemoglobin             98 L g/L      (130-180)");
+            Assert.Contains("Film reviewed: hypochromic microcytic red cells.\nSuggest iron studies.", screen);
+            device.Input("back");
+            Do(device, "tap Urea and electrolytes", "View AKI Guidelines");
+            screen = Do(device, "tap View AKI Guidelines", "AKI guidelines - page 1: recognise");
+            Assert.Contains("Entry pageNumberEntry: 1\n  Label: /\n  Label: 2\n", screen);
+            Do(device, "type pageNumberEntry 2", "AKI guidelines - page 2: respond");
+            Do(device, "tap Close", "Urea and electrolytes");
+
+            OpenTests(device, "4857773457");
+            Do(device, "tap Histopathology", "PDF Test Result Page");
+            screen = Do(device, "tap ViewPDF", "Histopathology report - page 1");
+            Assert.Contains("Label: PDF Test Result\n", screen);
+            Do(device, "type pageNumberEntry 2", "page 2: no malignancy seen");
+        }
+
+        [Fact]
+        public void J21_ALaboratoryAndARadiologyRequestOpenOnTheirPages()
+        {
+            var device = SignIn();
+            OpenTests(device, "4010232137");
+            Do(device, "tap Requests", "2 requests.");
+            var screen = Do(device, "tap Lipid profile", "Test Request H***001, 12-Dec-2026");
+            Assert.Contains("Patient Location: \n  Label: A1", screen);
+            device.Input("back");
+            Do(device, "tap Requests", "2 requests.");
+            screen = Do(device, "tap CT Head", "Radiology Request H100001");
+            Assert.Contains("CT Head without contrast", screen);
+            Assert.Contains("Fall on ward, on anticoagulants", screen);
+        }
+
+        [Fact]
+        public void J22_UnsignedResultsInMyNameAndPlacedByMeOpenTheirResult()
+        {
+            var device = SignIn();
+            var screen = Do(device, "tap Results", "3 Tests.");
+            Assert.Contains("GMC: 7012345", screen);
+            Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("Urea and electrolytes") && screen.IndexOf("Urea and electrolytes") < screen.IndexOf("Chest X-ray"), screen);
+            Assert.DoesNotContain("Histopathology", screen);
+
+            Do(device, "tap Results In My Name", "Results Placed By Me");
+            screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");
+            Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
+            Assert.DoesNotContain("Urea and electrolytes", device.Screen());
+            Do(device, "tap Histopathology", "Test Result H***002, 5003");
+        }
+
+        [Fact]
+        public void J23_SigningOffAskedForThePinRecordsItAndTheListRefreshes()
+        {
+            var device = SignIn();
+            Do(device, "tap Results", "3 Tests.");
+            Do(device, "tap Urea and electrolytes", "Button SignOff: Sign Off");
+            Do(device, "tap SignOff", "CheckBox NoActionNeeded: off");
+            Assert.True(device.WaitFor(() => Looper.MainLooper.Send(() => All(device.Popups.Last()).OfType<Picker>().Single().Items.Count == 4)));
+            device.Input("tap ActionNeeded");
+            device.Input("type ActionPicker Repeat the test");
+            var screen = Do(device, "tap Add", "Editor AdditionalInformation: Repeat the test");
+            Assert.Contains("CheckBox ActionNeeded: on", screen);
+
+            Do(device, "tap Confirm", "Please enter your PIN");
+            device.Input("type PinEntry 111111");
+            Do(device, "tap OK", "Authentication Failed");
+            Do(device, "tap OK", "SignOffPopupPage");
+            Do(device, "tap Confirm", "Please enter your PIN");
+            device.Input("type PinEntry 123456");
+            screen = Do(device, "tap OK", "Test Report signed off successfully");
+            Assert.DoesNotContain("SignOffPopupPage", screen);
+            device.Input("tap OK");
+            screen = Do(device, "back", "2 Tests.");
+            Assert.DoesNotContain("Urea and electrolytes", screen);
+        }
+
+        [Fact]
+        public void J39_AResultNamingTheResultDifferentlyShowsAMismatchAndItsFields()
+        {
+            var device = SignIn();
+            OpenTests(device, "9434765870");
+            var colours = Looper.MainLooper.Send(() => All(device.Page).OfType<MismatchIDControl>()
+                .Select(c => ((Models.Tests.RequestResultItem)c.BindingContext).Label + " " + c.PercentageMatch.ToString("0.00") + " " + Colour(((Utility.SVG)c.Content).Colour)).ToList());
+            Assert.Equal(new[] { "MRI pelvis 1.00 GALLALIAGreen", "Chlamydia screen 1.00 GALLALIAGreen", "Full blood count 0.76 GALLALIAYellow" }, colours);
+
+            var screen = Do(device, "tap 76%", "MismatchPopupPage");
+            Assert.Contains("Label PercentageMatch: Match: 76 %", screen);
+            Assert.Contains("Label: ffion\n  Label: fion\n", screen);
+            Assert.Contains("Label: 21/01/1990\n  Label: 01-Dec-1990\n", screen);
+            Assert.Contains("Label: 45 Cathedral Road\n  Label: 8 Pontcanna Street\n", screen);
+        }
+
+        static string Colour(Color colour) => new[] { "GALLALIAGreen", "GALLALIAYellow", "GALLALIAOrange", "GALLALIARed" }.First(key => (Color)Application.Current.Resources[key] == colour);
+
+        // Every element under one, with the rows of its lists.
+        static System.Collections.Generic.IEnumerable<Element> All(Element element)
+        {
+            yield return element;
+            var children = element is ListView list ? list.TemplatedItems.Cast<Element>()
+                : element is ViewCell cell ? new Element[] { cell.View } : ((IElementController)element).LogicalChildren;
+            foreach (var child in children.ToList())
+                foreach (var e in All(child))
+                    yield return e;
         }
     }
 }
