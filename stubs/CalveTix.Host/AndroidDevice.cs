@@ -22,6 +22,9 @@ namespace CalveTix.Host
 	{
 		static readonly Looper looper = Looper.MainLooper;
 
+		// As Android reports an app whose main thread stays blocked.
+		const int NotResponding = 30000;
+
 		public Activity Activity { get; }
 
 		// The context actions of the row last swiped, shown until the next input.
@@ -45,7 +48,7 @@ namespace CalveTix.Host
 				// The activity lifecycle callbacks tell the current-activity plugin which one is resumed.
 				Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = created;
 				return created;
-			});
+			}, NotResponding);
 			var device = new AndroidDevice(activity);
 			device.Settle();
 			return device;
@@ -63,20 +66,20 @@ namespace CalveTix.Host
 				case "quit":
 					return false;
 				case "tap":
-					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument, actions); });
+					looper.Send(() => { Activity.OnUserInteraction(); Tap(argument, actions); }, NotResponding);
 					break;
 				case "swipe":
-					looper.Send(() => { Activity.OnUserInteraction(); Swipe(argument); });
+					looper.Send(() => { Activity.OnUserInteraction(); Swipe(argument); }, NotResponding);
 					break;
 				case "type":
 					var nameAndText = argument.Split(new[] { ' ' }, 2);
-					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); });
+					looper.Send(() => { Activity.OnUserInteraction(); Type(nameAndText[0], nameAndText.Length > 1 ? nameAndText[1] : ""); }, NotResponding);
 					break;
 				case "back":
-					looper.Send(() => { Activity.OnUserInteraction(); Back(); });
+					looper.Send(() => { Activity.OnUserInteraction(); Back(); }, NotResponding);
 					break;
 				case "scan":
-					if (!looper.Send(() => ZXingScannerView.Scan(argument)))
+					if (!looper.Send(() => ZXingScannerView.Scan(argument), NotResponding))
 						throw new InvalidOperationException("No scanner is on screen.");
 					break;
 				case "rotate":
@@ -84,7 +87,7 @@ namespace CalveTix.Host
 						d.Orientation == Xamarin.Essentials.DisplayOrientation.Landscape ? Xamarin.Essentials.DisplayOrientation.Portrait : Xamarin.Essentials.DisplayOrientation.Landscape)); });
 					break;
 				case "pull":
-					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); });
+					looper.Send(() => { Activity.OnUserInteraction(); ((SfPullToRefresh)Find(argument)).StartRefreshing(); }, NotResponding);
 					break;
 				case "push":
 					var titleAndBody = argument.Split(new[] { '|' }, 2);
@@ -97,7 +100,7 @@ namespace CalveTix.Host
 			return true;
 		}
 
-		/// <summary>Waits until the app is idle and its screen has stayed the same for half a second (at most 20 s).</summary>
+		/// <summary>Waits until the app is idle, shows no running activity indicator and its screen has stayed the same for a second (at most 20 s).</summary>
 		public void Settle()
 		{
 			string last = null;
@@ -106,7 +109,7 @@ namespace CalveTix.Host
 			while (DateTime.UtcNow < deadline)
 			{
 				Thread.Sleep(50);
-				if (!looper.IsIdle)
+				if (!looper.IsIdle || looper.Send(Working))
 					continue;
 				var now = Screen();
 				if (now != last)
@@ -114,10 +117,15 @@ namespace CalveTix.Host
 					last = now;
 					since = DateTime.UtcNow;
 				}
-				else if (DateTime.UtcNow - since > TimeSpan.FromMilliseconds(500))
+				else if (DateTime.UtcNow - since > TimeSpan.FromSeconds(1))
 					return;
 			}
 		}
+
+		// A running activity indicator on screen: the app is still at work (signing in, restoring a session, loading).
+		static bool Working() =>
+			new[] { PageOnScreen(false) }.Concat(PopupNavigation.Instance.PopupStack).Where(p => p != null)
+				.SelectMany(Visible).OfType<ActivityIndicator>().Any(a => a.IsRunning);
 
 		/// <summary>Waits (at most the timeout) until the condition, checked on the main thread, holds.</summary>
 		public bool WaitFor(Func<bool> condition, int timeoutSeconds = 20)
@@ -125,7 +133,7 @@ namespace CalveTix.Host
 			var deadline = DateTime.UtcNow.AddSeconds(timeoutSeconds);
 			while (DateTime.UtcNow < deadline)
 			{
-				if (looper.Send(condition))
+				if (looper.Send(condition, NotResponding))
 					return true;
 				Thread.Sleep(50);
 			}
@@ -133,7 +141,7 @@ namespace CalveTix.Host
 		}
 
 		/// <summary>The page on screen: a modal page over the main page; a navigation page's current page.</summary>
-		public Page Page => looper.Send(() => PageOnScreen(false));
+		public Page Page => looper.Send(() => PageOnScreen(false), NotResponding);
 
 		static Page PageOnScreen(bool withPopups)
 		{
@@ -144,7 +152,7 @@ namespace CalveTix.Host
 			return page;
 		}
 
-		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList());
+		public IReadOnlyList<Page> Popups => looper.Send(() => PopupNavigation.Instance.PopupStack.Cast<Page>().ToList(), NotResponding);
 
 		static Dialog OpenDialog
 		{
@@ -157,7 +165,7 @@ namespace CalveTix.Host
 			// Work the app finishes off the main thread may change the page while it is read: then it is read again.
 			for (var attempt = 1; ; attempt++)
 			{
-				try { return looper.Send(ScreenText); }
+				try { return looper.Send(ScreenText, NotResponding); }
 				catch (AggregateException ex) when (ex.InnerException is InvalidOperationException && attempt < 5) { Thread.Sleep(50); }
 			}
 		}
