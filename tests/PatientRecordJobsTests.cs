@@ -112,16 +112,12 @@ namespace CalveTix.Tests
             {
                 OpenPatient(device, "4010232145");
                 Shows(device, "Label DateOfDeath: 02-Nov-2026");
-                Tap(device, "WatchListIcon", "Patient successfully added to your watchlist");
-                device.Input("back");
-
-                device.Input("type NHSNumberToolbarEntry 4010232145");
                 Shows(device, "This patient is marked deceased in the Patient Administration System, do you wish to remove them from your personal watch list?\n  Button: Remove\n  Button: Keep On List");
                 device.Input("tap Remove");
 
-                var (client, credentials) = Client("alice.jones@calvetix.example");
+                var (client, credentials) = Client("bethan.williams@calvetix.example");
                 Assert.True(device.WaitFor(() => !client.IsPatientOnWatchList("NHSnumber", "4010232145", credentials)), device.Screen());
-            });
+            }, "bethan.williams@calvetix.example");
         }
 
         [Fact]
