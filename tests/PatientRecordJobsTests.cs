@@ -56,6 +56,8 @@ namespace CalveTix.Tests
             {
                 AppDomain.CurrentDomain.SetData("failure", ex.ToString());
             }
+            // The process is stopped: its main thread runs nothing more.
+            Looper.MainLooper.Post(() => System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite));
         }
 
         static void OpenPatient(AndroidDevice device, string nhsNumber)
@@ -237,6 +239,20 @@ namespace CalveTix.Tests
                 device.Input("type SearchEntry cardiology");
                 Shows(device, "Label: Clinic letter - cardiology");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Discharge advice letter")), device.Screen());
+            });
+        }
+
+        [Fact]
+        public void ReadOnlyPatientsDocumentsAreAskedForByTheirAbsentHospitalNumberSoNoneShow()
+        {
+            Run(device =>
+            {
+                Tap(device, "Find", "Button SearchNHSNumberButton");
+                device.Input("tap EMPITab");
+                device.Input("type EMPINHSNumberEntry 7213456784");
+                Tap(device, "EMPISearchButton", "Label: Price, Lowri");
+                Tap(device, "Price, Lowri", "Label: Not In Local PAS");
+                Tap(device, "DOCUMENTS", "Label: No Documents Available\n  Label: Patient has no documents");
             });
         }
 
