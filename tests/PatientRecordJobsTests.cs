@@ -291,14 +291,14 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
-                OpenPatient(device, "4857773465");
-                Tap(device, "TRANSFER", "Label: Dr Huw Bowen");
-                Tap(device, "Consultant:", "Label: Dr Rhys Evans");
-                Tap(device, "Dr Rhys Evans", "Label: Dr Rhys Evans\n  Label: Ward:");
+                OpenPatient(device, "4010232137");
+                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
+                Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
+                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
                 device.Input("tap Transfer");
 
                 Shows(device, "Label: Patient is not Transferred\n  Label: Permissions required in WPAS");
-            }, "carys.davies@calvetix.example");
+            }, "bethan.williams@calvetix.example");
         }
     }
 }
