@@ -25,7 +25,9 @@ namespace CalveTix.Tests
         // process of its own: the app keeps its state in statics); the body crosses into it, so it captures nothing.
         void Run(Action<AndroidDevice> body, string account = "alice.jones@calvetix.example")
         {
-            server.Start();
+            // Where the other tests' servers listen, if they have started one: their app keeps the address it was built with.
+            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
+            server.Start(url == null ? 0 : new Uri(url).Port);
             Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
             Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
