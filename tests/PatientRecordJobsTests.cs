@@ -25,7 +25,9 @@ namespace CalveTix.Tests
         // process of its own: the app keeps its state in statics); the body crosses into it, so it captures nothing.
         void Run(Action<AndroidDevice> body, string account = "alice.jones@calvetix.example")
         {
-            server.Start();
+            // Where the other tests' servers listen, if they have started one: their app keeps the address it was built with.
+            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
+            server.Start(url == null ? 0 : new Uri(url).Port);
             Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
             Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
@@ -56,6 +58,8 @@ namespace CalveTix.Tests
             {
                 AppDomain.CurrentDomain.SetData("failure", ex.ToString());
             }
+            // The process is stopped: its main thread runs nothing more.
+            Looper.MainLooper.Post(() => System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite));
         }
 
         static void OpenPatient(AndroidDevice device, string nhsNumber)
@@ -112,16 +116,12 @@ namespace CalveTix.Tests
             {
                 OpenPatient(device, "4010232145");
                 Shows(device, "Label DateOfDeath: 02-Nov-2026");
-                Tap(device, "WatchListIcon", "Patient successfully added to your watchlist");
-                device.Input("back");
-
-                device.Input("type NHSNumberToolbarEntry 4010232145");
                 Shows(device, "This patient is marked deceased in the Patient Administration System, do you wish to remove them from your personal watch list?\n  Button: Remove\n  Button: Keep On List");
                 device.Input("tap Remove");
 
-                var (client, credentials) = Client("alice.jones@calvetix.example");
+                var (client, credentials) = Client("bethan.williams@calvetix.example");
                 Assert.True(device.WaitFor(() => !client.IsPatientOnWatchList("NHSnumber", "4010232145", credentials)), device.Screen());
-            });
+            }, "bethan.williams@calvetix.example");
         }
 
         [Fact]
@@ -245,6 +245,20 @@ namespace CalveTix.Tests
         }
 
         [Fact]
+        public void ReadOnlyPatientsDocumentsAreAskedForByTheirAbsentHospitalNumberSoNoneShow()
+        {
+            Run(device =>
+            {
+                Tap(device, "Find", "Button SearchNHSNumberButton");
+                device.Input("tap EMPITab");
+                device.Input("type EMPINHSNumberEntry 7213456784");
+                Tap(device, "EMPISearchButton", "Label: Price, Lowri");
+                Tap(device, "Price, Lowri", "Label: Not In Local PAS");
+                Tap(device, "DOCUMENTS", "Label: No Documents Available\n  Label: Patient has no documents");
+            });
+        }
+
+        [Fact]
         public void TransferMovesThePatientAndALaterDatedOneIsRefused()
         {
             Run(device =>
@@ -279,14 +293,14 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
-                OpenPatient(device, "4857773465");
-                Tap(device, "TRANSFER", "Label: Dr Huw Bowen");
-                Tap(device, "Consultant:", "Label: Dr Ffion Rowlands");
-                Tap(device, "Dr Ffion Rowlands", "Label: Dr Ffion Rowlands\n  Label: Ward:");
+                OpenPatient(device, "4010232137");
+                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
+                Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
+                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
                 device.Input("tap Transfer");
 
                 Shows(device, "Label: Patient is not Transferred\n  Label: Permissions required in WPAS");
-            }, "carys.davies@calvetix.example");
+            }, "bethan.williams@calvetix.example");
         }
     }
 }
