@@ -21,45 +21,48 @@ namespace CalveTix.Tests
 
         public TestResultJobsTests()
         {
-            server.Start();
+            // The service client takes its address once a process, so each server listens where the first one did.
+            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
+            server.Start(url == null ? 0 : new Uri(url).Port);
             DeviceDisplay.SetMainDisplayInfo(new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait));
         }
 
+        AndroidDevice device;
+
         public void Dispose()
         {
-            // A popup a test leaves open would stay over the next test's app.
-            Looper.MainLooper.Send(() => Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync(false).Wait(1000));
+            device?.Settle();
             server.Stop();
         }
 
-        // Signed in as the account given, with PIN 123456, on the dashboard.
+        // A fresh install signed in as the account given, with PIN 123456, on the dashboard; the app's statics live as
+        // long as the process, so an earlier test's session and popups are cleared first.
         AndroidDevice SignIn(string account = "alice.jones@calvetix.example")
         {
             Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
             Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
             Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
-            // The service client is made once a process, for the first test's server: it is pointed at this one.
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
-            var serviceManager = typeof(Droid.DataAccess.ServiceManager).GetField("Instance", flags).GetValue(null);
-            ((System.Web.Services.Protocols.WebClientProtocol)serviceManager.GetType().GetField("_appServiceClient", flags).GetValue(serviceManager)).Url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
-            var device = AndroidDevice.Start(() => new MainActivity());
-            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
-            // The app a test before signed into (one per process) may yet report its session expired: then sign in again.
-            for (var attempt = 0; attempt < 3 && !device.Screen().Contains("ReferralsCount"); attempt++)
-            {
-                Thread.Sleep(1000);
-                while (device.Popups.Count > 0)
-                    device.Input("back");
+            App.Authorisation = null;
+            App.User = null;
+            App.UserSettings = null;
+            App.LoggedIn = false;
+            Looper.MainLooper.Send(() => { Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync(false); });
+            device = AndroidDevice.Start(() => new MainActivity());
+            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage" && device.Popups.Count == 0, 60), device.Screen());
+            App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Wait();
+            // The app a test before signed into may yet report its session expired: then sign in again.
+            for (var attempt = 0; attempt < 3 && !device.Screen().Contains("Label WatchListOverdueCount: "); attempt++)
                 try
                 {
-                    Until(device, "tap LoginButton", "PinReEntry", "Session Expired");
+                    while (device.Popups.Count > 0)
+                        device.Input("back");
+                    Until(device, "tap LoginButton", "Entry PinReEntry", "Session Expired");
                     device.Input("type PinEntry 123456");
                     device.Input("type PinReEntry 123456");
-                    Until(device, "tap Save", "ReferralsCount", "Session Expired");
+                    Until(device, "tap Save", "Label WatchListOverdueCount: ", "Session Expired");
                 }
                 catch (AggregateException) { }
-            }
-            Assert.Contains("ReferralsCount", device.Screen());
+            Assert.Contains("Label WatchListOverdueCount: ", device.Screen());
             while (device.Popups.Count > 0)
                 device.Input("back");
             return device;
