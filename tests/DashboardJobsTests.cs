@@ -17,7 +17,16 @@ namespace CalveTix.Tests
     {
         Server.Server server;
 
-        public void Dispose() => server?.Stop();
+        // The settings are the process's: they are left as they were found, for the tests that start the app outside a domain.
+        readonly string[] settings = { "CALVETIX_SERVICE_URL", "CALVETIX_DATA", "CALVETIX_SIGNIN_ACCOUNT" };
+        string[] found;
+
+        public void Dispose()
+        {
+            server?.Stop();
+            for (var i = 0; found != null && i < settings.Length; i++)
+                Environment.SetEnvironmentVariable(settings[i], found[i]);
+        }
 
         // The app is one per process: each test runs it in an application domain of its own, as a new process would,
         // so that nothing an earlier test's app still has under way reaches it. True once the test has run there.
@@ -65,6 +74,7 @@ namespace CalveTix.Tests
                 }
                 File.WriteAllText(seed = Path.GetTempFileName(), text);
             }
+            found = settings.Select(Environment.GetEnvironmentVariable).ToArray();
             server = new Server.Server(seed);
             server.Start();
             Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
