@@ -36,7 +36,7 @@ namespace CalveTix.Tests
             await database.SaveItemAsync(new ErrorLog { ErrorMessage = "Timeout" });
             await database.SaveItemAsync(new ScreenshotAudit { Page = "PatientPage" });
 
-            await database.ClearUserTables();
+            database.ClearUserTables();
 
             Assert.Null(await database.GetSingletonAsync<User>());
             Assert.Null(await database.GetSingletonAsync<Authorisation>());

@@ -175,12 +175,19 @@ namespace CalveTix.Models.PhoneDatabase
             return await _database.DeleteAllAsync<T>().ConfigureAwait(false);
         }
 
-        public async Task ClearUserTables()
+        /// <summary>
+        /// Returns once the tables are empty: log-out calls it without waiting and the next sign-in saves into them.
+        /// </summary>
+        public void ClearUserTables()
         {
-            await _tablesCreated.ConfigureAwait(false);
-            foreach (var table in UserTables)
+            _tablesCreated.Wait();
+            var connection = _database.GetConnection();
+            using (connection.Lock())
             {
-                await _database.DeleteAllAsync(await _database.GetMappingAsync(table).ConfigureAwait(false)).ConfigureAwait(false);
+                foreach (var table in UserTables)
+                {
+                    connection.DeleteAll(connection.GetMapping(table));
+                }
             }
         }
     }
