@@ -166,7 +166,7 @@ namespace CalveTix.Tests
                 Input(device, "tap Patients", "3 Of 3 Patients.");
                 Input(device, "tap Consultant", "2 Of 2 Patients.");
                 Input(device, "tap Dr Rhys Evans", "Long Picker");
-                foreach (var consultant in new[] { "Dr Megan Price", "Dr Huw Bowen", "Mr Owen Thomas", "Dr Sian Lewis" })
+                foreach (var consultant in new[] { "Dr Megan Price", "Miss Elin Morgan", "Mr Owen Thomas", "Dr Sian Lewis" })
                     Input(device, "tap " + consultant);
                 Input(device, "tap Dr Nia Rowlands", "Please unselect another item before selecting this one");
                 Input(device, "tap OK");
