@@ -1,14 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.OS;
-using CalveTix.Droid;
 using CalveTix.GALLALIA.CustomControls;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.Host;
 using CalveTix.ViewModels.ContentPages.PatientViewModels.Tests;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
 
@@ -17,55 +14,19 @@ namespace CalveTix.Tests
     // J18-J23, J39: a patient's tests, acknowledging, results, requests, unsigned results, sign-off, identity mismatch.
     public class TestResultJobsTests : IDisposable
     {
-        readonly Server.Server server = new Server.Server();
-
-        public TestResultJobsTests()
-        {
-            // The service client takes its address once a process, so each server listens where the first one did.
-            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
-            server.Start(url == null ? 0 : new Uri(url).Port);
-            DeviceDisplay.SetMainDisplayInfo(new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait));
-        }
-
-        AndroidDevice device;
+        readonly Server.Server server = AppProcess.StartServer();
 
         public void Dispose()
         {
-            device?.Settle();
             server.Stop();
+            Environment.SetEnvironmentVariable("CALVETIX_DISPLAY", null);
         }
 
-        // A fresh install signed in as the account given, with PIN 123456, on the dashboard; the app's statics live as
-        // long as the process, so an earlier test's session and popups are cleared first.
-        AndroidDevice SignIn(string account = "alice.jones@calvetix.example")
+        // A fresh install in a process of its own.
+        static void Run(Action<AndroidDevice> body)
         {
-            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
-            Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
-            App.Authorisation = null;
-            App.User = null;
-            App.UserSettings = null;
-            App.LoggedIn = false;
-            Looper.MainLooper.Send(() => { Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync(false); });
-            device = AndroidDevice.Start(() => new MainActivity());
-            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage" && device.Popups.Count == 0, 60), device.Screen());
-            App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Wait();
-            // The app a test before signed into may yet report its session expired: then sign in again.
-            for (var attempt = 0; attempt < 3 && !device.Screen().Contains("Label WatchListOverdueCount: "); attempt++)
-                try
-                {
-                    while (device.Popups.Count > 0)
-                        device.Input("back");
-                    Until(device, "tap LoginButton", "Entry PinReEntry", "Session Expired");
-                    device.Input("type PinEntry 123456");
-                    device.Input("type PinReEntry 123456");
-                    Until(device, "tap Save", "Label WatchListOverdueCount: ", "Session Expired");
-                }
-                catch (AggregateException) { }
-            Assert.Contains("Label WatchListOverdueCount: ", device.Screen());
-            while (device.Popups.Count > 0)
-                device.Input("back");
-            return device;
+            AppProcess.NewInstall();
+            AppProcess.Run(body);
         }
 
         // Runs an input line, then waits until the screen shows the text.
@@ -97,149 +58,170 @@ namespace CalveTix.Tests
         [Fact]
         public void J18_TestsListShowsFlagsAndCountsAndTheFilterNarrowsAndSorts()
         {
-            var device = SignIn();
-            var screen = OpenTests(device, "9434765870");
-            Assert.Contains("DisplayCount: 3 results.", screen);
-            Assert.Equal(3, Count(screen, "Label: New\n"));
-            Assert.Contains("Significant Finding", screen);
-            var sensitive = Looper.MainLooper.Send(() => ((TestsPageViewModel)device.Page.BindingContext).TestList.Where(t => t.IsSensitive).Select(t => t.Label).ToList());
-            Assert.Equal(new[] { "Chlamydia screen" }, sensitive);
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                var screen = OpenTests(device, "9434765870");
+                Assert.Contains("DisplayCount: 3 results.", screen);
+                Assert.Equal(3, Count(screen, "Label: New\n"));
+                Assert.Contains("Significant Finding", screen);
+                var sensitive = Looper.MainLooper.Send(() => ((TestsPageViewModel)device.Page.BindingContext).TestList.Where(t => t.IsSensitive).Select(t => t.Label).ToList());
+                Assert.Equal(new[] { "Chlamydia screen" }, sensitive);
 
-            Do(device, "tap Filter", "Select Departments");
-            Do(device, "tap Sort By", "Department");
-            Do(device, "tap Tests", "Submit Filter");
-            Do(device, "tap Select Departments", "Microbiology");
-            device.Input("tap RAD");
-            device.Input("tap Haematology");
-            Do(device, "tap BackArrow", "2 Selected");
-            screen = Do(device, "tap Submit Filter", "2 Results.");
-            Assert.Contains("Filter (2)", screen);
-            Assert.DoesNotContain("Chlamydia screen", screen);
-            Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("MRI pelvis"), screen);
+                Do(device, "tap Filter", "Select Departments");
+                Do(device, "tap Sort By", "Department");
+                Do(device, "tap Tests", "Submit Filter");
+                Do(device, "tap Select Departments", "Microbiology");
+                device.Input("tap RAD");
+                device.Input("tap Haematology");
+                Do(device, "tap BackArrow", "2 Selected");
+                screen = Do(device, "tap Submit Filter", "2 Results.");
+                Assert.Contains("Filter (2)", screen);
+                Assert.DoesNotContain("Chlamydia screen", screen);
+                Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("MRI pelvis"), screen);
+            });
         }
         [Fact]
         public void J19_AcknowledgingClearsTheNewFlagsAndTheBadgeFollows()
         {
-            var device = SignIn();
-            var screen = OpenTests(device, "4010232137");
-            Assert.Equal(2, Count(screen, "Label: New\n"));
-            Assert.Contains("NotificationLabel: 3", screen);
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                var screen = OpenTests(device, "4010232137");
+                Assert.Equal(2, Count(screen, "Label: New\n"));
+                Assert.Contains("NotificationLabel: 3", screen);
 
-            // Opening a new result acknowledges it.
-            Do(device, "tap Full blood count", "Test Result H***001, 5001");
-            device.Input("back");
-            screen = Do(device, "tap Results", "Patient Tests");
-            Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 2")), device.Screen());
-            Assert.True(device.WaitFor(() => Count(device.Screen(), "Label: New\n") == 1), device.Screen());
+                // Opening a new result acknowledges it.
+                Do(device, "tap Full blood count", "Test Result H***001, 5001");
+                device.Input("back");
+                screen = Do(device, "tap Results", "Patient Tests");
+                Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 2")), device.Screen());
+                Assert.True(device.WaitFor(() => Count(device.Screen(), "Label: New\n") == 1), device.Screen());
 
-            screen = Do(device, "tap Acknowledge", "Notifications Acknowledged");
-            Assert.DoesNotContain("Label: New\n", screen);
-            Assert.DoesNotContain("Acknowledge New Results", screen);
-            Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 1")), device.Screen());
+                screen = Do(device, "tap Acknowledge", "Notifications Acknowledged");
+                Assert.DoesNotContain("Label: New\n", screen);
+                Assert.DoesNotContain("Acknowledge New Results", screen);
+                Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 1")), device.Screen());
+            });
         }
 
         [Fact]
         public void J20_AResultShowsItsItemsAfterTheSensitiveCheckAndPdfsOpenInTheViewer()
         {
-            DeviceDisplay.SetMainDisplayInfo(new DisplayInfo(1600, 2560, 2, DisplayOrientation.Portrait));
-            var device = SignIn();
-            OpenTests(device, "9434765870");
-            Do(device, "tap Chlamydia screen", "highly sensitive");
-            var screen = Do(device, "tap Cancel", "Patient Tests");
-            Assert.Empty(device.Popups);
-            Do(device, "tap Chlamydia screen", "highly sensitive");
-            screen = Do(device, "tap Proceed", "Chlamydia trachomatis NAAT   Not detected");
-            Assert.Contains(": Dr K Laboratory", screen);
-            Assert.Contains("08-Dec-2026 11:45", screen);
+            Environment.SetEnvironmentVariable("CALVETIX_DISPLAY", "1600x2560@2");
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenTests(device, "9434765870");
+                Do(device, "tap Chlamydia screen", "highly sensitive");
+                var screen = Do(device, "tap Cancel", "Patient Tests");
+                Assert.Empty(device.Popups);
+                Do(device, "tap Chlamydia screen", "highly sensitive");
+                screen = Do(device, "tap Proceed", "Chlamydia trachomatis NAAT   Not detected");
+                Assert.Contains(": Dr K Laboratory", screen);
+                Assert.Contains("08-Dec-2026 11:45", screen);
 
-            OpenTests(device, "4010232137");
-            screen = Do(device, "tap Full blood count", "Haemoglobin             98 L g/L      (130-180)");
-            Assert.Contains("Film reviewed: hypochromic microcytic red cells.\nSuggest iron studies.", screen);
-            device.Input("back");
-            Do(device, "tap Urea and electrolytes", "View AKI Guidelines");
-            screen = Do(device, "tap View AKI Guidelines", "AKI guidelines - page 1: recognise");
-            Assert.Contains("Entry pageNumberEntry: 1\n  Label: /\n  Label: 2\n", screen);
-            Do(device, "type pageNumberEntry 2", "AKI guidelines - page 2: respond");
-            Do(device, "tap Close", "Urea and electrolytes");
+                OpenTests(device, "4010232137");
+                screen = Do(device, "tap Full blood count", "Haemoglobin             98 L g/L      (130-180)");
+                Assert.Contains("Film reviewed: hypochromic microcytic red cells.\nSuggest iron studies.", screen);
+                device.Input("back");
+                Do(device, "tap Urea and electrolytes", "View AKI Guidelines");
+                screen = Do(device, "tap View AKI Guidelines", "AKI guidelines - page 1: recognise");
+                Assert.Contains("Entry pageNumberEntry: 1\n  Label: /\n  Label: 2\n", screen);
+                Do(device, "type pageNumberEntry 2", "AKI guidelines - page 2: respond");
+                Do(device, "tap Close", "Urea and electrolytes");
 
-            OpenTests(device, "4857773457");
-            Do(device, "tap Histopathology", "PDF Test Result Page");
-            screen = Do(device, "tap ViewPDF", "Histopathology report - page 1");
-            Assert.Contains("Label: PDF Test Result\n", screen);
-            Do(device, "type pageNumberEntry 2", "page 2: no malignancy seen");
+                OpenTests(device, "4857773457");
+                Do(device, "tap Histopathology", "PDF Test Result Page");
+                screen = Do(device, "tap ViewPDF", "Histopathology report - page 1");
+                Assert.Contains("Label: PDF Test Result\n", screen);
+                Do(device, "type pageNumberEntry 2", "page 2: no malignancy seen");
+            });
         }
 
         [Fact]
         public void J21_ALaboratoryAndARadiologyRequestOpenOnTheirPages()
         {
-            var device = SignIn();
-            OpenTests(device, "4010232137");
-            Do(device, "tap Requests", "2 requests.");
-            var screen = Do(device, "tap Lipid profile", "Test Request H***001, 12-Dec-2026");
-            Assert.Contains("Patient Location: \n  Label: A1", screen);
-            device.Input("back");
-            Do(device, "tap Requests", "2 requests.");
-            screen = Do(device, "tap CT Head", "Radiology Request H100001");
-            Assert.Contains("CT Head without contrast", screen);
-            Assert.Contains("Fall on ward, on anticoagulants", screen);
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenTests(device, "4010232137");
+                Do(device, "tap Requests", "2 requests.");
+                var screen = Do(device, "tap Lipid profile", "Test Request H***001, 12-Dec-2026");
+                Assert.Contains("Patient Location: \n  Label: A1", screen);
+                device.Input("back");
+                Do(device, "tap Requests", "2 requests.");
+                screen = Do(device, "tap CT Head", "Radiology Request H100001");
+                Assert.Contains("CT Head without contrast", screen);
+                Assert.Contains("Fall on ward, on anticoagulants", screen);
+            });
         }
 
         [Fact]
         public void J22_UnsignedResultsInMyNameAndPlacedByMeOpenTheirResult()
         {
-            var device = SignIn();
-            var screen = Do(device, "tap Results", "3 Tests.");
-            Assert.Contains("GMC: 7012345", screen);
-            Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("Urea and electrolytes") && screen.IndexOf("Urea and electrolytes") < screen.IndexOf("Chest X-ray"), screen);
-            Assert.DoesNotContain("Histopathology", screen);
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                var screen = Do(device, "tap Results", "3 Tests.");
+                Assert.Contains("GMC: 7012345", screen);
+                Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("Urea and electrolytes") && screen.IndexOf("Urea and electrolytes") < screen.IndexOf("Chest X-ray"), screen);
+                Assert.DoesNotContain("Histopathology", screen);
 
-            Do(device, "tap Results In My Name", "Results Placed By Me");
-            screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");
-            Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
-            Assert.DoesNotContain("Urea and electrolytes", device.Screen());
-            Do(device, "tap Histopathology", "Test Result H***002, 5003");
+                Do(device, "tap Results In My Name", "Results Placed By Me");
+                screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");
+                Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
+                Assert.DoesNotContain("Urea and electrolytes", device.Screen());
+                Do(device, "tap Histopathology", "Test Result H***002, 5003");
+            });
         }
 
         [Fact]
         public void J23_SigningOffAskedForThePinRecordsItAndTheListRefreshes()
         {
-            var device = SignIn();
-            Do(device, "tap Results", "3 Tests.");
-            Do(device, "tap Urea and electrolytes", "Button SignOff: Sign Off");
-            Do(device, "tap SignOff", "CheckBox NoActionNeeded: off");
-            Assert.True(device.WaitFor(() => Looper.MainLooper.Send(() => All(device.Popups.Last()).OfType<Picker>().Single().Items.Count == 4)));
-            device.Input("tap ActionNeeded");
-            device.Input("type ActionPicker Repeat the test");
-            var screen = Do(device, "tap Add", "Editor AdditionalInformation: Repeat the test");
-            Assert.Contains("CheckBox ActionNeeded: on", screen);
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                Do(device, "tap Results", "3 Tests.");
+                Do(device, "tap Urea and electrolytes", "Button SignOff: Sign Off");
+                Do(device, "tap SignOff", "CheckBox NoActionNeeded: off");
+                Assert.True(device.WaitFor(() => Looper.MainLooper.Send(() => All(device.Popups.Last()).OfType<Picker>().Single().Items.Count == 4)));
+                device.Input("tap ActionNeeded");
+                device.Input("type ActionPicker Repeat the test");
+                var screen = Do(device, "tap Add", "Editor AdditionalInformation: Repeat the test");
+                Assert.Contains("CheckBox ActionNeeded: on", screen);
 
-            Do(device, "tap Confirm", "Please enter your PIN");
-            device.Input("type PinEntry 111111");
-            Do(device, "tap OK", "Authentication Failed");
-            Do(device, "tap OK", "SignOffPopupPage");
-            Do(device, "tap Confirm", "Please enter your PIN");
-            device.Input("type PinEntry 123456");
-            screen = Do(device, "tap OK", "Test Report signed off successfully");
-            Assert.DoesNotContain("SignOffPopupPage", screen);
-            device.Input("tap OK");
-            screen = Do(device, "back", "2 Tests.");
-            Assert.DoesNotContain("Urea and electrolytes", screen);
+                Do(device, "tap Confirm", "Please enter your PIN");
+                device.Input("type PinEntry 111111");
+                Do(device, "tap OK", "Authentication Failed");
+                Do(device, "tap OK", "SignOffPopupPage");
+                Do(device, "tap Confirm", "Please enter your PIN");
+                device.Input("type PinEntry 123456");
+                screen = Do(device, "tap OK", "Test Report signed off successfully");
+                Assert.DoesNotContain("SignOffPopupPage", screen);
+                device.Input("tap OK");
+                screen = Do(device, "back", "2 Tests.");
+                Assert.DoesNotContain("Urea and electrolytes", screen);
+            });
         }
 
         [Fact]
         public void J39_AResultNamingTheResultDifferentlyShowsAMismatchAndItsFields()
         {
-            var device = SignIn();
-            OpenTests(device, "9434765870");
-            var colours = Looper.MainLooper.Send(() => All(device.Page).OfType<MismatchIDControl>()
-                .Select(c => ((Models.Tests.RequestResultItem)c.BindingContext).Label + " " + c.PercentageMatch.ToString("0.00") + " " + Colour(((Utility.SVG)c.Content).Colour)).ToList());
-            Assert.Equal(new[] { "MRI pelvis 1.00 GALLALIAGreen", "Chlamydia screen 1.00 GALLALIAGreen", "Full blood count 0.76 GALLALIAYellow" }, colours);
+            Run(device =>
+            {
+                AppProcess.SignIn(device);
+                OpenTests(device, "9434765870");
+                var colours = Looper.MainLooper.Send(() => All(device.Page).OfType<MismatchIDControl>()
+                    .Select(c => ((Models.Tests.RequestResultItem)c.BindingContext).Label + " " + c.PercentageMatch.ToString("0.00") + " " + Colour(((Utility.SVG)c.Content).Colour)).ToList());
+                Assert.Equal(new[] { "MRI pelvis 1.00 GALLALIAGreen", "Chlamydia screen 1.00 GALLALIAGreen", "Full blood count 0.76 GALLALIAYellow" }, colours);
 
-            var screen = Do(device, "tap 76%", "MismatchPopupPage");
-            Assert.Contains("Label PercentageMatch: Match: 76 %", screen);
-            Assert.Contains("Label: ffion\n  Label: fion\n", screen);
-            Assert.Contains("Label: 21/01/1990\n  Label: 01-Dec-1990\n", screen);
-            Assert.Contains("Label: 45 Cathedral Road\n  Label: 8 Pontcanna Street\n", screen);
+                var screen = Do(device, "tap 76%", "MismatchPopupPage");
+                Assert.Contains("Label PercentageMatch: Match: 76 %", screen);
+                Assert.Contains("Label: ffion\n  Label: fion\n", screen);
+                Assert.Contains("Label: 21/01/1990\n  Label: 01-Dec-1990\n", screen);
+                Assert.Contains("Label: 45 Cathedral Road\n  Label: 8 Pontcanna Street\n", screen);
+            });
         }
 
         static string Colour(Color colour) => new[] { "GALLALIAGreen", "GALLALIAYellow", "GALLALIAOrange", "GALLALIARed" }.First(key => (Color)Application.Current.Resources[key] == colour);
