@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading;
+using Android.OS;
 using CalveTix.Droid;
 using CalveTix.Host;
 using Xunit;
@@ -75,10 +77,12 @@ namespace CalveTix.Tests
             {
                 domain.SetData("failure", ex.ToString());
             }
+            // The process is stopped: its main thread runs nothing more (its timers would load later starts).
+            Looper.MainLooper.Post(() => Thread.Sleep(Timeout.Infinite));
         }
 
-        /// <summary>Signs in from the login page and sets the PIN, up to the dashboard; its user alert (the seed's) is read.</summary>
-        public static void SignIn(AndroidDevice device, string pin = "123456")
+        /// <summary>Signs in from the login page and sets the PIN, up to the dashboard; its user alert (the seed's) is read unless told not to.</summary>
+        public static void SignIn(AndroidDevice device, string pin = "123456", bool readAlert = true)
         {
             Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
             device.Input("tap LoginButton");
@@ -86,8 +90,9 @@ namespace CalveTix.Tests
             device.Input("type PinEntry " + pin);
             device.Input("type PinReEntry " + pin);
             device.Input("tap Save");
-            Assert.True(device.WaitFor(() => device.Screen().Contains("PageNameLabel: Dashboard") && device.Popups.Count > 0), device.Screen());
-            device.Input("tap OK");
+            Assert.True(device.WaitFor(() => device.Screen().Contains("PageNameLabel: Dashboard") && (device.Popups.Count > 0 || !readAlert)), device.Screen());
+            if (readAlert)
+                device.Input("tap OK");
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using CalveTix.Droid;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.Host;
 using Xunit;
@@ -19,45 +17,13 @@ namespace CalveTix.Tests
 
         public void Dispose() => server?.Stop();
 
-        // The app is one per process: each test runs it in an application domain of its own, as a new process would,
-        // so that nothing an earlier test's app still has under way reaches it. True once the test has run there.
-        static bool InOwnDomain(string test)
+        // The stand-in server on the usual seed with the changes given (text, then what replaces it), and a fresh install of the account.
+        void Install(string account, params string[] seedChanges)
         {
-            if (AppDomain.CurrentDomain.GetData(nameof(InOwnDomain)) != null)
-                return false;
-            var domain = AppDomain.CreateDomain(test, null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData(nameof(InOwnDomain), test);
-            var failure = ((Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName)).Run(test);
-            if (failure != null)
-                throw new Xunit.Sdk.XunitException(failure);
-            return true;
-        }
-
-        public class Runner : MarshalByRefObject
-        {
-            public string Run(string test)
-            {
-                using (var tests = new DashboardJobsTests())
-                {
-                    try
-                    {
-                        typeof(DashboardJobsTests).GetMethod(test).Invoke(tests, null);
-                        return null;
-                    }
-                    catch (TargetInvocationException e)
-                    {
-                        return e.InnerException.ToString();
-                    }
-                }
-            }
-        }
-
-        AndroidDevice Start(string account, params string[] seedChanges)
-        {
-            var seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml");
+            string seed = null;
             if (seedChanges.Length > 0)
             {
-                var text = File.ReadAllText(seed);
+                var text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.xml"));
                 for (var i = 0; i < seedChanges.Length; i += 2)
                 {
                     Assert.Contains(seedChanges[i], text);
@@ -65,31 +31,12 @@ namespace CalveTix.Tests
                 }
                 File.WriteAllText(seed = Path.GetTempFileName(), text);
             }
-            server = new Server.Server(seed);
-            server.Start();
-            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
-            Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
-            var device = AndroidDevice.Start(() => new MainActivity());
-            Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage" && device.Popups.Count == 0, 60), device.Screen());
-            // Sign-in clears the store without waiting; its tables are made by the time a user taps Log In.
-            App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Wait();
-            return device;
+            server = AppProcess.StartServer(seed);
+            AppProcess.NewInstall(account);
         }
 
         static void Shows(AndroidDevice device, string text, int seconds = 30) =>
             Assert.True(device.WaitFor(() => device.Screen().Contains(text), seconds), "Expected: " + text + "\n" + device.Screen());
-
-        // Signs in and sets a PIN, then waits for the dashboard's last tile.
-        static void SignIn(AndroidDevice device)
-        {
-            device.Input("tap LoginButton");
-            Shows(device, "Entry PinReEntry", 60);
-            device.Input("type PinEntry 123456");
-            device.Input("type PinReEntry 123456");
-            device.Input("tap Save");
-            Shows(device, "Label WatchListOverdueCount: ");
-        }
 
         static void ClosePopup(AndroidDevice device, string button = "OK")
         {
@@ -101,160 +48,166 @@ namespace CalveTix.Tests
         [Fact]
         public void DashboardTilesShowTheSignedInUsersCountsAndOpenTheirLists()
         {
-            if (InOwnDomain(nameof(DashboardTilesShowTheSignedInUsersCountsAndOpenTheirLists)))
-                return;
-            var device = Start("alice.jones@calvetix.example");
-            SignIn(device);
-            Shows(device, "ReferralsCount: 3\n  Label: Documents Awaiting Sign Off\n  Label DocumentsCount: 1\n  Label: Results Awaiting Sign Off\n  Label ResultsAwaitingCount: 3\n"
-                + "  Label: Results In My Name\n  Label ResultsInMyNameCount: 3\n  Label: Results Placed By Me\n  Label ResultsPlacedByMeCount: 3\n"
-                + "  Label: Watch List Patients\n  Label WatchListPatientsCount: 2\n  Label: Watch List New Results\n  Label WatchListResultsCount: 3\n"
-                + "  Label: Watch List Overdue To Dos\n  Label WatchListOverdueCount: 1\n");
-            Shows(device, "NotificationLabel: 3");
-            ClosePopup(device);
+            Install("alice.jones@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device, readAlert: false);
+                Shows(device, "ReferralsCount: 3\n  Label: Documents Awaiting Sign Off\n  Label DocumentsCount: 1\n  Label: Results Awaiting Sign Off\n  Label ResultsAwaitingCount: 3\n"
+                    + "  Label: Results In My Name\n  Label ResultsInMyNameCount: 3\n  Label: Results Placed By Me\n  Label ResultsPlacedByMeCount: 3\n"
+                    + "  Label: Watch List Patients\n  Label WatchListPatientsCount: 2\n  Label: Watch List New Results\n  Label WatchListResultsCount: 3\n"
+                    + "  Label: Watch List Overdue To Dos\n  Label WatchListOverdueCount: 1\n");
+                Shows(device, "NotificationLabel: 3");
+                ClosePopup(device);
 
-            device.Input("tap ResultsInMyNameCount");
-            Shows(device, "PageNameLabel: Unsigned Result List");
-            Shows(device, "GMC: 7012345");
-            Shows(device, "Urea and electrolytes");
+                device.Input("tap ResultsInMyNameCount");
+                Shows(device, "PageNameLabel: Unsigned Result List");
+                Shows(device, "GMC: 7012345");
+                Shows(device, "Urea and electrolytes");
 
-            device.Input("tap HomeButtonLogo");
-            Shows(device, "WatchListPatientsCount: 2");
-            device.Input("tap WatchListPatientsCount");
-            Shows(device, "PageNameLabel: Watch List");
-            Shows(device, "PARRY, Dafydd");
-            Assert.Contains("MORGAN, Gareth", device.Screen());
+                device.Input("tap HomeButtonLogo");
+                Shows(device, "WatchListPatientsCount: 2");
+                device.Input("tap WatchListPatientsCount");
+                Shows(device, "PageNameLabel: Watch List");
+                Shows(device, "PARRY, Dafydd");
+                Assert.Contains("MORGAN, Gareth", device.Screen());
+            });
         }
 
         [Fact]
         public void SwitchingOrganisationMovesTheDashboardAndListsToTheOtherBoard()
         {
-            if (InOwnDomain(nameof(SwitchingOrganisationMovesTheDashboardAndListsToTheOtherBoard)))
-                return;
-            var device = Start("alice.jones@calvetix.example");
-            SignIn(device);
-            ClosePopup(device);
+            Install("alice.jones@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
 
-            device.Input("tap OrganisationLabel");
-            Shows(device, "Label: Taf Valley University Health Board\n  Label: 3\n  Label: Gwynant Health Board\n  Label: 1\n");
-            device.Input("tap Gwynant Health Board");
-            Shows(device, "OrganisationLabel: Gwynant Health Board");
-            Shows(device, "ReferralsCount: 1\n");
-            Shows(device, "WatchListPatientsCount: 1\n");
-            Shows(device, "ResultsInMyNameCount: 0\n");
-            Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Result.Single().CurrentIssuingAuthority == 8));
+                device.Input("tap OrganisationLabel");
+                Shows(device, "Label: Taf Valley University Health Board\n  Label: 3\n  Label: Gwynant Health Board\n  Label: 1\n");
+                device.Input("tap Gwynant Health Board");
+                Shows(device, "OrganisationLabel: Gwynant Health Board");
+                Shows(device, "ReferralsCount: 1\n");
+                Shows(device, "WatchListPatientsCount: 1\n");
+                Shows(device, "ResultsInMyNameCount: 0\n");
+                Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Result.Single().CurrentIssuingAuthority == 8));
 
-            device.Input("tap SideMenuButton");
-            device.Input("tap SideMenuSettings");
-            Shows(device, "PageNameLabel: Settings");
-            device.Input("tap Hospital");
-            Shows(device, "Label: Ysbyty Gwynant");
-            Assert.DoesNotContain("Taf Valley University Hospital", device.Screen());
-            device.Input("back");
+                device.Input("tap SideMenuButton");
+                device.Input("tap SideMenuSettings");
+                Shows(device, "PageNameLabel: Settings");
+                device.Input("tap Hospital");
+                Shows(device, "Label: Ysbyty Gwynant");
+                Assert.DoesNotContain("Taf Valley University Hospital", device.Screen());
+                device.Input("back");
 
-            device.Input("tap Organisation");
-            Shows(device, "popup ChangeOrganisationPopupPage");
-            device.Input("tap Taf Valley University Health Board");
-            Shows(device, "Label: Taf Valley University Health Board\n  Label: Filters\n  Label: Hospital\n  Label: Taf Valley University Hospital");
-            Assert.True(device.WaitFor(() => App.User.CurrentIssuingAuthority == 7 && device.Popups.Count == 0), device.Screen());
+                device.Input("tap Organisation");
+                Shows(device, "popup ChangeOrganisationPopupPage");
+                device.Input("tap Taf Valley University Health Board");
+                Shows(device, "Label: Taf Valley University Health Board\n  Label: Filters\n  Label: Hospital\n  Label: Taf Valley University Hospital");
+                Assert.True(device.WaitFor(() => App.User.CurrentIssuingAuthority == 7 && device.Popups.Count == 0), device.Screen());
+            });
         }
 
         [Fact]
         public void EnteringTheShellShowsTheUserAlertAndTheMessageOfTheDay()
         {
-            if (InOwnDomain(nameof(EnteringTheShellShowsTheUserAlertAndTheMessageOfTheDay)))
-                return;
-            var device = Start("alice.jones@calvetix.example");
-            SignIn(device);
-            Shows(device, "popup AlertPopupPage \"\"\n  Label: The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.\n  Button: OK");
-            ClosePopup(device);
+            Install("alice.jones@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device, readAlert: false);
+                Shows(device, "popup AlertPopupPage \"\"\n  Label: The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.\n  Button: OK");
+                ClosePopup(device);
 
-            Shows(device, "MessageOfTheDayTitle: Winter pressures");
-            device.Input("tap MessageOfTheDayTitle");
-            Shows(device, "Label: Winter pressures\n  Label: Please check the watch list for delayed discharges before 10:00.\n  Button: Close");
-            ClosePopup(device, "Close");
+                Shows(device, "MessageOfTheDayTitle: Winter pressures");
+                device.Input("tap MessageOfTheDayTitle");
+                Shows(device, "Label: Winter pressures\n  Label: Please check the watch list for delayed discharges before 10:00.\n  Button: Close");
+                ClosePopup(device, "Close");
+            });
         }
 
         [Fact]
         public void LoginScreensShowTheEnvironmentAndVersionAndListsTheirLoadTime()
         {
-            if (InOwnDomain(nameof(LoginScreensShowTheEnvironmentAndVersionAndListsTheirLoadTime)))
-                return;
-            var device = Start("alice.jones@calvetix.example", "<RequiredUpdate>false</RequiredUpdate>\n    </VersionCheck>\n  </Versions>", "<RequiredUpdate>true</RequiredUpdate>\n    </VersionCheck>\n  </Versions>");
-            Assert.Contains("VersionLabel: Version: 1.0", device.Screen());
-            device.Input("tap VersionLabel");
-            Shows(device, "Label: Environment\n  Label: https://calvetix.example/Service/MobileServices.asmx\n  Button: OK");
-            ClosePopup(device);
+            Install("alice.jones@calvetix.example", "<RequiredUpdate>false</RequiredUpdate>\n    </VersionCheck>\n  </Versions>", "<RequiredUpdate>true</RequiredUpdate>\n    </VersionCheck>\n  </Versions>");
+            AppProcess.Run(device =>
+            {
+                Shows(device, "VersionLabel: Version: 1.0", 60);
+                device.Input("tap VersionLabel");
+                Shows(device, "Label: Environment\n  Label: https://calvetix.example/Service/MobileServices.asmx\n  Button: OK");
+                ClosePopup(device);
 
-            SignIn(device);
-            Shows(device, "Label: New Version available, please update!");
-            ClosePopup(device);
-            ClosePopup(device);
+                AppProcess.SignIn(device, readAlert: false);
+                Shows(device, "Label: New Version available, please update!");
+                ClosePopup(device);
+                ClosePopup(device);
 
-            device.Input("tap ResultsPlacedByMeCount");
-            Shows(device, "Label: 3 Tests.");
-            device.Input("tap PageTimerInfo");
-            Shows(device, "popup AlertPopupPage \"\"\n  Label: Page Timer\n  Label: This page took ");
-            Assert.Matches(@"This page took \d+(\.\d+)? seconds? to load\.", device.Screen());
+                device.Input("tap ResultsPlacedByMeCount");
+                Shows(device, "Label: 3 Tests.");
+                device.Input("tap PageTimerInfo");
+                Shows(device, "popup AlertPopupPage \"\"\n  Label: Page Timer\n  Label: This page took ");
+                Assert.Matches(@"This page took \d+(\.\d+)? seconds? to load\.", device.Screen());
+            });
         }
     
         [Fact]
         public void DocumentsThatCannotBeRetrievedAreReportedAndCountedAsNone()
         {
-            if (InOwnDomain(nameof(DocumentsThatCannotBeRetrievedAreReportedAndCountedAsNone)))
-                return;
-            var device = Start("alice.jones@calvetix.example", "</Documents>", "</Documents>\n  <DocumentIndexUnavailable><int>7</int></DocumentIndexUnavailable>");
-            SignIn(device);
-            Shows(device, "Label: Document Error\n  Label: Unable to Retrieve Document Information.\n  Button: OK");
-            Assert.Contains("DocumentsCount: 0\n", device.Screen());
-            Assert.Contains("ResultsInMyNameCount: 3\n", device.Screen());
+            Install("alice.jones@calvetix.example", "</Documents>", "</Documents>\n  <DocumentIndexUnavailable><int>7</int></DocumentIndexUnavailable>");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device, readAlert: false);
+                Shows(device, "Label: Document Error\n  Label: Unable to Retrieve Document Information.\n  Button: OK");
+                Assert.Contains("DocumentsCount: 0\n", device.Screen());
+                Shows(device, "ResultsInMyNameCount: 3\n");
+            });
         }
 
         [Fact]
         public void AUserWithOneBoardAndNoGmcHasNoOrganisationToChooseAndNoDocumentsInTheirName()
         {
-            if (InOwnDomain(nameof(AUserWithOneBoardAndNoGmcHasNoOrganisationToChooseAndNoDocumentsInTheirName)))
-                return;
-            var device = Start("bethan.williams@calvetix.example");
-            SignIn(device);
-            Shows(device, "ResultsInMyNameCount: 0\n");
-            Assert.Contains("DocumentsCount: 0\n", device.Screen());
-            Assert.Contains("ReferralsCount: 0\n", device.Screen());
-            ClosePopup(device);
+            Install("bethan.williams@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device, readAlert: false);
+                Shows(device, "ResultsInMyNameCount: 0\n");
+                Assert.Contains("DocumentsCount: 0\n", device.Screen());
+                Assert.Contains("ReferralsCount: 0\n", device.Screen());
+                ClosePopup(device);
 
-            device.Input("tap OrganisationLabel");
-            Assert.Empty(device.Popups);
-            Assert.Contains("OrganisationLabel: Taf Valley University Health Board", device.Screen());
+                device.Input("tap OrganisationLabel");
+                Assert.Empty(device.Popups);
+                Assert.Contains("OrganisationLabel: Taf Valley University Health Board", device.Screen());
+            });
         }
 
         [Fact]
         public void ChoosingTheOrganisationInUseClosesThePopupAndKeepsIt()
         {
-            if (InOwnDomain(nameof(ChoosingTheOrganisationInUseClosesThePopupAndKeepsIt)))
-                return;
-            var device = Start("alice.jones@calvetix.example");
-            SignIn(device);
-            ClosePopup(device);
+            Install("alice.jones@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device);
 
-            device.Input("tap OrganisationLabel");
-            Shows(device, "Label: Gwynant Health Board\n  Label: 1\n");
-            device.Input("tap Taf Valley University Health Board");
-            Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
-            Assert.Equal(7, App.User.CurrentIssuingAuthority);
-            Assert.Contains("WatchListPatientsCount: 2\n", device.Screen());
+                device.Input("tap OrganisationLabel");
+                Shows(device, "Label: Gwynant Health Board\n  Label: 1\n");
+                device.Input("tap Taf Valley University Health Board");
+                Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
+                Assert.Equal(7, App.User.CurrentIssuingAuthority);
+                Assert.Contains("WatchListPatientsCount: 2\n", device.Screen());
+            });
         }
 
         [Fact]
         public void WithNoMessageForTodayAndNoAlertTheShellShowsNeither()
         {
-            if (InOwnDomain(nameof(WithNoMessageForTodayAndNoAlertTheShellShowsNeither)))
-                return;
-            var device = Start("alice.jones@calvetix.example",
+            Install("alice.jones@calvetix.example",
                 "<StartDate>2026-01-01T00:00:00</StartDate>", "<StartDate>2026-01-01T00:00:00</StartDate>\n    <EndDate>2026-02-01T00:00:00</EndDate>",
                 "<UserAlert>The patient list service will be unavailable on Sunday 20 December from 06:00 to 08:00.</UserAlert>", "<UserAlert> </UserAlert>");
-            SignIn(device);
-            device.Settle();
-            Assert.Empty(device.Popups);
-            Assert.DoesNotContain("MessageOfTheDayTitle", device.Screen());
+            AppProcess.Run(device =>
+            {
+                AppProcess.SignIn(device, readAlert: false);
+                device.Settle();
+                Assert.Empty(device.Popups);
+                Assert.DoesNotContain("MessageOfTheDayTitle", device.Screen());
+            });
         }
 
         [Theory]

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using Android.OS;
-using CalveTix.Droid;
 using CalveTix.Droid.AppService;
 using CalveTix.Host;
 using CalveTix.ViewModels.ContentPages;
@@ -17,49 +15,15 @@ namespace CalveTix.Tests
     /// </summary>
     public class PatientRecordJobsTests : IDisposable
     {
-        readonly Server.Server server = new Server.Server();
+        readonly Server.Server server = AppProcess.StartServer();
 
         public void Dispose() => server.Stop();
 
-        // A fresh install signed in as the account, in an application domain of its own (as a start on a device gets a
-        // process of its own: the app keeps its state in statics); the body crosses into it, so it captures nothing.
-        void Run(Action<AndroidDevice> body, string account = "alice.jones@calvetix.example")
+        // A fresh install signed in as the account; the body crosses into the app's process, so it captures nothing.
+        static void Run(Action<AndroidDevice> body, string account = "alice.jones@calvetix.example")
         {
-            // Where the other tests' servers listen, if they have started one: their app keeps the address it was built with.
-            var url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL");
-            server.Start(url == null ? 0 : new Uri(url).Port);
-            Environment.SetEnvironmentVariable("CALVETIX_SERVICE_URL", $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx");
-            Environment.SetEnvironmentVariable("CALVETIX_DATA", Path.Combine(Path.GetTempPath(), "calvetix-" + Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable("CALVETIX_SIGNIN_ACCOUNT", account);
-            // Not unloaded: its main thread still runs, as a process's does until the system ends it.
-            var domain = AppDomain.CreateDomain("CalveTix-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
-            domain.SetData("body", body);
-            domain.DoCallBack(RunBody);
-            if (domain.GetData("failure") is string failure)
-                throw new Exception(failure);
-        }
-
-        static void RunBody()
-        {
-            try
-            {
-                var device = AndroidDevice.Start(() => new MainActivity());
-                Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
-                device.Input("tap LoginButton");
-                Shows(device, "Entry PinReEntry", 60);
-                device.Input("type PinEntry 123456");
-                device.Input("type PinReEntry 123456");
-                device.Input("tap Save");
-                Shows(device, "popup AlertPopupPage");
-                Tap(device, "OK", "Label CellLabel: Find");
-                ((Action<AndroidDevice>)AppDomain.CurrentDomain.GetData("body"))(device);
-            }
-            catch (Exception ex)
-            {
-                AppDomain.CurrentDomain.SetData("failure", ex.ToString());
-            }
-            // The process is stopped: its main thread runs nothing more.
-            Looper.MainLooper.Post(() => System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite));
+            AppProcess.NewInstall(account);
+            AppProcess.Run(body);
         }
 
         static void OpenPatient(AndroidDevice device, string nhsNumber)
@@ -91,6 +55,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Shows(device, "Label PatientName: MORGAN, Gareth (M)");
                 Shows(device, "Label: General Medicine\n  Label: Consultant:\n  Label: Dr Rhys Evans\n  Label controlLabel: Ward:\n  Label: Ward A1 Acute Medicine\n  Label: Address:\n  Label Address: 12 Heol y Llan\n"
@@ -114,6 +79,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232145");
                 Shows(device, "Label DateOfDeath: 02-Nov-2026");
                 Shows(device, "This patient is marked deceased in the Patient Administration System, do you wish to remove them from your personal watch list?\n  Button: Remove\n  Button: Keep On List");
@@ -129,6 +95,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "EditQuickNote", "Editor QuickNoteEditor: Daughter is next of kin; call before any move.");
                 device.Input("type QuickNoteEditor Nil by mouth from midnight");
@@ -147,6 +114,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "EditQuickNote", "Editor QuickNoteEditor: Daughter");
                 device.Input("type QuickNoteEditor ");
@@ -164,6 +132,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "TO DO", "Label: Repeat FBC in the morning\n  Label: Completed\n  Button ShowAllCompleted: Show All Completed");
                 Tap(device, "ShowAllCompleted", "Label: CT head after fall\n  Label: No acute findings");
@@ -192,6 +161,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "TO DO", "Button AddToDo: Add");
                 Tap(device, "AddToDo", "Entry ItemTextEntry: ");
@@ -223,6 +193,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "DOCUMENTS", "Label: Discharge advice letter\n  Label: 12-Dec-2026 16:00\n  Label: DAL\n  Label: Dr Alice Jones\n  Label: Clinic letter - cardiology\n");
                 var thumbnails = Looper.MainLooper.Send(() => ((DocumentListPageViewModel)Xamarin.Forms.Application.Current.MainPage.BindingContext).DocumentList.Select(d => d.ThumbnailImage).ToList());
@@ -249,6 +220,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 Tap(device, "Find", "Button SearchNHSNumberButton");
                 device.Input("tap EMPITab");
                 device.Input("type EMPINHSNumberEntry 7213456784");
@@ -263,6 +235,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "TRANSFER", "Button Reset: Reset to current values");
                 Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
@@ -293,6 +266,7 @@ namespace CalveTix.Tests
         {
             Run(device =>
             {
+                AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
                 Tap(device, "TRANSFER", "Button Reset: Reset to current values");
                 Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
