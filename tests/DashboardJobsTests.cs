@@ -15,7 +15,16 @@ namespace CalveTix.Tests
     {
         Server.Server server;
 
-        public void Dispose() => server?.Stop();
+        // The settings are the process's: they are left as they were found, for the tests that start the app outside a domain.
+        readonly string[] settings = { "CALVETIX_SERVICE_URL", "CALVETIX_DATA", "CALVETIX_SIGNIN_ACCOUNT" };
+        string[] found;
+
+        public void Dispose()
+        {
+            server?.Stop();
+            for (var i = 0; found != null && i < settings.Length; i++)
+                Environment.SetEnvironmentVariable(settings[i], found[i]);
+        }
 
         // The stand-in server on the usual seed with the changes given (text, then what replaces it), and a fresh install of the account.
         void Install(string account, params string[] seedChanges)
@@ -31,6 +40,7 @@ namespace CalveTix.Tests
                 }
                 File.WriteAllText(seed = Path.GetTempFileName(), text);
             }
+            found = settings.Select(Environment.GetEnvironmentVariable).ToArray();
             server = AppProcess.StartServer(seed);
             AppProcess.NewInstall(account);
         }
