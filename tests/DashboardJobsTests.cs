@@ -98,7 +98,7 @@ namespace CalveTix.Tests
                 Shows(device, "ReferralsCount: 1\n");
                 Shows(device, "WatchListPatientsCount: 1\n");
                 Shows(device, "ResultsInMyNameCount: 0\n");
-                Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Result.Single().CurrentIssuingAuthority == 8));
+                Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Result.Single().CurrentIssuingAuthority == 131));
 
                 device.Input("tap SideMenuButton");
                 device.Input("tap SideMenuSettings");
@@ -112,7 +112,7 @@ namespace CalveTix.Tests
                 Shows(device, "popup ChangeOrganisationPopupPage");
                 device.Input("tap Taf Valley University Health Board");
                 Shows(device, "Label: Taf Valley University Health Board\n  Label: Filters\n  Label: Hospital\n  Label: Taf Valley University Hospital");
-                Assert.True(device.WaitFor(() => App.User.CurrentIssuingAuthority == 7 && device.Popups.Count == 0), device.Screen());
+                Assert.True(device.WaitFor(() => App.User.CurrentIssuingAuthority == 126 && device.Popups.Count == 0), device.Screen());
             });
         }
 
@@ -160,7 +160,7 @@ namespace CalveTix.Tests
         [Fact]
         public void DocumentsThatCannotBeRetrievedAreReportedAndCountedAsNone()
         {
-            Install("alice.jones@calvetix.example", "</Documents>", "</Documents>\n  <DocumentIndexUnavailable><int>7</int></DocumentIndexUnavailable>");
+            Install("alice.jones@calvetix.example", "</Documents>", "</Documents>\n  <DocumentIndexUnavailable><int>126</int></DocumentIndexUnavailable>");
             AppProcess.Run(device =>
             {
                 AppProcess.SignIn(device, readAlert: false);
@@ -200,7 +200,7 @@ namespace CalveTix.Tests
                 Shows(device, "Label: Gwynant Health Board\n  Label: 1\n");
                 device.Input("tap Taf Valley University Health Board");
                 Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
-                Assert.Equal(7, App.User.CurrentIssuingAuthority);
+                Assert.Equal(126, App.User.CurrentIssuingAuthority);
                 Assert.Contains("WatchListPatientsCount: 2\n", device.Screen());
             });
         }

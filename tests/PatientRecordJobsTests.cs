@@ -47,7 +47,7 @@ namespace CalveTix.Tests
         {
             var client = new MobileServices_2_2 { Url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL"), AuthorisationHeader = "Bearer token-t" };
             var signIn = client.AuthoriseUser("token-t", email, new AuthorisationAuditData(), null);
-            return (client, new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-t", IssuingAuthority = 7 });
+            return (client, new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-t", IssuingAuthority = 126 });
         }
 
         [Fact]
@@ -65,7 +65,7 @@ namespace CalveTix.Tests
                 Tap(device, "OK", "Label CellLabel: Find");
 
                 var (client, credentials) = Client("bethan.williams@calvetix.example");
-                Assert.Contains(client.GetPatientHistory(credentials, "ajones", 7), h => h.PatientID == "H100001");
+                Assert.Contains(client.GetPatientHistory(credentials, "ajones", 126), h => h.PatientID == "H100001");
                 Assert.True(client.AddPatientInformation("H100001", "Family meeting booked for Friday", credentials));
 
                 device.Input("pull PullToRefresh");

@@ -29,8 +29,8 @@ namespace CalveTix.Tests
             Assert.NotNull(client.AuthoriseUser("token-1", "nobody@calvetix.example", audit, null).ErrorDetail);
             var signIn = client.AuthoriseUser("token-1", "alice.jones@calvetix.example", audit, null);
             Assert.Null(signIn.ErrorDetail);
-            Assert.Equal(new[] { 7, 8 }, signIn.HealthBoards.Select(b => b.IssuingAuthority));
-            var credentials = new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-1", IssuingAuthority = 7 };
+            Assert.Equal(new[] { 126, 131 }, signIn.HealthBoards.Select(b => b.IssuingAuthority));
+            var credentials = new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-1", IssuingAuthority = 126 };
             Assert.True(client.ValidateAuthorisation(audit, credentials));
 
             var found = Assert.Single(client.SearchForPatient("NHSnumber", "4010232137", credentials));

@@ -186,7 +186,7 @@ namespace CalveTix.Tests
 
             var client = new MobileServices_2_2 { Url = $"http://127.0.0.1:{server.Port}/MobileServices_2_2.asmx" };
             var signIn = client.AuthoriseUser("token-j30", "alice.jones@calvetix.example", new AuthorisationAuditData(), null);
-            var saved = client.GetUserSettings(new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-j30", IssuingAuthority = 7 });
+            var saved = client.GetUserSettings(new AuthorisationRequirements { AuthorisationId = signIn.AuthorisationID, AzureToken = "token-j30", IssuingAuthority = 126 });
             Assert.Equal("LHT", saved.DefaultHospital);
             Assert.Equal(new[] { "C3" }, saved.DefaultWards);
             Assert.Equal(new[] { "C1001", "C1002", "C3001" }, saved.DefaultConsultants.OrderBy(c => c));

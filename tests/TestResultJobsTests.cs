@@ -149,6 +149,8 @@ namespace CalveTix.Tests
                 Do(device, "tap Requests", "2 requests.");
                 var screen = Do(device, "tap Lipid profile", "Test Request H***001, 12-Dec-2026");
                 Assert.Contains("Patient Location: \n  Label: A1", screen);
+                Assert.Contains("Priority: \n  Label: Routine", screen);
+                Assert.Contains("Clinical Details:\n  Label: Statin review\n  Label: Problems:\n  Label: Hypercholesterolaemia\n  Label: Medication:\n  Label: Atorvastatin 20 mg at night", screen);
                 device.Input("back");
                 Do(device, "tap Requests", "2 requests.");
                 screen = Do(device, "tap CT Head", "Radiology Request H100001");
