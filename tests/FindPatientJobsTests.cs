@@ -43,6 +43,8 @@ namespace CalveTix.Tests
 
                 Then(device, "type NHSNumberEntry 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
                 Then(device, "tap Bowen, Rhiannon", "Patient H***009", "PatientName: BOWEN, Rhiannon (F)", "7 Heol Hir");
+                device.Input("back");
+                Then(device, "back", "Find Patient Page", "NHSNumberToolbarEntry: 4010232218");
             });
         }
 
@@ -120,8 +122,8 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
 
                 Then(device, "type NHSNumberToolbarEntry 9999999999", "Selected Patient Not Found", "Patient ID: 999 999 9999");
-                while (device.Popups.Count > 0)
-                    device.Input("tap OK");
+                device.Input("tap OK");
+                Assert.Empty(device.Popups);
                 Then(device, "type NHSNumberToolbarEntry 4010232137", "PatientName: MORGAN, Gareth (M)");
             });
         }
