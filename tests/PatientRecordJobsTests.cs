@@ -200,6 +200,7 @@ namespace CalveTix.Tests
                 Assert.Equal(2, thumbnails.Count);
                 Assert.All(thumbnails, t => Assert.True(((Xamarin.Forms.StreamImageSource)t).Stream(default).Result.Length > 0));
 
+                device.Input("type SearchEntry letter");
                 Tap(device, "Filter", "Label: Select Author");
                 Tap(device, "Document Date", "Label: Event Date");
                 Tap(device, "Event Date", "Label: Sort By\n  Label: Event Date");

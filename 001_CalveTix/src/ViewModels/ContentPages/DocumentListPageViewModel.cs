@@ -84,8 +84,7 @@ namespace CalveTix.ViewModels.ContentPages
       {
         // The list is rebuilt on every change, so each keystroke re-runs the search over the full
         // list.
-        SetProperty(ref _searchText, value);
-        UpdateDocumentList();
+        SetProperty(ref _searchText, value, onChanged: UpdateDocumentList);
       }
     }
 
