@@ -213,6 +213,9 @@ namespace CalveTix.Tests
                 device.Input("type SearchEntry cardiology");
                 Shows(device, "Label: Clinic letter - cardiology");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Discharge advice letter")), device.Screen());
+
+                Tap(device, "Filter", "Label: Author\n  Label: Dr Alice Jones");
+                Tap(device, "Clear Filters", "Label: Confirmation\n  Label: Are you sure you wish to clear all filter selections?\n  Button: No\n  Button: Yes");
             });
         }
 

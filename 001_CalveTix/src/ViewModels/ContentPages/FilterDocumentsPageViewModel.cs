@@ -159,7 +159,7 @@ namespace CalveTix.ViewModels.ContentPages
     /// </summary>
     private async void ClearFiltersAsync()
     {
-      await PopupHelper.ConfirmAsync("Are you sure you wish to clear all filter selections?")
+      await PopupHelper.ConfirmAsync("Are you sure you wish to clear all filter selections?", "Confirmation", "Yes", "No")
         .ContinueWith(ta =>
         {
           if (!ta.Result)
