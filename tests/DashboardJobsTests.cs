@@ -141,7 +141,7 @@ namespace CalveTix.Tests
             {
                 Shows(device, "VersionLabel: Version: 1.0", 60);
                 device.Input("tap VersionLabel");
-                Shows(device, "Label: Environment\n  Label: https://calvetix.example/Service/MobileServices.asmx\n  Button: OK");
+                Shows(device, "Label: Environment\n  Label: " + Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") + "\n  Button: OK");
                 ClosePopup(device);
 
                 AppProcess.SignIn(device, readAlert: false);

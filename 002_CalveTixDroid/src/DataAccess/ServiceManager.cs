@@ -77,7 +77,7 @@ namespace CalveTix.Droid.DataAccess
             // PreAuthenticate sends credentials with the first request instead of waiting for a
             // challenge. The URL is fixed when the instance is built, and GetEnvironment reports
             // it.
-            _appServiceClient = new MobileServices_2_2 { PreAuthenticate = true, Url = Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") ?? "https://calvetix.example/Service/MobileServices_2_2.asmx" };
+            _appServiceClient = new MobileServices_2_2 { PreAuthenticate = true, Url = ServiceEndpointConstants.FullURL };
         }
 
         /// <summary>

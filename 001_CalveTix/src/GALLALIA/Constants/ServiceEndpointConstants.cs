@@ -10,6 +10,6 @@ namespace CalveTix.GALLALIA.Constants
 		/// <summary>
 		/// FullURL is not built from CalveTixService, so update both when the host changes.
 		/// </summary>
-		public static string FullURL = "https://calvetix.example/Service/MobileServices.asmx";
+		public static string FullURL = System.Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") ?? "https://calvetix.example/Service/MobileServices_2_2.asmx";
 	}
 }
