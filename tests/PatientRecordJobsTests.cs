@@ -200,6 +200,7 @@ namespace CalveTix.Tests
                 Assert.Equal(2, thumbnails.Count);
                 Assert.All(thumbnails, t => Assert.True(((Xamarin.Forms.StreamImageSource)t).Stream(default).Result.Length > 0));
 
+                device.Input("type SearchEntry letter");
                 Tap(device, "Filter", "Label: Select Author");
                 Tap(device, "Document Date", "Label: Event Date");
                 Tap(device, "Event Date", "Label: Sort By\n  Label: Event Date");
@@ -212,6 +213,9 @@ namespace CalveTix.Tests
                 device.Input("type SearchEntry cardiology");
                 Shows(device, "Label: Clinic letter - cardiology");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Discharge advice letter")), device.Screen());
+
+                Tap(device, "Filter", "Label: Author\n  Label: Dr Alice Jones");
+                Tap(device, "Clear Filters", "Label: Confirmation\n  Label: Are you sure you wish to clear all filter selections?\n  Button: No\n  Button: Yes");
             });
         }
 
