@@ -118,6 +118,8 @@ namespace CalveTix.Tests
                 Assert.Contains("Label: New Result", screen);
                 Assert.True(Row(device, "Morgan").ToDoIsCritical);
                 Assert.DoesNotContain("DECEASED", screen);
+                Input(device, "tap PARRY, Dafydd", "PatientName: PARRY, Dafydd (M)");
+                Input(device, "tap BackArrow", "2 Of 2 Patients.");
 
                 Input(device, "tap Dr Alice Jones", "Long Picker");
                 screen = Input(device, "tap Bethan Williams", "3 Of 3 Patients.");

@@ -140,6 +140,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 
             if (GoneToPatient && _counter == 0)
             {
+                GoneToPatient = false;
                 InitialiseScrollTo = false;
 
                 await RefreshDataAsync();
