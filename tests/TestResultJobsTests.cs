@@ -167,6 +167,8 @@ namespace CalveTix.Tests
                 Assert.Contains("GMC: 7012345", screen);
                 Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("Urea and electrolytes") && screen.IndexOf("Urea and electrolytes") < screen.IndexOf("Chest X-ray"), screen);
                 Assert.DoesNotContain("Histopathology", screen);
+                Do(device, "tap Full blood count", "Test Result H***001, 5001");
+                Do(device, "back", "3 Tests.");
 
                 Do(device, "tap Results In My Name", "Results Placed By Me");
                 screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");

@@ -381,6 +381,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
         {
             if (GoneToTest)
             {
+                GoneToTest = false;
                 InitialiseScrollTo = false;
 
                 await RefreshDataAsync();
