@@ -96,6 +96,7 @@ namespace CalveTix.Tests
                 Assert.True(Shows(device, "NotificationLabel: 4"), device.Screen());
                 Assert.True(Row(device, "Kowalska").PatientIsOnWatchList);
                 Assert.True(Gone(device, "popup"), device.Screen());
+                Assert.True(Shows(device, "KOWALSKA, Anna"), device.Screen());
                 Assert.Contains("KOWALSKA, Anna", Input(device, "tap Watch List", "3 Of 3 Patients."));
 
                 Input(device, "tap KOWALSKA, Anna", "PatientName: KOWALSKA, Anna (F)");

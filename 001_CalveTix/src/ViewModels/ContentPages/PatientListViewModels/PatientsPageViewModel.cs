@@ -152,8 +152,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
                     // place, so bindings see a new instance and redraw.
                     _ = PagedPatients;
                     var existingPatients = PagedPatients.PatientsSimple;
-                    PagedPatients = new PagedPatientList();
-                    PagedPatients.PatientsSimple = new GALLALIACollection<PatientSimple>();
+                    PagedPatients = new PagedPatientList { PatientsSimple = new GALLALIACollection<PatientSimple>() };
                     foreach (var x in existingPatients)
                     {
                         PagedPatients.PatientsSimple.Add(x);
