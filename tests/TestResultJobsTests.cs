@@ -77,6 +77,7 @@ namespace CalveTix.Tests
                 Do(device, "tap BackArrow", "2 Selected");
                 screen = Do(device, "tap Submit Filter", "2 Results.");
                 Assert.Contains("Filter (2)", screen);
+                Assert.Equal(2, Count(screen, "Label: New\n"));
                 Assert.DoesNotContain("Chlamydia screen", screen);
                 Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("MRI pelvis"), screen);
             });

@@ -275,9 +275,9 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
         {
             _testFilters = eventArgs.TestFilters;
             // For requests the list is taken from _tests.Requests and can be null, in which case
-            // nothing changes. For results, new List copies _tests.Results, which throws if
-            // Results is null.
-            var list = (_currentListType == TestListType.Request) ? _tests.Requests : new List<RequestResultItem>(_tests.Results);
+            // nothing changes. For results, the list is converted from _tests.ResultsSimple, as the
+            // unfiltered list is, so it carries the New flags; it throws if ResultsSimple is null.
+            var list = (_currentListType == TestListType.Request) ? _tests.Requests : new List<RequestResultItem>(SimpleHelper.ConvertResultsSimpleToTestResult(_tests.ResultsSimple));
             if (list == null)
                 return;
 
