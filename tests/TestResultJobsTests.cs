@@ -175,7 +175,8 @@ namespace CalveTix.Tests
                 screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");
                 Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
                 Assert.DoesNotContain("Urea and electrolytes", device.Screen());
-                Do(device, "tap Histopathology", "Test Result H***002, 5003");
+                Do(device, "tap Histopathology", "PDF Test Result Page");
+                Do(device, "tap ViewPDF", "Histopathology report - page 1");
             });
         }
 

@@ -192,9 +192,17 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
             SelectedTest = null;
             
             // RefreshData is passed so the list reloads after the result page reports back, for
-            // example once the result is signed.
-            var testResultPage = new TestResultPageViewModel(patient, test, RefreshData);
-            OpenPage(new TestResultPage(testResultPage), testResultPage);
+            // example once the result is signed. Version 3, or an embedded document ("ED") longer
+            // than 300 characters, opens in the PDF viewer, as from the patient's tests list.
+            if (test.ResultVersion == 3 || test.Items.FirstOrDefault(qry => qry.ResType == "ED")?.ResText.Length > 300)
+            {
+                OpenPage(new PDFTestResultPage(), new PDFTestResultPageViewModel(test, patient, RefreshData));
+            }
+            else
+            {
+                var testResultPage = new TestResultPageViewModel(patient, test, RefreshData);
+                OpenPage(new TestResultPage(testResultPage), testResultPage);
+            }
             
             // Tells OnAppearing that the page is coming back from a result, so it reloads and
             // restores the scroll position.
