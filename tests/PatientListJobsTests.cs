@@ -96,6 +96,7 @@ namespace CalveTix.Tests
                 Assert.True(Shows(device, "NotificationLabel: 4"), device.Screen());
                 Assert.True(Row(device, "Kowalska").PatientIsOnWatchList);
                 Assert.True(Gone(device, "popup"), device.Screen());
+                Assert.True(Shows(device, "KOWALSKA, Anna"), device.Screen());
                 Assert.Contains("KOWALSKA, Anna", Input(device, "tap Watch List", "3 Of 3 Patients."));
 
                 Input(device, "tap KOWALSKA, Anna", "PatientName: KOWALSKA, Anna (F)");
@@ -118,6 +119,8 @@ namespace CalveTix.Tests
                 Assert.Contains("Label: New Result", screen);
                 Assert.True(Row(device, "Morgan").ToDoIsCritical);
                 Assert.DoesNotContain("DECEASED", screen);
+                Input(device, "tap PARRY, Dafydd", "PatientName: PARRY, Dafydd (M)");
+                Input(device, "tap BackArrow", "2 Of 2 Patients.");
 
                 Input(device, "tap Dr Alice Jones", "Long Picker");
                 screen = Input(device, "tap Bethan Williams", "3 Of 3 Patients.");

@@ -77,6 +77,7 @@ namespace CalveTix.Tests
                 Do(device, "tap BackArrow", "2 Selected");
                 screen = Do(device, "tap Submit Filter", "2 Results.");
                 Assert.Contains("Filter (2)", screen);
+                Assert.Equal(2, Count(screen, "Label: New\n"));
                 Assert.DoesNotContain("Chlamydia screen", screen);
                 Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("MRI pelvis"), screen);
             });
@@ -169,12 +170,15 @@ namespace CalveTix.Tests
                 Assert.Contains("GMC: 7012345", screen);
                 Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("Urea and electrolytes") && screen.IndexOf("Urea and electrolytes") < screen.IndexOf("Chest X-ray"), screen);
                 Assert.DoesNotContain("Histopathology", screen);
+                Do(device, "tap Full blood count", "Test Result H***001, 5001");
+                Do(device, "back", "3 Tests.");
 
                 Do(device, "tap Results In My Name", "Results Placed By Me");
                 screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");
                 Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
                 Assert.DoesNotContain("Urea and electrolytes", device.Screen());
-                Do(device, "tap Histopathology", "Test Result H***002, 5003");
+                Do(device, "tap Histopathology", "PDF Test Result Page");
+                Do(device, "tap ViewPDF", "Histopathology report - page 1");
             });
         }
 
