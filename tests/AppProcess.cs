@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Android.OS;
 using CalveTix.Droid;
@@ -79,6 +80,18 @@ namespace CalveTix.Tests
             }
             // The process is stopped: its main thread runs nothing more (its timers would load later starts).
             Looper.MainLooper.Post(() => Thread.Sleep(Timeout.Infinite));
+        }
+
+        /// <summary>Waits until the screen shows every text given; the test fails if it does not within a minute.</summary>
+        public static void Shows(AndroidDevice device, params string[] texts) =>
+            Assert.True(device.WaitFor(() => texts.All(device.Screen().Contains), 60), $"The screen lacks '{string.Join("', '", texts)}':\n{device.Screen()}");
+
+        /// <summary>Runs an input line, then waits until the screen shows every text given; the screen then.</summary>
+        public static string Input(AndroidDevice device, string line, params string[] shows)
+        {
+            try { device.Input(line); } catch (Exception e) { throw new Exception($"'{line}' failed on:\n{device.Screen()}", e); }
+            Shows(device, shows);
+            return device.Screen();
         }
 
         /// <summary>Signs in from the login page and sets the PIN, up to the dashboard; its user alert (the seed's) is read unless told not to.</summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using CalveTix.GALLALIA.Helpers;
 using CalveTix.Host;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -44,9 +45,6 @@ namespace CalveTix.Tests
             server = AppProcess.StartServer(seed);
             AppProcess.NewInstall(account);
         }
-
-        static void Shows(AndroidDevice device, string text, int seconds = 30) =>
-            Assert.True(device.WaitFor(() => device.Screen().Contains(text), seconds), "Expected: " + text + "\n" + device.Screen());
 
         static void ClosePopup(AndroidDevice device, string button = "OK")
         {
@@ -139,7 +137,7 @@ namespace CalveTix.Tests
             Install("alice.jones@calvetix.example", "<RequiredUpdate>false</RequiredUpdate>\n    </VersionCheck>\n  </Versions>", "<RequiredUpdate>true</RequiredUpdate>\n    </VersionCheck>\n  </Versions>");
             AppProcess.Run(device =>
             {
-                Shows(device, "VersionLabel: Version: 1.0", 60);
+                Shows(device, "VersionLabel: Version: 1.0");
                 device.Input("tap VersionLabel");
                 Shows(device, "Label: Environment\n  Label: " + Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") + "\n  Button: OK");
                 ClosePopup(device);

@@ -3,6 +3,7 @@ using System.Linq;
 using CalveTix.Host;
 using CalveTix.ViewModels.ContentPages.PatientViewModels;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -25,26 +26,18 @@ namespace CalveTix.Tests
             AppProcess.Run(body);
         }
 
-        static bool Shows(AndroidDevice device, params string[] texts) => device.WaitFor(() => texts.All(device.Screen().Contains));
-
-        static void Then(AndroidDevice device, string input, params string[] texts)
-        {
-            device.Input(input);
-            Assert.True(Shows(device, texts), device.Screen());
-        }
-
         [Fact]
         public void J8_AnNhsNumberWithTwoRegistrationsListsBothAndARowOpensThatPatient()
         {
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
 
-                Then(device, "type NHSNumberEntry 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
-                Then(device, "tap Bowen, Rhiannon", "Patient H***009", "PatientName: BOWEN, Rhiannon (F)", "7 Heol Hir");
+                Input(device, "type NHSNumberEntry 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
+                Input(device, "tap Bowen, Rhiannon", "Patient H***009", "PatientName: BOWEN, Rhiannon (F)", "7 Heol Hir");
                 device.Input("back");
-                Then(device, "back", "Find Patient Page", "NHSNumberToolbarEntry: 4010232218");
+                Input(device, "back", "Find Patient Page", "NHSNumberToolbarEntry: 4010232218");
             });
         }
 
@@ -55,8 +48,8 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
 
-                Then(device, "tap BarcodeButton", "Find Patient Page", "popup ScanPage");
-                Then(device, "scan H100003", "PatientName: PARRY, Dafydd (M)");
+                Input(device, "tap BarcodeButton", "Find Patient Page", "popup ScanPage");
+                Input(device, "scan H100003", "PatientName: PARRY, Dafydd (M)");
                 Assert.Empty(device.Popups);
             }, camera: true);
         }
@@ -67,14 +60,14 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
-                Then(device, "tap EMPITab", "EMPISearchButton");
+                Input(device, "tap Find", "Find Patient Page");
+                Input(device, "tap EMPITab", "EMPISearchButton");
 
                 device.Input("type ForenameEntry Rhian");
                 device.Input("type SurnameEntry Bowen");
                 device.Input("type DOBPicker 1958-10-03");
-                Then(device, "tap EMPISearchButton", "eMPI Search Results", "Bowen, Rhian\n", "Bowen, Rhiannon");
-                Then(device, "tap Bowen, Rhian", "Patient H***008", "PatientName: BOWEN, Rhian (F)");
+                Input(device, "tap EMPISearchButton", "eMPI Search Results", "Bowen, Rhian\n", "Bowen, Rhiannon");
+                Input(device, "tap Bowen, Rhian", "Patient H***008", "PatientName: BOWEN, Rhian (F)");
             });
         }
 
@@ -84,12 +77,12 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
                 device.Input("type EMPINHSNumberEntry 4857773465");
-                Then(device, "tap EMPISearchButton", "eMPI Search Results", "Jenkins, Nia");
+                Input(device, "tap EMPISearchButton", "eMPI Search Results", "Jenkins, Nia");
 
-                Then(device, "tap Jenkins, Nia", "Read Only Patient Page", "Not In Local PAS", "485 777 3465", "1 Ffordd yr Wyddfa");
-                Then(device, "tap TESTS", "Patient Tests", "Full blood count");
+                Input(device, "tap Jenkins, Nia", "Read Only Patient Page", "Not In Local PAS", "485 777 3465", "1 Ffordd yr Wyddfa");
+                Input(device, "tap TESTS", "Patient Tests", "Full blood count");
             });
         }
 
@@ -101,16 +94,16 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
 
-                Then(device, "type NHSNumberEntry 12345", "Invalid NHS Number", "Please enter a valid NHS Number");
+                Input(device, "type NHSNumberEntry 12345", "Invalid NHS Number", "Please enter a valid NHS Number");
                 device.Input("tap OK");
-                Then(device, "type NHSNumberEntry 1234567890", "Selected Patient Not Found", "Patient ID: 123 456 7890");
+                Input(device, "type NHSNumberEntry 1234567890", "Selected Patient Not Found", "Patient ID: 123 456 7890");
                 device.Input("tap OK");
-                Then(device, "tap NoNHSNumberLink", "HospitalNumberEntry");
-                Then(device, "type HospitalNumberEntry  ", "Invalid Hospital Number");
+                Input(device, "tap NoNHSNumberLink", "HospitalNumberEntry");
+                Input(device, "type HospitalNumberEntry  ", "Invalid Hospital Number");
                 device.Input("tap OK");
-                Then(device, "type HospitalNumberEntry H100002", "PatientName: HUGHES, Eleri (F)");
+                Input(device, "type HospitalNumberEntry H100002", "PatientName: HUGHES, Eleri (F)");
             });
         }
 
@@ -121,10 +114,10 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
 
-                Then(device, "type NHSNumberToolbarEntry 9999999999", "Selected Patient Not Found", "Patient ID: 999 999 9999");
+                Input(device, "type NHSNumberToolbarEntry 9999999999", "Selected Patient Not Found", "Patient ID: 999 999 9999");
                 device.Input("tap OK");
                 Assert.Empty(device.Popups);
-                Then(device, "type NHSNumberToolbarEntry 4010232137", "PatientName: MORGAN, Gareth (M)");
+                Input(device, "type NHSNumberToolbarEntry 4010232137", "PatientName: MORGAN, Gareth (M)");
             });
         }
 
@@ -134,13 +127,13 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
-                Then(device, "type NHSNumberEntry 4010232218", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
+                Input(device, "tap Find", "Find Patient Page");
+                Input(device, "type NHSNumberEntry 4010232218", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
                 Assert.DoesNotContain("No patients found", device.Screen());
-                Then(device, "tap Bowen, Rhian", "Patient H***008");
+                Input(device, "tap Bowen, Rhian", "Patient H***008");
 
                 // Searched again, the rows carry the names as the server gives them.
-                Then(device, "back", "Patient Search", "BOWEN, Rhian\n", "BOWEN, Rhiannon\n");
+                Input(device, "back", "Patient Search", "BOWEN, Rhian\n", "BOWEN, Rhiannon\n");
                 Assert.DoesNotContain("No patients found", device.Screen());
             });
         }
@@ -152,7 +145,7 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
 
-                Then(device, "tap BarcodeButton", "Unable to access Barcode Scanner", "does not have permissions to access the camera");
+                Input(device, "tap BarcodeButton", "Unable to access Barcode Scanner", "does not have permissions to access the camera");
                 Assert.DoesNotContain("ScanPage", device.Screen());
             });
         }
@@ -163,10 +156,10 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
 
-                Then(device, "tap ScanBarcodeButton", "popup ScanPage");
-                Then(device, "scan 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
+                Input(device, "tap ScanBarcodeButton", "popup ScanPage");
+                Input(device, "scan 4010232218", "Patient Search", "Bowen, Rhian\n", "Bowen, Rhiannon\n");
             }, camera: true);
         }
 
@@ -176,7 +169,7 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
 
                 device.Input("type ForenameEntry Rhian");
                 device.Input("type SurnameEntry Bowen");
@@ -186,7 +179,7 @@ namespace CalveTix.Tests
 
                 device.Input("tap Clear");
                 device.Input("type EMPINHSNumberEntry 1234567890");
-                Then(device, "tap EMPISearchButton", "eMPI Unavailable", "Unable to search against the eMPI");
+                Input(device, "tap EMPISearchButton", "eMPI Unavailable", "Unable to search against the eMPI");
             });
         }
 
@@ -196,12 +189,12 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
                 device.Input("type EMPINHSNumberEntry 4010232137");
-                Then(device, "tap EMPISearchButton", "eMPI Search Results", "Morgan, Gareth");
-                Then(device, "tap Morgan, Gareth", "PatientName: MORGAN, Gareth (M)");
+                Input(device, "tap EMPISearchButton", "eMPI Search Results", "Morgan, Gareth");
+                Input(device, "tap Morgan, Gareth", "PatientName: MORGAN, Gareth (M)");
 
-                Then(device, "back", "eMPI Search Results", "Morgan, Gareth");
+                Input(device, "back", "eMPI Search Results", "Morgan, Gareth");
                 var results = (EMPISearchResultPageViewModel)device.Page.BindingContext;
                 Assert.True(device.WaitFor(() => results.DisplayCountMessage == "1 Patient."), results.DisplayCountMessage);
             });
@@ -213,14 +206,14 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Then(device, "tap Find", "Find Patient Page");
+                Input(device, "tap Find", "Find Patient Page");
                 device.Input("type EMPINHSNumberEntry 7213456784");
-                Then(device, "tap EMPISearchButton", "Price, Lowri");
-                Then(device, "tap Price, Lowri", "Read Only Patient Page", "PRICE, Lowri (F)");
+                Input(device, "tap EMPISearchButton", "Price, Lowri");
+                Input(device, "tap Price, Lowri", "Read Only Patient Page", "PRICE, Lowri (F)");
 
-                Then(device, "tap TESTS", "No Tests Available", "Patient has no results or requests");
+                Input(device, "tap TESTS", "No Tests Available", "Patient has no results or requests");
                 device.Input("tap Close");
-                Then(device, "tap DOCUMENTS", "No Documents Available", "Patient has no documents");
+                Input(device, "tap DOCUMENTS", "No Documents Available", "Patient has no documents");
             });
         }
     }

@@ -5,6 +5,7 @@ using CalveTix.Host;
 using CalveTix.Models.CustomModels;
 using CalveTix.ViewModels.Shared;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -22,31 +23,11 @@ namespace CalveTix.Tests
             AppProcess.Run(body, onHost);
         }
 
-        static bool Shows(AndroidDevice device, string text, int seconds = 20)
-        {
-            var deadline = DateTime.UtcNow.AddSeconds(seconds);
-            while (!device.Screen().Contains(text))
-            {
-                if (DateTime.UtcNow > deadline)
-                    return false;
-                Thread.Sleep(100);
-            }
-            return true;
-        }
-
         static bool Gone(AndroidDevice device, string text)
         {
             for (var i = 0; i < 100 && device.Screen().Contains(text); i++)
                 Thread.Sleep(100);
             return !device.Screen().Contains(text);
-        }
-
-        // An input line, then (if given) what the screen must come to show.
-        static string Input(AndroidDevice device, string line, string shows = null)
-        {
-            try { device.Input(line); } catch (Exception e) { throw new Exception(device.Screen(), e); }
-            Assert.True(shows == null || Shows(device, shows), $"After '{line}' the screen lacks '{shows}':\n{device.Screen()}");
-            return device.Screen();
         }
 
         static PatientSimple Row(AndroidDevice device, string familyName) => Android.OS.Looper.MainLooper.Send(() =>
@@ -93,17 +74,17 @@ namespace CalveTix.Tests
 
                 Assert.Contains("actions [Add]", Input(device, "swipe KOWALSKA, Anna"));
                 Input(device, "tap Add", "Patient successfully added to your Watch List");
-                Assert.True(Shows(device, "NotificationLabel: 4"), device.Screen());
+                Shows(device, "NotificationLabel: 4");
                 Assert.True(Row(device, "Kowalska").PatientIsOnWatchList);
                 Assert.True(Gone(device, "popup"), device.Screen());
-                Assert.True(Shows(device, "KOWALSKA, Anna"), device.Screen());
+                Shows(device, "KOWALSKA, Anna");
                 Assert.Contains("KOWALSKA, Anna", Input(device, "tap Watch List", "3 Of 3 Patients."));
 
                 Input(device, "tap KOWALSKA, Anna", "PatientName: KOWALSKA, Anna (F)");
                 Input(device, "tap WatchListIcon", "Patient successfully removed from your watchlist");
                 Assert.True(Gone(device, "popup"), device.Screen());
                 Assert.DoesNotContain("KOWALSKA, Anna", Input(device, "tap Watch List", "2 Of 2 Patients."));
-                Assert.True(Shows(device, "NotificationLabel: 3"), device.Screen());
+                Shows(device, "NotificationLabel: 3");
             });
         }
 

@@ -6,6 +6,7 @@ using CalveTix.Host;
 using CalveTix.ViewModels.ContentPages;
 using Rg.Plugins.Popup.Services;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -28,18 +29,9 @@ namespace CalveTix.Tests
 
         static void OpenPatient(AndroidDevice device, string nhsNumber)
         {
-            Tap(device, "Find", "Button SearchNHSNumberButton");
+            Input(device, "tap Find", "Button SearchNHSNumberButton");
             device.Input("type NHSNumberEntry " + nhsNumber);
             Shows(device, "Button EditQuickNote");
-        }
-
-        static void Shows(AndroidDevice device, string text, int seconds = 30) =>
-            Assert.True(device.WaitFor(() => device.Screen().Contains(text), seconds), "Expected: " + text + "\n" + device.Screen());
-
-        static void Tap(AndroidDevice device, string nameOrText, string thenShows)
-        {
-            device.Input("tap " + nameOrText);
-            Shows(device, thenShows);
         }
 
         // The back-end as another device signed in as the account sees it.
@@ -61,8 +53,8 @@ namespace CalveTix.Tests
                 Shows(device, "Label: General Medicine\n  Label: Consultant:\n  Label: Dr Rhys Evans\n  Label controlLabel: Ward:\n  Label: Ward A1 Acute Medicine\n  Label: Address:\n  Label Address: 12 Heol y Llan\n"
                     + "  Label: Quick Note:\n  Label: 08-Dec-2026\n  Label QuickNote: Daughter is next of kin; call before any move.");
                 Shows(device, "Label ControlLabel: TESTS\n  Label NotificationLabel: 2\n  Label ControlLabel: TO DO\n  Label NotificationLabel: 1\n");
-                Tap(device, "Address", "Label: Address\n  Label: 12 Heol y Llan\nWhitchurch\n");
-                Tap(device, "OK", "Label CellLabel: Find");
+                Input(device, "tap Address", "Label: Address\n  Label: 12 Heol y Llan\nWhitchurch\n");
+                Input(device, "tap OK", "Label CellLabel: Find");
 
                 var (client, credentials) = Client("bethan.williams@calvetix.example");
                 Assert.Contains(client.GetPatientHistory(credentials, "ajones", 126), h => h.PatientID == "H100001");
@@ -97,15 +89,15 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "EditQuickNote", "Editor QuickNoteEditor: Daughter is next of kin; call before any move.");
+                Input(device, "tap EditQuickNote", "Editor QuickNoteEditor: Daughter is next of kin; call before any move.");
                 device.Input("type QuickNoteEditor Nil by mouth from midnight");
-                Tap(device, "Save", "Label QuickNote: Nil by mouth from midnight");
+                Input(device, "tap Save", "Label QuickNote: Nil by mouth from midnight");
                 Shows(device, $"Label: {DateTime.Now:dd-MMM-yyyy}\n  Label QuickNote:");
 
-                Tap(device, "History", "Label: Quick Note History");
+                Input(device, "tap History", "Label: Quick Note History");
                 Shows(device, "Label: Dr Alice Jones\n  Label: Nil by mouth from midnight\n");
                 Shows(device, "Label: 08-Dec-2026 18:00\n  Label: Bethan Williams\n  Label: Daughter is next of kin; call before any move.");
-                Tap(device, "Daughter is next of kin; call before any move.", "Label: Quick Note By:\n  Label: Bethan Williams");
+                Input(device, "tap Daughter is next of kin; call before any move.", "Label: Quick Note By:\n  Label: Bethan Williams");
             });
         }
 
@@ -116,7 +108,7 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "EditQuickNote", "Editor QuickNoteEditor: Daughter");
+                Input(device, "tap EditQuickNote", "Editor QuickNoteEditor: Daughter");
                 device.Input("type QuickNoteEditor ");
                 device.Input("tap Save");
                 Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
@@ -134,22 +126,22 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "TO DO", "Label: Repeat FBC in the morning\n  Label: Completed\n  Button ShowAllCompleted: Show All Completed");
-                Tap(device, "ShowAllCompleted", "Label: CT head after fall\n  Label: No acute findings");
+                Input(device, "tap TO DO", "Label: Repeat FBC in the morning\n  Label: Completed\n  Button ShowAllCompleted: Show All Completed");
+                Input(device, "tap ShowAllCompleted", "Label: CT head after fall\n  Label: No acute findings");
 
-                Tap(device, "AddToDo", "Entry ItemTextEntry: ");
+                Input(device, "tap AddToDo", "Entry ItemTextEntry: ");
                 device.Input("type CategoryPicker Imaging");
                 device.Input("type ItemTextEntry Chest X-ray after drain");
                 device.Input("tap Tomorrow");
-                Tap(device, "Save", "Label: Chest X-ray after drain\n  Label: Completed");
+                Input(device, "tap Save", "Label: Chest X-ray after drain\n  Label: Completed");
                 device.Input("back");
                 Shows(device, "Label ControlLabel: TO DO\n  Label NotificationLabel: 2");
 
-                Tap(device, "TO DO", "Label: Chest X-ray after drain");
-                Tap(device, "Chest X-ray after drain", "Switch CompletedSwitch: off");
+                Input(device, "tap TO DO", "Label: Chest X-ray after drain");
+                Input(device, "tap Chest X-ray after drain", "Switch CompletedSwitch: off");
                 device.Input("tap CompletedSwitch");
                 device.Input("type CompletedTextEditor No pneumothorax");
-                Tap(device, "Save", "Label: Chest X-ray after drain\n  Label: No pneumothorax");
+                Input(device, "tap Save", "Label: Chest X-ray after drain\n  Label: No pneumothorax");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Label: Chest X-ray after drain\n  Label: Completed")), device.Screen());
                 device.Input("back");
                 Shows(device, "Label ControlLabel: TO DO\n  Label NotificationLabel: 1");
@@ -163,8 +155,8 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "TO DO", "Button AddToDo: Add");
-                Tap(device, "AddToDo", "Entry ItemTextEntry: ");
+                Input(device, "tap TO DO", "Button AddToDo: Add");
+                Input(device, "tap AddToDo", "Entry ItemTextEntry: ");
                 void SaveRefused()
                 {
                     device.Input("tap Save");
@@ -183,7 +175,7 @@ namespace CalveTix.Tests
                 SaveRefused();
 
                 device.Input("tap None");
-                Tap(device, "Save", "Label: Other\n  Label: ");
+                Input(device, "tap Save", "Label: Other\n  Label: ");
                 Shows(device, "Label: Refer to dietitian");
             });
         }
@@ -195,27 +187,27 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "DOCUMENTS", "Label: Discharge advice letter\n  Label: 12-Dec-2026 16:00\n  Label: DAL\n  Label: Dr Alice Jones\n  Label: Clinic letter - cardiology\n");
+                Input(device, "tap DOCUMENTS", "Label: Discharge advice letter\n  Label: 12-Dec-2026 16:00\n  Label: DAL\n  Label: Dr Alice Jones\n  Label: Clinic letter - cardiology\n");
                 var thumbnails = Looper.MainLooper.Send(() => ((DocumentListPageViewModel)Xamarin.Forms.Application.Current.MainPage.BindingContext).DocumentList.Select(d => d.ThumbnailImage).ToList());
                 Assert.Equal(2, thumbnails.Count);
                 Assert.All(thumbnails, t => Assert.True(((Xamarin.Forms.StreamImageSource)t).Stream(default).Result.Length > 0));
 
                 device.Input("type SearchEntry letter");
-                Tap(device, "Filter", "Label: Select Author");
-                Tap(device, "Document Date", "Label: Event Date");
-                Tap(device, "Event Date", "Label: Sort By\n  Label: Event Date");
-                Tap(device, "Select Author", "Label: No Filter");
+                Input(device, "tap Filter", "Label: Select Author");
+                Input(device, "tap Document Date", "Label: Event Date");
+                Input(device, "tap Event Date", "Label: Sort By\n  Label: Event Date");
+                Input(device, "tap Select Author", "Label: No Filter");
                 device.Input("tap Dr Alice Jones");
-                Tap(device, "BackArrow", "Label: Author\n  Label: Dr Alice Jones");
-                Tap(device, "Submit Filter", "Button Filter: Filter (1)\n  Label: Discharge advice letter\n");
+                Input(device, "tap BackArrow", "Label: Author\n  Label: Dr Alice Jones");
+                Input(device, "tap Submit Filter", "Button Filter: Filter (1)\n  Label: Discharge advice letter\n");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("cardiology")), device.Screen());
 
                 device.Input("type SearchEntry cardiology");
                 Shows(device, "Label: Clinic letter - cardiology");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Discharge advice letter")), device.Screen());
 
-                Tap(device, "Filter", "Label: Author\n  Label: Dr Alice Jones");
-                Tap(device, "Clear Filters", "Label: Confirmation\n  Label: Are you sure you wish to clear all filter selections?\n  Button: No\n  Button: Yes");
+                Input(device, "tap Filter", "Label: Author\n  Label: Dr Alice Jones");
+                Input(device, "tap Clear Filters", "Label: Confirmation\n  Label: Are you sure you wish to clear all filter selections?\n  Button: No\n  Button: Yes");
             });
         }
 
@@ -225,12 +217,12 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Tap(device, "Find", "Button SearchNHSNumberButton");
+                Input(device, "tap Find", "Button SearchNHSNumberButton");
                 device.Input("tap EMPITab");
                 device.Input("type EMPINHSNumberEntry 7213456784");
-                Tap(device, "EMPISearchButton", "Label: Price, Lowri");
-                Tap(device, "Price, Lowri", "Label: Not In Local PAS");
-                Tap(device, "DOCUMENTS", "Label: No Documents Available\n  Label: Patient has no documents");
+                Input(device, "tap EMPISearchButton", "Label: Price, Lowri");
+                Input(device, "tap Price, Lowri", "Label: Not In Local PAS");
+                Input(device, "tap DOCUMENTS", "Label: No Documents Available\n  Label: Patient has no documents");
             });
         }
 
@@ -241,27 +233,27 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
-                Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
-                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
-                Tap(device, "Reset", "Label: Ward A1 Acute Medicine\n  Button Transfer");
+                Input(device, "tap TRANSFER", "Button Reset: Reset to current values");
+                Input(device, "tap Ward:", "Label: Ward B2 Surgery\n");
+                Input(device, "tap Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
+                Input(device, "tap Reset", "Label: Ward A1 Acute Medicine\n  Button Transfer");
 
-                Tap(device, "Specialty:", "Label: Geriatric Medicine");
-                Tap(device, "General Surgery", "Label: Select Clinician");
-                Tap(device, "Consultant:", "Label: Mr Owen Thomas");
-                Tap(device, "Mr Owen Thomas", "Label: Mr Owen Thomas\n  Label: Ward:");
-                Tap(device, "Ward:", "Label: Ward B2 Surgery");
-                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
-                Tap(device, "Transfer", "Patient Transferred Successfully");
-                Tap(device, "OK", "Label: General Surgery\n  Label: Consultant:\n  Label: Mr Owen Thomas\n  Label controlLabel: Ward:\n  Label: Ward B2 Surgery\n  Label: Address:");
+                Input(device, "tap Specialty:", "Label: Geriatric Medicine");
+                Input(device, "tap General Surgery", "Label: Select Clinician");
+                Input(device, "tap Consultant:", "Label: Mr Owen Thomas");
+                Input(device, "tap Mr Owen Thomas", "Label: Mr Owen Thomas\n  Label: Ward:");
+                Input(device, "tap Ward:", "Label: Ward B2 Surgery");
+                Input(device, "tap Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
+                Input(device, "tap Transfer", "Patient Transferred Successfully");
+                Input(device, "tap OK", "Label: General Surgery\n  Label: Consultant:\n  Label: Mr Owen Thomas\n  Label controlLabel: Ward:\n  Label: Ward B2 Surgery\n  Label: Address:");
                 var (client, credentials) = Client("alice.jones@calvetix.example");
                 Assert.Equal("B2", client.GetPatientAdmissionDetails("H100001", credentials).Single(a => a.AdmissionType == AdmissionDetailsType.Current).InPatientLocation.Ward.TypeId);
 
-                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
-                Tap(device, "Ward:", "Label: Ward A1 Acute Medicine");
-                Tap(device, "Ward A1 Acute Medicine", "Label: Ward A1 Acute Medicine\n  Button Transfer");
+                Input(device, "tap TRANSFER", "Button Reset: Reset to current values");
+                Input(device, "tap Ward:", "Label: Ward A1 Acute Medicine");
+                Input(device, "tap Ward A1 Acute Medicine", "Label: Ward A1 Acute Medicine\n  Button Transfer");
                 device.Input($"type TransferDatePicker {DateTime.Today.AddDays(-1):yyyy-MM-dd}");
-                Tap(device, "Transfer", "Label: Transfer Failed\n  Label: Another transfer has been recorded after this date or time");
+                Input(device, "tap Transfer", "Label: Transfer Failed\n  Label: Another transfer has been recorded after this date or time");
             });
         }
 
@@ -272,9 +264,9 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenPatient(device, "4010232137");
-                Tap(device, "TRANSFER", "Button Reset: Reset to current values");
-                Tap(device, "Ward:", "Label: Ward B2 Surgery\n");
-                Tap(device, "Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
+                Input(device, "tap TRANSFER", "Button Reset: Reset to current values");
+                Input(device, "tap Ward:", "Label: Ward B2 Surgery\n");
+                Input(device, "tap Ward B2 Surgery", "Label: Ward B2 Surgery\n  Button Transfer");
                 device.Input("tap Transfer");
 
                 Shows(device, "Label: Patient is not Transferred\n  Label: Permissions required in WPAS");

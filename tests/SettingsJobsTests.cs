@@ -7,6 +7,7 @@ using ErrorLog = CalveTix.Models.PhoneDatabase.ErrorLog;
 using User = CalveTix.Models.PhoneDatabase.User;
 using Plugin.Messaging;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -25,8 +26,6 @@ namespace CalveTix.Tests
             Environment.SetEnvironmentVariable("ANDROID_SIM_STATE", null);
         }
 
-        static bool Shows(AndroidDevice device, string text) => device.WaitFor(() => device.Screen().Contains(text));
-
         // The first row of a table of the app's local database.
         static T Stored<T>() where T : DatabaseItem, new() => App.PhoneDatabase.GetSingletonAsync<T>().GetAwaiter().GetResult();
 
@@ -34,7 +33,7 @@ namespace CalveTix.Tests
         {
             device.Input("tap SideMenuButton");
             device.Input("tap Settings");
-            Assert.True(Shows(device, "PageNameLabel: Settings"), device.Screen());
+            Shows(device, "PageNameLabel: Settings");
         }
 
         // A second start on the same install: unlocked by PIN, its user alert read.
@@ -42,7 +41,7 @@ namespace CalveTix.Tests
         {
             Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "UnlockPage"), device.Screen());
             device.Input("type PinEntry 123456");
-            Assert.True(Shows(device, "PageNameLabel: Dashboard"), device.Screen());
+            Shows(device, "PageNameLabel: Dashboard");
             if (device.Popups.Count > 0)
                 device.Input("tap OK");
         }
@@ -65,7 +64,7 @@ namespace CalveTix.Tests
                 device.Input("push Critical result|Potassium 6.9 for MORGAN, Gareth");
                 device.Input("tap OK");
                 device.Input("tap Yes");
-                Assert.True(Shows(device, "2 Of 2 Patients."), device.Screen());
+                Shows(device, "2 Of 2 Patients.");
                 Assert.Contains("MORGAN, Gareth", device.Screen());
                 Assert.Empty(device.Popups);
 
@@ -88,7 +87,7 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
                 OpenSettings(device);
                 device.Input("tap Notification Settings");
-                Assert.True(Shows(device, "Switch InProgressSwitch: off"), device.Screen());
+                Shows(device, "Switch InProgressSwitch: off");
 
                 device.Input("tap InProgressSwitch");
                 device.Input("tap POCTSwitch");
@@ -106,7 +105,7 @@ namespace CalveTix.Tests
                 Unlock(device);
                 OpenSettings(device);
                 device.Input("tap Notification Settings");
-                Assert.True(Shows(device, "Switch InProgressSwitch: on"), device.Screen());
+                Shows(device, "Switch InProgressSwitch: on");
                 Assert.Contains("Switch POCTSwitch: off", device.Screen());
                 Assert.Contains("Switch AuthorisedSwitch: on", device.Screen());
             });
@@ -121,7 +120,7 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
                 OpenSettings(device);
                 device.Input("tap Notification Times");
-                Assert.True(Shows(device, "Label: Always On"), device.Screen());
+                Shows(device, "Label: Always On");
                 // Nothing stored yet: always on, the days hidden.
                 Assert.DoesNotContain("Label: Monday", device.Screen());
 
@@ -179,7 +178,7 @@ namespace CalveTix.Tests
 
                 // The cached list filters were cleared: the patient list opens on the chosen consultants.
                 device.Input("tap Patients");
-                Assert.True(Shows(device, "PARRY, Dafydd"), device.Screen());
+                Shows(device, "PARRY, Dafydd");
                 Assert.Contains("Label: 3 Consultants Selected", device.Screen());
                 Assert.Contains("KOWALSKA, Anna", device.Screen());
             });
@@ -205,12 +204,12 @@ namespace CalveTix.Tests
                 OpenSettings(device);
 
                 device.Input("tap Refresh List Filters");
-                Assert.True(Shows(device, "Label: PAS Refreshed"), device.Screen());
+                Shows(device, "Label: PAS Refreshed");
                 device.Input("tap Ok");
                 Assert.Empty(device.Popups);
                 // The hospital picker lists the board's hospitals from the refreshed entities.
                 device.Input("tap Ysbyty Gwynant");
-                Assert.True(Shows(device, "PageNameLabel: Long Picker"), device.Screen());
+                Shows(device, "PageNameLabel: Long Picker");
                 Assert.Contains("Label: No Default\n  Label: Ysbyty Gwynant", device.Screen().Replace("\r", ""));
             });
         }
@@ -227,7 +226,7 @@ namespace CalveTix.Tests
                 Assert.Contains("Switch FingerprintSwitch: off", device.Screen());
 
                 device.Input("tap FingerprintSwitch");
-                Assert.True(Shows(device, "Disclaimer"), device.Screen());
+                Shows(device, "Disclaimer");
                 device.Input("tap OK");
                 Assert.True(Stored<LocalSettings>().FingerprintEnabled);
             });
@@ -235,9 +234,9 @@ namespace CalveTix.Tests
             // J3 follows it: a new start offers the fingerprint, which unlocks; turned off, it is saved with no disclaimer.
             AppProcess.Run(device =>
             {
-                Assert.True(Shows(device, "Button FingerprintButton"), device.Screen());
+                Shows(device, "Button FingerprintButton");
                 device.Input("tap FingerprintButton");
-                Assert.True(Shows(device, "PageNameLabel: Dashboard"), device.Screen());
+                Shows(device, "PageNameLabel: Dashboard");
                 if (device.Popups.Count > 0)
                     device.Input("tap OK");
 
@@ -335,10 +334,10 @@ namespace CalveTix.Tests
             {
                 Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
                 device.Input("tap LoginButton");
-                Assert.True(Shows(device, "Connection Error"), device.Screen());
+                Shows(device, "Connection Error");
                 device.Input("tap OK");
                 device.Input("tap Error Log");
-                Assert.True(Shows(device, "ExternalErrorLogPage"), device.Screen());
+                Shows(device, "ExternalErrorLogPage");
                 Assert.Contains("Label: LoginPage", device.Screen());
                 device.Input("tap Error: ConnectFailure (Connection refused)");
                 Assert.Contains("ExternalErrorLogItemPage", device.Screen());

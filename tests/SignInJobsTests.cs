@@ -8,6 +8,7 @@ using CalveTix.Models.PhoneDatabase;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
 using Xamarin.Essentials;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -53,8 +54,6 @@ namespace CalveTix.Tests
             return sessions.Values.Cast<object>().Select(s => (string)s.GetType().GetField("NotificationToken").GetValue(s)).ToArray();
         }
 
-        static bool Shows(Host.AndroidDevice device, string text) => device.WaitFor(() => device.Screen().Contains(text));
-
         static string PageName(Host.AndroidDevice device) => device.Page?.GetType().Name;
 
         [Fact]
@@ -67,16 +66,16 @@ namespace CalveTix.Tests
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
                 device.Input("tap LoginButton");
-                Assert.True(Shows(device, "Secure your account by creating a 6 digit PIN"), device.Screen());
+                Shows(device, "Secure your account by creating a 6 digit PIN");
                 device.Input("type PinEntry 123456");
                 device.Input("type PinReEntry 123465");
                 device.Input("tap Save");
-                Assert.True(Shows(device, "PIN does not match. Please Re-Enter your PIN"), device.Screen());
+                Shows(device, "PIN does not match. Please Re-Enter your PIN");
                 device.Input("tap Close");
                 device.Input("type PinReEntry 123456");
                 device.Input("tap Save");
 
-                Assert.True(Shows(device, "OrganisationLabel: Taf Valley University Health Board"), device.Screen());
+                Shows(device, "OrganisationLabel: Taf Valley University Health Board");
                 Assert.Equal("CalveTixPage", PageName(device));
                 Assert.Equal("123456", SecureStorage.GetAsync(GALLALIA.Constants.SecureStorageConstants.PIN).Result);
                 Assert.Equal("alice.jones@calvetix.example", App.PhoneDatabase.GetSingletonAsync<Authorisation>().Result.Email);
@@ -98,7 +97,7 @@ namespace CalveTix.Tests
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
                 Assert.Equal("CalveTixPage", Xamarin.Forms.Application.Current.MainPage.GetType().Name);
                 device.Input("type PinEntry 123456");
-                Assert.True(Shows(device, "OrganisationLabel: Taf Valley University Health Board"), device.Screen());
+                Shows(device, "OrganisationLabel: Taf Valley University Health Board");
             });
         }
 
@@ -114,12 +113,12 @@ namespace CalveTix.Tests
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
 
                 device.Input("type PinEntry 135790");
-                Assert.True(Shows(device, "The PIN you entered was incorrect, please try again."), device.Screen());
+                Shows(device, "The PIN you entered was incorrect, please try again.");
                 device.Input("tap OK");
                 Assert.Equal("UnlockPage", PageName(device));
                 device.Input("type PinEntry 246810");
 
-                Assert.True(Shows(device, "New Version available, please update!"), device.Screen());
+                Shows(device, "New Version available, please update!");
                 Assert.Equal("CalveTixPage", PageName(device));
             });
         }
@@ -134,7 +133,7 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
                 device.Input("tap SideMenuButton");
                 device.Input("tap SideMenuLogOut");
-                Assert.True(Shows(device, "Are you sure you wish to log out?"), device.Screen());
+                Shows(device, "Are you sure you wish to log out?");
                 device.Input("tap No");
                 Assert.Equal("CalveTixPage", PageName(device));
                 device.Input("tap SideMenuButton");
@@ -176,12 +175,12 @@ namespace CalveTix.Tests
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
                 device.Input("tap LoginButton");
-                Assert.True(Shows(device, "Secure your account by creating a 6 digit PIN"), device.Screen());
+                Shows(device, "Secure your account by creating a 6 digit PIN");
                 device.Input("type PinEntry 12345");
                 device.Input("type PinReEntry 12345");
                 device.Input("tap Save");
 
-                Assert.True(Shows(device, "Invalid PIN. Please check your PIN"), device.Screen());
+                Shows(device, "Invalid PIN. Please check your PIN");
                 Assert.Null(SecureStorage.GetAsync(GALLALIA.Constants.SecureStorageConstants.PIN).Result);
             });
         }
@@ -196,7 +195,7 @@ namespace CalveTix.Tests
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
                 device.Input("tap LoginButton");
 
-                Assert.True(Shows(device, "nobody@calvetix.example is not registered to use CalveTix."), device.Screen());
+                Shows(device, "nobody@calvetix.example is not registered to use CalveTix.");
                 Assert.Contains("Not registered (403)", device.Screen());
                 Assert.Equal("LoginPage", PageName(device));
                 Assert.Empty(App.PhoneDatabase.GetItemsAsync<HealthBoard>().Result);
@@ -212,7 +211,7 @@ namespace CalveTix.Tests
 
             AppProcess.Run(device =>
             {
-                Assert.True(Shows(device, "User session expired."), device.Screen());
+                Shows(device, "User session expired.");
                 Assert.Contains("Session Expired", device.Screen());
                 Assert.Equal("LoginPage", PageName(device));
                 Assert.Null(App.PhoneDatabase.GetSingletonAsync<Authorisation>().Result);
@@ -228,7 +227,7 @@ namespace CalveTix.Tests
 
             AppProcess.Run(device =>
             {
-                Assert.True(Shows(device, "Unable to connect to the App service."), device.Screen());
+                Shows(device, "Unable to connect to the App service.");
                 Assert.Contains("RetryButton: Retry", device.Screen());
                 device.Input("tap OK");
                 AppProcess.OnHost();
@@ -254,7 +253,7 @@ namespace CalveTix.Tests
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
                 device.Input("tap FingerprintButton");
-                Assert.True(Shows(device, "Biometric Login failed, please Login using PIN"), device.Screen());
+                Shows(device, "Biometric Login failed, please Login using PIN");
                 device.Input("tap OK");
                 Assert.DoesNotContain("FingerprintButton", device.Screen());
                 Assert.Equal("UnlockPage", PageName(device));
@@ -279,7 +278,7 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
                 Looper.MainLooper.Send(() => Connectivity.SetState(NetworkAccess.None));
 
-                Assert.True(Shows(device, "Network is Not Available"), device.Screen());
+                Shows(device, "Network is Not Available");
                 Assert.Equal("UnlockPage", PageName(device));
             });
         }
@@ -312,7 +311,7 @@ namespace CalveTix.Tests
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
                 device.Input("tap LogOutButton");
-                Assert.True(Shows(device, "Are you sure you wish to log out?"), device.Screen());
+                Shows(device, "Are you sure you wish to log out?");
                 device.Input("tap Yes");
 
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());

@@ -8,6 +8,7 @@ using CalveTix.Host;
 using CalveTix.ViewModels.ContentPages.PatientViewModels.Tests;
 using Xamarin.Forms;
 using Xunit;
+using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
@@ -29,28 +30,10 @@ namespace CalveTix.Tests
             AppProcess.Run(body);
         }
 
-        // Runs an input line, then waits until the screen shows the text.
-        static string Do(AndroidDevice device, string input, string shows)
-        {
-            var screen = Until(device, input, shows);
-            Assert.True(screen.Contains(shows), screen);
-            return screen;
-        }
-
         static string OpenTests(AndroidDevice device, string nhsNumber)
         {
-            Do(device, "type NHSNumberToolbarEntry " + nhsNumber, "ControlLabel: TESTS");
-            return Do(device, "tap Tests", "Patient Tests");
-        }
-
-        static string Until(AndroidDevice device, string input, params string[] shows)
-        {
-            device.Input(input);
-            var deadline = DateTime.UtcNow.AddSeconds(60);
-            string screen;
-            while (!shows.Any((screen = device.Screen()).Contains) && DateTime.UtcNow < deadline)
-                Thread.Sleep(100);
-            return screen;
+            Input(device, "type NHSNumberToolbarEntry " + nhsNumber, "ControlLabel: TESTS");
+            return Input(device, "tap Tests", "Patient Tests");
         }
 
         static int Count(string text, string part) => text.Split(new[] { part }, StringSplitOptions.None).Length - 1;
@@ -68,14 +51,14 @@ namespace CalveTix.Tests
                 var sensitive = Looper.MainLooper.Send(() => ((TestsPageViewModel)device.Page.BindingContext).TestList.Where(t => t.IsSensitive).Select(t => t.Label).ToList());
                 Assert.Equal(new[] { "Chlamydia screen" }, sensitive);
 
-                Do(device, "tap Filter", "Select Departments");
-                Do(device, "tap Sort By", "Department");
-                Do(device, "tap Tests", "Submit Filter");
-                Do(device, "tap Select Departments", "Microbiology");
+                Input(device, "tap Filter", "Select Departments");
+                Input(device, "tap Sort By", "Department");
+                Input(device, "tap Tests", "Submit Filter");
+                Input(device, "tap Select Departments", "Microbiology");
                 device.Input("tap RAD");
                 device.Input("tap Haematology");
-                Do(device, "tap BackArrow", "2 Selected");
-                screen = Do(device, "tap Submit Filter", "2 Results.");
+                Input(device, "tap BackArrow", "2 Selected");
+                screen = Input(device, "tap Submit Filter", "2 Results.");
                 Assert.Contains("Filter (2)", screen);
                 Assert.Equal(2, Count(screen, "Label: New\n"));
                 Assert.DoesNotContain("Chlamydia screen", screen);
@@ -93,13 +76,13 @@ namespace CalveTix.Tests
                 Assert.Contains("NotificationLabel: 3", screen);
 
                 // Opening a new result acknowledges it.
-                Do(device, "tap Full blood count", "Test Result H***001, 5001");
+                Input(device, "tap Full blood count", "Test Result H***001, 5001");
                 device.Input("back");
-                screen = Do(device, "tap Results", "Patient Tests");
+                screen = Input(device, "tap Results", "Patient Tests");
                 Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 2")), device.Screen());
                 Assert.True(device.WaitFor(() => Count(device.Screen(), "Label: New\n") == 1), device.Screen());
 
-                screen = Do(device, "tap Acknowledge", "Notifications Acknowledged");
+                screen = Input(device, "tap Acknowledge", "Notifications Acknowledged");
                 Assert.DoesNotContain("Label: New\n", screen);
                 Assert.DoesNotContain("Acknowledge New Results", screen);
                 Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 1")), device.Screen());
@@ -114,29 +97,29 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenTests(device, "9434765870");
-                Do(device, "tap Chlamydia screen", "highly sensitive");
-                var screen = Do(device, "tap Cancel", "Patient Tests");
+                Input(device, "tap Chlamydia screen", "highly sensitive");
+                var screen = Input(device, "tap Cancel", "Patient Tests");
                 Assert.Empty(device.Popups);
-                Do(device, "tap Chlamydia screen", "highly sensitive");
-                screen = Do(device, "tap Proceed", "Chlamydia trachomatis NAAT   Not detected");
+                Input(device, "tap Chlamydia screen", "highly sensitive");
+                screen = Input(device, "tap Proceed", "Chlamydia trachomatis NAAT   Not detected");
                 Assert.Contains(": Dr K Laboratory", screen);
                 Assert.Contains("08-Dec-2026 11:45", screen);
 
                 OpenTests(device, "4010232137");
-                screen = Do(device, "tap Full blood count", "Haemoglobin             98 L g/L      (130-180)");
+                screen = Input(device, "tap Full blood count", "Haemoglobin             98 L g/L      (130-180)");
                 Assert.Contains("Film reviewed: hypochromic microcytic red cells.\nSuggest iron studies.", screen);
                 device.Input("back");
-                Do(device, "tap Urea and electrolytes", "View AKI Guidelines");
-                screen = Do(device, "tap View AKI Guidelines", "AKI guidelines - page 1: recognise");
+                Input(device, "tap Urea and electrolytes", "View AKI Guidelines");
+                screen = Input(device, "tap View AKI Guidelines", "AKI guidelines - page 1: recognise");
                 Assert.Contains("Entry pageNumberEntry: 1\n  Label: /\n  Label: 2\n", screen);
-                Do(device, "type pageNumberEntry 2", "AKI guidelines - page 2: respond");
-                Do(device, "tap Close", "Urea and electrolytes");
+                Input(device, "type pageNumberEntry 2", "AKI guidelines - page 2: respond");
+                Input(device, "tap Close", "Urea and electrolytes");
 
                 OpenTests(device, "4857773457");
-                Do(device, "tap Histopathology", "PDF Test Result Page");
-                screen = Do(device, "tap ViewPDF", "Histopathology report - page 1");
+                Input(device, "tap Histopathology", "PDF Test Result Page");
+                screen = Input(device, "tap ViewPDF", "Histopathology report - page 1");
                 Assert.Contains("Label: PDF Test Result\n", screen);
-                Do(device, "type pageNumberEntry 2", "page 2: no malignancy seen");
+                Input(device, "type pageNumberEntry 2", "page 2: no malignancy seen");
             });
         }
 
@@ -147,14 +130,14 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenTests(device, "4010232137");
-                Do(device, "tap Requests", "2 requests.");
-                var screen = Do(device, "tap Lipid profile", "Test Request H***001, 12-Dec-2026");
+                Input(device, "tap Requests", "2 requests.");
+                var screen = Input(device, "tap Lipid profile", "Test Request H***001, 12-Dec-2026");
                 Assert.Contains("Patient Location: \n  Label: A1", screen);
                 Assert.Contains("Priority: \n  Label: Routine", screen);
                 Assert.Contains("Clinical Details:\n  Label: Statin review\n  Label: Problems:\n  Label: Hypercholesterolaemia\n  Label: Medication:\n  Label: Atorvastatin 20 mg at night", screen);
                 device.Input("back");
-                Do(device, "tap Requests", "2 requests.");
-                screen = Do(device, "tap CT Head", "Radiology Request H100001");
+                Input(device, "tap Requests", "2 requests.");
+                screen = Input(device, "tap CT Head", "Radiology Request H100001");
                 Assert.Contains("CT Head without contrast", screen);
                 Assert.Contains("Fall on ward, on anticoagulants", screen);
             });
@@ -166,19 +149,19 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                var screen = Do(device, "tap Results", "3 Tests.");
+                var screen = Input(device, "tap Results", "3 Tests.");
                 Assert.Contains("GMC: 7012345", screen);
                 Assert.True(screen.IndexOf("Full blood count") < screen.IndexOf("Urea and electrolytes") && screen.IndexOf("Urea and electrolytes") < screen.IndexOf("Chest X-ray"), screen);
                 Assert.DoesNotContain("Histopathology", screen);
-                Do(device, "tap Full blood count", "Test Result H***001, 5001");
-                Do(device, "back", "3 Tests.");
+                Input(device, "tap Full blood count", "Test Result H***001, 5001");
+                Input(device, "back", "3 Tests.");
 
-                Do(device, "tap Results In My Name", "Results Placed By Me");
-                screen = Do(device, "tap Results Placed By Me", "Dr Alice Jones");
+                Input(device, "tap Results In My Name", "Results Placed By Me");
+                screen = Input(device, "tap Results Placed By Me", "Dr Alice Jones");
                 Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
                 Assert.DoesNotContain("Urea and electrolytes", device.Screen());
-                Do(device, "tap Histopathology", "PDF Test Result Page");
-                Do(device, "tap ViewPDF", "Histopathology report - page 1");
+                Input(device, "tap Histopathology", "PDF Test Result Page");
+                Input(device, "tap ViewPDF", "Histopathology report - page 1");
             });
         }
 
@@ -188,25 +171,25 @@ namespace CalveTix.Tests
             Run(device =>
             {
                 AppProcess.SignIn(device);
-                Do(device, "tap Results", "3 Tests.");
-                Do(device, "tap Urea and electrolytes", "Button SignOff: Sign Off");
-                Do(device, "tap SignOff", "CheckBox NoActionNeeded: off");
+                Input(device, "tap Results", "3 Tests.");
+                Input(device, "tap Urea and electrolytes", "Button SignOff: Sign Off");
+                Input(device, "tap SignOff", "CheckBox NoActionNeeded: off");
                 Assert.True(device.WaitFor(() => Looper.MainLooper.Send(() => All(device.Popups.Last()).OfType<Picker>().Single().Items.Count == 4)));
                 device.Input("tap ActionNeeded");
                 device.Input("type ActionPicker Repeat the test");
-                var screen = Do(device, "tap Add", "Editor AdditionalInformation: Repeat the test");
+                var screen = Input(device, "tap Add", "Editor AdditionalInformation: Repeat the test");
                 Assert.Contains("CheckBox ActionNeeded: on", screen);
 
-                Do(device, "tap Confirm", "Please enter your PIN");
+                Input(device, "tap Confirm", "Please enter your PIN");
                 device.Input("type PinEntry 111111");
-                Do(device, "tap OK", "Authentication Failed");
-                Do(device, "tap OK", "SignOffPopupPage");
-                Do(device, "tap Confirm", "Please enter your PIN");
+                Input(device, "tap OK", "Authentication Failed");
+                Input(device, "tap OK", "SignOffPopupPage");
+                Input(device, "tap Confirm", "Please enter your PIN");
                 device.Input("type PinEntry 123456");
-                screen = Do(device, "tap OK", "Test Report signed off successfully");
+                screen = Input(device, "tap OK", "Test Report signed off successfully");
                 Assert.DoesNotContain("SignOffPopupPage", screen);
                 device.Input("tap OK");
-                screen = Do(device, "back", "2 Tests.");
+                screen = Input(device, "back", "2 Tests.");
                 Assert.DoesNotContain("Urea and electrolytes", screen);
             });
         }
@@ -222,7 +205,7 @@ namespace CalveTix.Tests
                     .Select(c => ((Models.Tests.RequestResultItem)c.BindingContext).Label + " " + c.PercentageMatch.ToString("0.00") + " " + Colour(((Utility.SVG)c.Content).Colour)).ToList());
                 Assert.Equal(new[] { "MRI pelvis 1.00 GALLALIAGreen", "Chlamydia screen 1.00 GALLALIAGreen", "Full blood count 0.76 GALLALIAYellow" }, colours);
 
-                var screen = Do(device, "tap 76%", "MismatchPopupPage");
+                var screen = Input(device, "tap 76%", "MismatchPopupPage");
                 Assert.Contains("Label PercentageMatch: Match: 76 %", screen);
                 Assert.Contains("Label: ffion\n  Label: fion\n", screen);
                 Assert.Contains("Label: 21/01/1990\n  Label: 01-Dec-1990\n", screen);
