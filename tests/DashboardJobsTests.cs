@@ -67,15 +67,12 @@ namespace CalveTix.Tests
                 Shows(device, "NotificationLabel: 3");
                 ClosePopup(device);
 
-                device.Input("tap ResultsInMyNameCount");
-                Shows(device, "PageNameLabel: Unsigned Result List");
+                Input(device, "tap ResultsInMyNameCount", "PageNameLabel: Unsigned Result List");
                 Shows(device, "GMC: 7012345");
                 Shows(device, "Urea and electrolytes");
 
-                device.Input("tap HomeButtonLogo");
-                Shows(device, "WatchListPatientsCount: 2");
-                device.Input("tap WatchListPatientsCount");
-                Shows(device, "PageNameLabel: Watch List");
+                Input(device, "tap HomeButtonLogo", "WatchListPatientsCount: 2");
+                Input(device, "tap WatchListPatientsCount", "PageNameLabel: Watch List");
                 Shows(device, "PARRY, Dafydd");
                 Assert.Contains("MORGAN, Gareth", device.Screen());
             });
@@ -89,27 +86,21 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
 
-                device.Input("tap OrganisationLabel");
-                Shows(device, "Label: Taf Valley University Health Board\n  Label: 3\n  Label: Gwynant Health Board\n  Label: 1\n");
-                device.Input("tap Gwynant Health Board");
-                Shows(device, "OrganisationLabel: Gwynant Health Board");
+                Input(device, "tap OrganisationLabel", "Label: Taf Valley University Health Board\n  Label: 3\n  Label: Gwynant Health Board\n  Label: 1\n");
+                Input(device, "tap Gwynant Health Board", "OrganisationLabel: Gwynant Health Board");
                 Shows(device, "ReferralsCount: 1\n");
                 Shows(device, "WatchListPatientsCount: 1\n");
                 Shows(device, "ResultsInMyNameCount: 0\n");
                 Assert.True(device.WaitFor(() => App.PhoneDatabase.GetItemsAsync<Models.PhoneDatabase.User>().Result.Single().CurrentIssuingAuthority == 131));
 
                 device.Input("tap SideMenuButton");
-                device.Input("tap SideMenuSettings");
-                Shows(device, "PageNameLabel: Settings");
-                device.Input("tap Hospital");
-                Shows(device, "Label: Ysbyty Gwynant");
+                Input(device, "tap SideMenuSettings", "PageNameLabel: Settings");
+                Input(device, "tap Hospital", "Label: Ysbyty Gwynant");
                 Assert.DoesNotContain("Taf Valley University Hospital", device.Screen());
                 device.Input("back");
 
-                device.Input("tap Organisation");
-                Shows(device, "popup ChangeOrganisationPopupPage");
-                device.Input("tap Taf Valley University Health Board");
-                Shows(device, "Label: Taf Valley University Health Board\n  Label: Filters\n  Label: Hospital\n  Label: Taf Valley University Hospital");
+                Input(device, "tap Organisation", "popup ChangeOrganisationPopupPage");
+                Input(device, "tap Taf Valley University Health Board", "Label: Taf Valley University Health Board\n  Label: Filters\n  Label: Hospital\n  Label: Taf Valley University Hospital");
                 Assert.True(device.WaitFor(() => App.User.CurrentIssuingAuthority == 126 && device.Popups.Count == 0), device.Screen());
             });
         }
@@ -125,8 +116,7 @@ namespace CalveTix.Tests
                 ClosePopup(device);
 
                 Shows(device, "MessageOfTheDayTitle: Winter pressures");
-                device.Input("tap MessageOfTheDayTitle");
-                Shows(device, "Label: Winter pressures\n  Label: Please check the watch list for delayed discharges before 10:00.\n  Button: Close");
+                Input(device, "tap MessageOfTheDayTitle", "Label: Winter pressures\n  Label: Please check the watch list for delayed discharges before 10:00.\n  Button: Close");
                 ClosePopup(device, "Close");
             });
         }
@@ -138,8 +128,7 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Shows(device, "VersionLabel: Version: 1.0");
-                device.Input("tap VersionLabel");
-                Shows(device, "Label: Environment\n  Label: " + Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") + "\n  Button: OK");
+                Input(device, "tap VersionLabel", "Label: Environment\n  Label: " + Environment.GetEnvironmentVariable("CALVETIX_SERVICE_URL") + "\n  Button: OK");
                 ClosePopup(device);
 
                 AppProcess.SignIn(device, readAlert: false);
@@ -147,10 +136,8 @@ namespace CalveTix.Tests
                 ClosePopup(device);
                 ClosePopup(device);
 
-                device.Input("tap ResultsPlacedByMeCount");
-                Shows(device, "Label: 3 Tests.");
-                device.Input("tap PageTimerInfo");
-                Shows(device, "popup AlertPopupPage \"\"\n  Label: Page Timer\n  Label: This page took ");
+                Input(device, "tap ResultsPlacedByMeCount", "Label: 3 Tests.");
+                Input(device, "tap PageTimerInfo", "popup AlertPopupPage \"\"\n  Label: Page Timer\n  Label: This page took ");
                 Assert.Matches(@"This page took \d+(\.\d+)? seconds? to load\.", device.Screen());
             });
         }
@@ -194,8 +181,7 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
 
-                device.Input("tap OrganisationLabel");
-                Shows(device, "Label: Gwynant Health Board\n  Label: 1\n");
+                Input(device, "tap OrganisationLabel", "Label: Gwynant Health Board\n  Label: 1\n");
                 device.Input("tap Taf Valley University Health Board");
                 Assert.True(device.WaitFor(() => device.Popups.Count == 0), device.Screen());
                 Assert.Equal(126, App.User.CurrentIssuingAuthority);

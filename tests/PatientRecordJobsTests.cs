@@ -30,8 +30,7 @@ namespace CalveTix.Tests
         static void OpenPatient(AndroidDevice device, string nhsNumber)
         {
             Input(device, "tap Find", "Button SearchNHSNumberButton");
-            device.Input("type NHSNumberEntry " + nhsNumber);
-            Shows(device, "Button EditQuickNote");
+            Input(device, "type NHSNumberEntry " + nhsNumber, "Button EditQuickNote");
         }
 
         // The back-end as another device signed in as the account sees it.
@@ -60,9 +59,7 @@ namespace CalveTix.Tests
                 Assert.Contains(client.GetPatientHistory(credentials, "ajones", 126), h => h.PatientID == "H100001");
                 Assert.True(client.AddPatientInformation("H100001", "Family meeting booked for Friday", credentials));
 
-                device.Input("pull PullToRefresh");
-
-                Shows(device, "Label QuickNote: Family meeting booked for Friday");
+                Input(device, "pull PullToRefresh", "Label QuickNote: Family meeting booked for Friday");
             });
         }
 
@@ -134,8 +131,7 @@ namespace CalveTix.Tests
                 device.Input("type ItemTextEntry Chest X-ray after drain");
                 device.Input("tap Tomorrow");
                 Input(device, "tap Save", "Label: Chest X-ray after drain\n  Label: Completed");
-                device.Input("back");
-                Shows(device, "Label ControlLabel: TO DO\n  Label NotificationLabel: 2");
+                Input(device, "back", "Label ControlLabel: TO DO\n  Label NotificationLabel: 2");
 
                 Input(device, "tap TO DO", "Label: Chest X-ray after drain");
                 Input(device, "tap Chest X-ray after drain", "Switch CompletedSwitch: off");
@@ -143,8 +139,7 @@ namespace CalveTix.Tests
                 device.Input("type CompletedTextEditor No pneumothorax");
                 Input(device, "tap Save", "Label: Chest X-ray after drain\n  Label: No pneumothorax");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Label: Chest X-ray after drain\n  Label: Completed")), device.Screen());
-                device.Input("back");
-                Shows(device, "Label ControlLabel: TO DO\n  Label NotificationLabel: 1");
+                Input(device, "back", "Label ControlLabel: TO DO\n  Label NotificationLabel: 1");
             });
         }
 
@@ -202,8 +197,7 @@ namespace CalveTix.Tests
                 Input(device, "tap Submit Filter", "Button Filter: Filter (1)\n  Label: Discharge advice letter\n");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("cardiology")), device.Screen());
 
-                device.Input("type SearchEntry cardiology");
-                Shows(device, "Label: Clinic letter - cardiology");
+                Input(device, "type SearchEntry cardiology", "Label: Clinic letter - cardiology");
                 Assert.True(device.WaitFor(() => !device.Screen().Contains("Discharge advice letter")), device.Screen());
 
                 Input(device, "tap Filter", "Label: Author\n  Label: Dr Alice Jones");

@@ -32,16 +32,14 @@ namespace CalveTix.Tests
         static void OpenSettings(AndroidDevice device)
         {
             device.Input("tap SideMenuButton");
-            device.Input("tap Settings");
-            Shows(device, "PageNameLabel: Settings");
+            Input(device, "tap Settings", "PageNameLabel: Settings");
         }
 
         // A second start on the same install: unlocked by PIN, its user alert read.
         static void Unlock(AndroidDevice device)
         {
             Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "UnlockPage"), device.Screen());
-            device.Input("type PinEntry 123456");
-            Shows(device, "PageNameLabel: Dashboard");
+            Input(device, "type PinEntry 123456", "PageNameLabel: Dashboard");
             if (device.Popups.Count > 0)
                 device.Input("tap OK");
         }
@@ -63,8 +61,7 @@ namespace CalveTix.Tests
 
                 device.Input("push Critical result|Potassium 6.9 for MORGAN, Gareth");
                 device.Input("tap OK");
-                device.Input("tap Yes");
-                Shows(device, "2 Of 2 Patients.");
+                Input(device, "tap Yes", "2 Of 2 Patients.");
                 Assert.Contains("MORGAN, Gareth", device.Screen());
                 Assert.Empty(device.Popups);
 
@@ -86,8 +83,7 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenSettings(device);
-                device.Input("tap Notification Settings");
-                Shows(device, "Switch InProgressSwitch: off");
+                Input(device, "tap Notification Settings", "Switch InProgressSwitch: off");
 
                 device.Input("tap InProgressSwitch");
                 device.Input("tap POCTSwitch");
@@ -104,8 +100,7 @@ namespace CalveTix.Tests
             {
                 Unlock(device);
                 OpenSettings(device);
-                device.Input("tap Notification Settings");
-                Shows(device, "Switch InProgressSwitch: on");
+                Input(device, "tap Notification Settings", "Switch InProgressSwitch: on");
                 Assert.Contains("Switch POCTSwitch: off", device.Screen());
                 Assert.Contains("Switch AuthorisedSwitch: on", device.Screen());
             });
@@ -119,8 +114,7 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 OpenSettings(device);
-                device.Input("tap Notification Times");
-                Shows(device, "Label: Always On");
+                Input(device, "tap Notification Times", "Label: Always On");
                 // Nothing stored yet: always on, the days hidden.
                 Assert.DoesNotContain("Label: Monday", device.Screen());
 
@@ -177,8 +171,7 @@ namespace CalveTix.Tests
                 Assert.Contains("Label: Results Placed By Me", screen);
 
                 // The cached list filters were cleared: the patient list opens on the chosen consultants.
-                device.Input("tap Patients");
-                Shows(device, "PARRY, Dafydd");
+                Input(device, "tap Patients", "PARRY, Dafydd");
                 Assert.Contains("Label: 3 Consultants Selected", device.Screen());
                 Assert.Contains("KOWALSKA, Anna", device.Screen());
             });
@@ -203,13 +196,11 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
                 OpenSettings(device);
 
-                device.Input("tap Refresh List Filters");
-                Shows(device, "Label: PAS Refreshed");
+                Input(device, "tap Refresh List Filters", "Label: PAS Refreshed");
                 device.Input("tap Ok");
                 Assert.Empty(device.Popups);
                 // The hospital picker lists the board's hospitals from the refreshed entities.
-                device.Input("tap Ysbyty Gwynant");
-                Shows(device, "PageNameLabel: Long Picker");
+                Input(device, "tap Ysbyty Gwynant", "PageNameLabel: Long Picker");
                 Assert.Contains("Label: No Default\n  Label: Ysbyty Gwynant", device.Screen().Replace("\r", ""));
             });
         }
@@ -225,8 +216,7 @@ namespace CalveTix.Tests
                 OpenSettings(device);
                 Assert.Contains("Switch FingerprintSwitch: off", device.Screen());
 
-                device.Input("tap FingerprintSwitch");
-                Shows(device, "Disclaimer");
+                Input(device, "tap FingerprintSwitch", "Disclaimer");
                 device.Input("tap OK");
                 Assert.True(Stored<LocalSettings>().FingerprintEnabled);
             });
@@ -235,8 +225,7 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Shows(device, "Button FingerprintButton");
-                device.Input("tap FingerprintButton");
-                Shows(device, "PageNameLabel: Dashboard");
+                Input(device, "tap FingerprintButton", "PageNameLabel: Dashboard");
                 if (device.Popups.Count > 0)
                     device.Input("tap OK");
 
@@ -333,11 +322,9 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Assert.True(device.WaitFor(() => device.Page?.GetType().Name == "LoginPage"), device.Screen());
-                device.Input("tap LoginButton");
-                Shows(device, "Connection Error");
+                Input(device, "tap LoginButton", "Connection Error");
                 device.Input("tap OK");
-                device.Input("tap Error Log");
-                Shows(device, "ExternalErrorLogPage");
+                Input(device, "tap Error Log", "ExternalErrorLogPage");
                 Assert.Contains("Label: LoginPage", device.Screen());
                 device.Input("tap Error: ConnectFailure (Connection refused)");
                 Assert.Contains("ExternalErrorLogItemPage", device.Screen());

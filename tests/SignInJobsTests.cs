@@ -65,12 +65,10 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
-                device.Input("tap LoginButton");
-                Shows(device, "Secure your account by creating a 6 digit PIN");
+                Input(device, "tap LoginButton", "Secure your account by creating a 6 digit PIN");
                 device.Input("type PinEntry 123456");
                 device.Input("type PinReEntry 123465");
-                device.Input("tap Save");
-                Shows(device, "PIN does not match. Please Re-Enter your PIN");
+                Input(device, "tap Save", "PIN does not match. Please Re-Enter your PIN");
                 device.Input("tap Close");
                 device.Input("type PinReEntry 123456");
                 device.Input("tap Save");
@@ -96,8 +94,7 @@ namespace CalveTix.Tests
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
                 Assert.Equal("CalveTixPage", Xamarin.Forms.Application.Current.MainPage.GetType().Name);
-                device.Input("type PinEntry 123456");
-                Shows(device, "OrganisationLabel: Taf Valley University Health Board");
+                Input(device, "type PinEntry 123456", "OrganisationLabel: Taf Valley University Health Board");
             });
         }
 
@@ -112,8 +109,7 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device, "246810");
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
 
-                device.Input("type PinEntry 135790");
-                Shows(device, "The PIN you entered was incorrect, please try again.");
+                Input(device, "type PinEntry 135790", "The PIN you entered was incorrect, please try again.");
                 device.Input("tap OK");
                 Assert.Equal("UnlockPage", PageName(device));
                 device.Input("type PinEntry 246810");
@@ -132,8 +128,7 @@ namespace CalveTix.Tests
             {
                 AppProcess.SignIn(device);
                 device.Input("tap SideMenuButton");
-                device.Input("tap SideMenuLogOut");
-                Shows(device, "Are you sure you wish to log out?");
+                Input(device, "tap SideMenuLogOut", "Are you sure you wish to log out?");
                 device.Input("tap No");
                 Assert.Equal("CalveTixPage", PageName(device));
                 device.Input("tap SideMenuButton");
@@ -174,8 +169,7 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());
-                device.Input("tap LoginButton");
-                Shows(device, "Secure your account by creating a 6 digit PIN");
+                Input(device, "tap LoginButton", "Secure your account by creating a 6 digit PIN");
                 device.Input("type PinEntry 12345");
                 device.Input("type PinReEntry 12345");
                 device.Input("tap Save");
@@ -252,8 +246,7 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
-                device.Input("tap FingerprintButton");
-                Shows(device, "Biometric Login failed, please Login using PIN");
+                Input(device, "tap FingerprintButton", "Biometric Login failed, please Login using PIN");
                 device.Input("tap OK");
                 Assert.DoesNotContain("FingerprintButton", device.Screen());
                 Assert.Equal("UnlockPage", PageName(device));
@@ -310,8 +303,7 @@ namespace CalveTix.Tests
             AppProcess.Run(device =>
             {
                 Assert.True(device.WaitFor(() => PageName(device) == "UnlockPage"), device.Screen());
-                device.Input("tap LogOutButton");
-                Shows(device, "Are you sure you wish to log out?");
+                Input(device, "tap LogOutButton", "Are you sure you wish to log out?");
                 device.Input("tap Yes");
 
                 Assert.True(device.WaitFor(() => PageName(device) == "LoginPage"), device.Screen());

@@ -79,13 +79,13 @@ namespace CalveTix.Tests
                 Input(device, "tap Full blood count", "Test Result H***001, 5001");
                 device.Input("back");
                 screen = Input(device, "tap Results", "Patient Tests");
-                Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 2")), device.Screen());
+                Shows(device, "NotificationLabel: 2");
                 Assert.True(device.WaitFor(() => Count(device.Screen(), "Label: New\n") == 1), device.Screen());
 
                 screen = Input(device, "tap Acknowledge", "Notifications Acknowledged");
                 Assert.DoesNotContain("Label: New\n", screen);
                 Assert.DoesNotContain("Acknowledge New Results", screen);
-                Assert.True(device.WaitFor(() => device.Screen().Contains("NotificationLabel: 1")), device.Screen());
+                Shows(device, "NotificationLabel: 1");
             });
         }
 
@@ -158,7 +158,7 @@ namespace CalveTix.Tests
 
                 Input(device, "tap Results In My Name", "Results Placed By Me");
                 screen = Input(device, "tap Results Placed By Me", "Dr Alice Jones");
-                Assert.True(device.WaitFor(() => device.Screen().Contains("Histopathology")), device.Screen());
+                Shows(device, "Histopathology");
                 Assert.DoesNotContain("Urea and electrolytes", device.Screen());
                 Input(device, "tap Histopathology", "PDF Test Result Page");
                 Input(device, "tap ViewPDF", "Histopathology report - page 1");
