@@ -71,6 +71,7 @@ namespace CalveTix.GALLALIA.CustomControls
             // A null patient leaves the previous patient's text and visibility on screen.
             if (Patient == null)
             {
+                WatchListIcon.GestureRecognizers.Clear();
                 return;
             }
 
