@@ -50,7 +50,7 @@ namespace CalveTix.GALLALIA.CustomControls
                     );
                 }
 
-                this._displayData = (IEnumerable<EMPIMatchItem>)Functions.ObjectArrayToStringArray((object)query);
+                this._displayData = query;
                 return true;
             }
             
