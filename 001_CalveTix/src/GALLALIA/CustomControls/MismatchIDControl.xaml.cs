@@ -138,6 +138,7 @@ namespace CalveTix.GALLALIA.CustomControls
                     mismatchIDControl.AlertIcon.Colour = (Color)Application.Current.Resources["GALLALIAGreen"];
                 }
             }
+            mismatchIDControl.AlertIcon.IsVisible = true;
             if (mismatchIDControl.PercentageMatch < 0.92m && mismatchIDControl.PercentageMatch >= 0.70m)
             {
                 mismatchIDControl.AlertIcon.Colour = (Color)Application.Current.Resources["GALLALIAYellow"];
