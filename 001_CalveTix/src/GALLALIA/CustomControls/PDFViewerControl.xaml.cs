@@ -19,7 +19,20 @@ namespace CalveTix.GALLALIA.CustomControls
         {
             InitializeComponent();
 
-            DeviceDisplay.MainDisplayInfoChanged += OnMainDisplayInfoChanged;
+            var weakSelf = new WeakReference<PDFViewerControl>(this);
+            EventHandler<DisplayInfoChangedEventArgs> displayHandler = null;
+            displayHandler = (s, args) =>
+            {
+                if (weakSelf.TryGetTarget(out var control))
+                {
+                    control.OnMainDisplayInfoChanged(s, args);
+                }
+                else
+                {
+                    DeviceDisplay.MainDisplayInfoChanged -= displayHandler;
+                }
+            };
+            DeviceDisplay.MainDisplayInfoChanged += displayHandler;
             // The event fires only on later changes, so the toolbar visibility is applied once at
             // construction.
             OnMainDisplayInfoChanged(null, null);
