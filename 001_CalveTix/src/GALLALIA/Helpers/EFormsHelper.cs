@@ -66,10 +66,10 @@ namespace CalveTix.GALLALIA.Helpers
                 "&Ward=" + EscapeParameter(patient.Ward) +
                 "&Clinician=" + EscapeParameter(patient.Clinician) +
                 "&DobFormatted=" + patient.DateOfBirth.ToString(DateTimeConstants.DateFormat) +
-                "&PatientHomePhoneNumber=" + patient.PASDemographics?.ContactInformation?.SingleOrDefault(x => x.ContactInformationType?.Rubric == "Home Telephone" || x.ContactInformationType?.Rubric == "Home")?.Data +
-                "&PatientWorkPhoneNumber=" + patient.PASDemographics?.ContactInformation?.SingleOrDefault(x => x.ContactInformationType?.Rubric == "Work Telephone" || x.ContactInformationType?.Rubric == "Work")?.Data +
-                "&PatientMobileNumber=" + patient.PASDemographics?.ContactInformation?.SingleOrDefault(x => x.ContactInformationType?.Rubric == "Mobile Telephone" || x.ContactInformationType?.Rubric == "Mobile")?.Data +
-                "&PatientEmail=" + patient.PASDemographics?.ContactInformation?.SingleOrDefault(x => x.ContactInformationType?.Rubric == "Email")?.Data +
+                "&PatientHomePhoneNumber=" + patient.PASDemographics?.ContactInformation?.FirstOrDefault(x => x.ContactInformationType?.Rubric == "Home Telephone" || x.ContactInformationType?.Rubric == "Home")?.Data +
+                "&PatientWorkPhoneNumber=" + patient.PASDemographics?.ContactInformation?.FirstOrDefault(x => x.ContactInformationType?.Rubric == "Work Telephone" || x.ContactInformationType?.Rubric == "Work")?.Data +
+                "&PatientMobileNumber=" + patient.PASDemographics?.ContactInformation?.FirstOrDefault(x => x.ContactInformationType?.Rubric == "Mobile Telephone" || x.ContactInformationType?.Rubric == "Mobile")?.Data +
+                "&PatientEmail=" + patient.PASDemographics?.ContactInformation?.FirstOrDefault(x => x.ContactInformationType?.Rubric == "Email")?.Data +
                 "&PreferredLanguage=" + EscapeParameter(patient.PASDemographics?.PreferredLanguage?.Rubric) +
                 "&IntendedManagementTypeId=" + patient.CurrentAdmissionDetails?.IntendedManagement?.TypeId +
                 "&AdmittedSpeciality=" + EscapeParameter(patient.Specialty);
