@@ -65,7 +65,11 @@ namespace CalveTix.GALLALIA.Helpers
             {
                 // On failure, a retry is scheduled after 300000 ms (five minutes) and the flag set
                 // so later calls skip sending until it runs.
-                AsyncHelper.DelayedExecution(SendUnsentLogs, 300000);
+                AsyncHelper.DelayedExecution(() =>
+                {
+                    App.ErrorSendQueued = false;
+                    SendUnsentLogs();
+                }, 300000);
                 App.ErrorSendQueued = true;
                 Log(e);
                 return;
