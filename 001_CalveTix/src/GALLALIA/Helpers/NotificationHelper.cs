@@ -73,7 +73,7 @@ namespace CalveTix.GALLALIA.Helpers
         {
             var notificationSettings = new NotificationSettings();
 
-            // The continuation is async and is not awaited here, so the method can return before
+            // The async continuation is unwrapped and awaited, so the method returns only after
             // the local fallback or save finishes.
             await App.ServiceManager.Result.GetNotificationSettingsAsync().ContinueWith(async c =>
             {
@@ -90,7 +90,7 @@ namespace CalveTix.GALLALIA.Helpers
                 {
                     await SaveLocally(notificationSettings);
                 }
-            });
+            }).Unwrap();
             return notificationSettings;
 
         }
