@@ -81,7 +81,7 @@ namespace CalveTix.GALLALIA.Helpers
         {
             // The flag is set inside the continuation. A false result from the service leaves it
             // as it was and shows a warning.
-            await (await App.ServiceManager).RemovePatientFromWatchListAsync(DomainConstants.HospitalNumber, patient.HospitalNumber).ContinueWith(async t =>
+            await await (await App.ServiceManager).RemovePatientFromWatchListAsync(DomainConstants.HospitalNumber, patient.HospitalNumber).ContinueWith(async t =>
             {
                 if (t.Result)
                     patient.PatientIsOnWatchList = false;
@@ -94,7 +94,7 @@ namespace CalveTix.GALLALIA.Helpers
 
         private static async System.Threading.Tasks.Task<Patient> RemovePatientFromWatchListAsync(Patient patient)
         {
-            await (await App.ServiceManager).RemovePatientFromWatchListAsync(DomainConstants.HospitalNumber, patient.HospitalNumber).ContinueWith(async t =>
+            await await (await App.ServiceManager).RemovePatientFromWatchListAsync(DomainConstants.HospitalNumber, patient.HospitalNumber).ContinueWith(async t =>
             {
                 if (t.Result)
                     patient.IsOnWatchList = false;
@@ -107,7 +107,7 @@ namespace CalveTix.GALLALIA.Helpers
 
         private static async System.Threading.Tasks.Task<Patient> AddPatientToWatchListAsync(Patient patient)
         {
-            await (await App.ServiceManager).AddPatientToWatchListAsync(patient).ContinueWith(async t =>
+            await await (await App.ServiceManager).AddPatientToWatchListAsync(patient).ContinueWith(async t =>
             {
                 if (t.Result)
                     patient.IsOnWatchList = true;
@@ -124,13 +124,13 @@ namespace CalveTix.GALLALIA.Helpers
             // hospital number first.
             var patientOrig = await GetPatientDetails(patient.HospitalNumber);
 
-            await (await App.ServiceManager).AddPatientToWatchListAsync(patientOrig).ContinueWith(async t =>
+            await await (await App.ServiceManager).AddPatientToWatchListAsync(patientOrig).ContinueWith(async t =>
             {
-                // Both outcomes mark the entry as on the watch list.
+                // Only a successful result marks the entry as on the watch list.
                 if (t.Result)
                     patient.PatientIsOnWatchList = true;
                 else
-                    patient.PatientIsOnWatchList = true;
+                    await PopupHelper.AlertAsync("Failed To Add To Watch List", "Warning");
             });
             return patient;
         }
