@@ -72,6 +72,13 @@ namespace CalveTix.Tests
                 OpenPatient(device, "4010232145");
                 Shows(device, "Label DateOfDeath: 02-Nov-2026");
                 Shows(device, "This patient is marked deceased in the Patient Administration System, do you wish to remove them from your personal watch list?\n  Button: Remove\n  Button: Keep On List");
+                device.Input("tap Keep On List");
+
+                // Opened again from the History popup, the question waits for that popup to close.
+                Input(device, "tap BackArrow", "Button SearchNHSNumberButton");
+                device.Input("tap SideMenuButton");
+                Input(device, "tap SideMenuHistory", "MORGAN, William (M)");
+                Input(device, "tap MORGAN, William (M)", "do you wish to remove them from your personal watch list?\n  Button: Remove\n  Button: Keep On List");
                 device.Input("tap Remove");
 
                 var (client, credentials) = Client("bethan.williams@calvetix.example");

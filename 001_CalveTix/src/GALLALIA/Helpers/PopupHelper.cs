@@ -79,9 +79,12 @@ namespace CalveTix.GALLALIA.Helpers
         public static async Task<bool> ConfirmAsync(string message, string title = null, string okText = null,
                                                     string cancelText = null, bool allowMultiPopup = false)
         {
+            // allowMultiPopup defaults to false, so the page is pushed only once no other popup is
+            // open; until then the confirm waits.
+            while (!allowMultiPopup && PopupNavigation.Instance.PopupStack.Count > 0)
+                await Task.Delay(100);
+
             _confirmTask = new TaskCompletionSource<bool>();
-            // allowMultiPopup defaults to false, so no page is pushed while another popup is open.
-            // The method then waits on _confirmTask.
             GeneralPopUp(new ConfirmationPopupPage(new ConfirmationPopupPageViewModel(Confirm, message, title, okText, cancelText)), allowMultiPopup);
             await _confirmTask.Task;
             return _confirmTask.Task.Result;
