@@ -41,7 +41,7 @@ namespace CalveTix.GALLALIA.Helpers
                 {
                     // On failure the records stay unsent and the send is tried again after 300000
                     // ms, which is five minutes.
-                    AsyncHelper.DelayedExecution(SendUnsentLogs, 300000);
+                    AsyncHelper.DelayedExecution(RetrySendUnsentLogs, 300000);
 
                     App.ScreenshotSendQueued = true;
 
@@ -60,6 +60,12 @@ namespace CalveTix.GALLALIA.Helpers
 
                 App.ScreenshotSendQueued = false;
             }
+        }
+
+        private static void RetrySendUnsentLogs()
+        {
+            App.ScreenshotSendQueued = false;
+            SendUnsentLogs();
         }
     }
 }
