@@ -1,3 +1,4 @@
+using System;
 using MvvmHelpers;
 using Xamarin.Essentials;
 
@@ -5,22 +6,33 @@ namespace CalveTix.GALLALIA.Infrastructure
 {
     public abstract class ViewModelBase : ObservableObject
     {
+        private readonly EventHandler<ConnectivityChangedEventArgs> _connectivityHandler;
+
         /// <summary>
-        /// Subscribes to the static Connectivity event, which then holds a reference to this view
-        /// model.
+        /// Subscribes to the static Connectivity event through a handler that holds only a weak
+        /// reference to this view model.
         /// </summary>
         protected ViewModelBase()
         {
-            Connectivity.ConnectivityChanged += Connectivity_ConnectivityChangedAsync;
+            var weakSelf = new WeakReference<ViewModelBase>(this);
+            EventHandler<ConnectivityChangedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (weakSelf.TryGetTarget(out var vm))
+                    vm.Connectivity_ConnectivityChangedAsync(sender, e);
+                else
+                    Connectivity.ConnectivityChanged -= handler;
+            };
+            _connectivityHandler = handler;
+            Connectivity.ConnectivityChanged += handler;
         }
 
         /// <summary>
-        /// The finalizer unsubscribes, but cannot run while the static event still holds the
-        /// object.
+        /// The finalizer unsubscribes the weak handler from the static event.
         /// </summary>
         ~ViewModelBase()
         {
-            Connectivity.ConnectivityChanged -= Connectivity_ConnectivityChangedAsync;
+            Connectivity.ConnectivityChanged -= _connectivityHandler;
         }
 
         /// <summary>
