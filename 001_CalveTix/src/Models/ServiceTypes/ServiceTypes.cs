@@ -78,6 +78,10 @@ namespace CalveTix.Models.ServiceTypes
         {
             get
             {
+                if (PatientIdentifier.Any(x => x.Domain.Equals(App.User.CurrentIssuingAuthority.ToString(),
+                        StringComparison.InvariantCultureIgnoreCase)))
+                    return false;
+
                 var otherLocation = PatientIdentifier.SingleOrDefault(x =>
                     !x.Domain.Equals(DomainConstants.NHSNumber, StringComparison.InvariantCultureIgnoreCase));
 
