@@ -53,7 +53,7 @@ namespace CalveTix.Utility.Matching
                         new Replacement(new[] { "CT", "CT." }, "COURT"),
                         new Replacement(new[] { "LA", "LA." }, "LANE"),
                         new Replacement(new[] { "DR", "DR." }, "DRIVE"),
-                        new Replacement(new[] { "APT " }, "APARTMENT"),
+                        new Replacement(new[] { "APT" }, "APARTMENT"),
                         new Replacement(new[] { "NTH" }, "NORTH"),
                         new Replacement(new[] { "STH" }, "SOUTH"),
                         new Replacement(new[] { "EST" }, "EAST"),
