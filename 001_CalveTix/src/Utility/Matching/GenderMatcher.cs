@@ -16,7 +16,7 @@ namespace CalveTix.Utility.Matching
 
         public decimal CalculateScore()
         {
-            return CalculateScore(Value1, Value2);
+            return base.CalculateScore();
         }
 
         public override decimal CalculateScore(string c1, string c2)
