@@ -14,11 +14,13 @@ namespace CalveTix.Utility.Matching
         public virtual decimal SubstitutionCost => 0.8M;
 
         /// <summary>
-        /// Both arguments must be non-null. Names are first compared as first name plus middle
+        /// Null counts as empty. Names are first compared as first name plus middle
         /// initial with spaces removed, so "John P. Smith" and "john paul" both reduce to "johnp".
         /// </summary>
         public override decimal CalculateScore(string c1, string c2)
         {
+            c1 = c1 ?? string.Empty;
+            c2 = c2 ?? string.Empty;
             var c1FirstName = GetFirstNameAndMiddleInitial(c1).Replace(" ", string.Empty);
 
             var c2FirstName = GetFirstNameAndMiddleInitial(c2).Replace(" ", string.Empty);

@@ -34,8 +34,8 @@ namespace CalveTix.Utility.Matching.PatientDemographics
 
         public string Lastname
         {
-            // Unlike Forenames, there is no null check, so reading a null surname throws.
-            get { return _lastname.ToLower().Trim(); }
+            // Like Forenames, a null surname stays null.
+            get { return _lastname?.ToLower().Trim(); }
             set { _lastname = value; }
         }
 
