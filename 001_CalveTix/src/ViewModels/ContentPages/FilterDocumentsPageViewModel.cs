@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using CalveTix.Models;
 using CalveTix.Models.Tests;
@@ -172,7 +173,7 @@ namespace CalveTix.ViewModels.ContentPages
           _currentDocumentFilters = new DocumentFilters();
           SetCurrentDescriptions();
           SetClearAllEnabled();
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     // Create the Sort Filter Options for the Documents List screen
