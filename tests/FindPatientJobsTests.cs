@@ -164,7 +164,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J10_SearchStaysOffUntilForenameSurnameAndDateOfBirthAreAllGivenAndAnEmptyAnswerIsUnavailable()
+        public void J10_SearchStaysOffUntilForenameSurnameAndDateOfBirthAreAllGivenAndAnEmptyAnswerIsNotFound()
         {
             Run(device =>
             {
@@ -179,7 +179,7 @@ namespace CalveTix.Tests
 
                 device.Input("tap Clear");
                 device.Input("type EMPINHSNumberEntry 1234567890");
-                Input(device, "tap EMPISearchButton", "eMPI Unavailable", "Unable to search against the eMPI");
+                Input(device, "tap EMPISearchButton", "Invalid Patient", "Patient could not be found. Check details are valid.");
             });
         }
 

@@ -394,10 +394,9 @@ namespace CalveTix.ViewModels.ContentPages
 
                         LoadingSpinnerVisible = false;
 
-                        // An empty list is reported as the eMPI being unavailable. Because of
-                        // that, the "not found" branch in OpenEMPISearchResults is never reached
-                        // from here.
-                        if (result == null || result.Count == 0)
+                        // A null result is reported as the eMPI being unavailable. An empty list
+                        // is passed on, so OpenEMPISearchResults reports the patient as not found.
+                        if (result == null)
                         {
                             await AlertAsync("Unable to search against the eMPI. Please contact your local administrator.", "eMPI Unavailable", "Close");
                             return;
@@ -448,7 +447,7 @@ namespace CalveTix.ViewModels.ContentPages
 
                         LoadingSpinnerVisible = false;
 
-                        if (result == null || result.Count == 0)
+                        if (result == null)
                         {
                             await AlertAsync("Unable to search against the eMPI. Please contact your local administrator.", "eMPI Unavailable", "Close");
                             return;
