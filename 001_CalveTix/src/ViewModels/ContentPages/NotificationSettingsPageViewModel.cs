@@ -32,10 +32,14 @@ namespace CalveTix.ViewModels.ContentPages
             // nS.Result is read.
             GetNotificationSettingsAsync().ContinueWith((nS) =>
             {
-                _notificationSettings = nS.Result;
-                PopulateNotificationSettings();
-                IsFirstRun = false;
-                LoadingSpinnerVisible = false;
+                var settings = nS.Result;
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    _notificationSettings = settings;
+                    PopulateNotificationSettings();
+                    IsFirstRun = false;
+                    LoadingSpinnerVisible = false;
+                });
             });
         }
         public override string PageName => "Notification Settings";
@@ -60,7 +64,7 @@ namespace CalveTix.ViewModels.ContentPages
         {
             get { return _isInProgressEnabled; }
             // Each flag setter writes into _notificationSettings. A toggle raised before the load
-            // completes would dereference null.
+            // completes is not written.
             set {
                 SetProperty(ref _isInProgressEnabled, value);
                 InProgressUpdated();
@@ -126,6 +130,7 @@ namespace CalveTix.ViewModels.ContentPages
         /// </summary>
         void POCTUpdated()
         {
+            if (_notificationSettings == null) return;
             _notificationSettings.POCT = IsPOCTEnabled;
             SaveSettings();
         }
@@ -134,6 +139,7 @@ namespace CalveTix.ViewModels.ContentPages
         /// </summary>
         void UnderReviewUpdated()
         {
+            if (_notificationSettings == null) return;
             _notificationSettings.UnderReview = IsUnderReviewEnabled;
             SaveSettings();
         }
@@ -142,6 +148,7 @@ namespace CalveTix.ViewModels.ContentPages
         /// </summary>
         void UpdatedUpdated()
         {
+            if (_notificationSettings == null) return;
             _notificationSettings.Updated = IsUpdatedEnabled;
             SaveSettings();
         }
@@ -150,6 +157,7 @@ namespace CalveTix.ViewModels.ContentPages
         /// </summary>
         void AuthorisedUpdated()
         {
+            if (_notificationSettings == null) return;
             _notificationSettings.Authorised = IsAuthorisedEnabled;
             SaveSettings();
         }
@@ -158,6 +166,7 @@ namespace CalveTix.ViewModels.ContentPages
         /// </summary>
         void PreliminaryUpdated()
         {
+            if (_notificationSettings == null) return;
             _notificationSettings.Preliminary = IsPreliminaryEnabled;
             SaveSettings();
         }
@@ -166,6 +175,7 @@ namespace CalveTix.ViewModels.ContentPages
         /// </summary>
         void InProgressUpdated()
         {
+            if (_notificationSettings == null) return;
             _notificationSettings.InProgress = IsInProgressEnabled;
             SaveSettings();
         }
