@@ -2,6 +2,7 @@ using System;
 using CalveTix.ViewModels.Shared;
 using CalveTix.Models;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using CalveTix.GALLALIA.EventArguments;
@@ -174,8 +175,8 @@ namespace CalveTix.ViewModels.ContentPages
             try
             {
                 var service = await App.ServiceManager;
-                // The continuation runs on a thread-pool thread, so the property setters fire
-                // change notifications off the UI thread.
+                // The continuation runs on the captured synchronization context, so the property
+                // setters fire change notifications on the UI thread.
                 await service.GetTimeSetting()
                     .ContinueWith(task =>
                     {
@@ -184,7 +185,7 @@ namespace CalveTix.ViewModels.ContentPages
                         _notificationTimeSetting = task.Result;
 
                         PopulateSettings();
-                    });
+                    }, TaskScheduler.FromCurrentSynchronizationContext());
             }
             catch (Exception ex)
             {
