@@ -136,31 +136,39 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 
             LoadingSpinnerVisible = true;
 
-            await PatientHelper.AddRemoveWatchListSimple(patient).ContinueWith(async (c) =>
+            try
             {
-                // Reading the result here assumes the watchlist call finished without faulting; a
-                // faulted task throws at this point inside the continuation.
-                patient = c.Result;
-                if (_dataRunning)
+                await PatientHelper.AddRemoveWatchListSimple(patient).ContinueWith(async (c) =>
                 {
-                    return;
-                }
-
-                await RefreshDataAsync().ContinueWith(task =>
-                {
-                    // The whole list object and its collection are replaced rather than changed in
-                    // place, so bindings see a new instance and redraw.
-                    _ = PagedPatients;
-                    var existingPatients = PagedPatients.PatientsSimple;
-                    PagedPatients = new PagedPatientList { PatientsSimple = new GALLALIACollection<PatientSimple>() };
-                    foreach (var x in existingPatients)
+                    // Reading the result here assumes the watchlist call finished without faulting; a
+                    // faulted task throws at this point inside the continuation.
+                    patient = c.Result;
+                    if (_dataRunning)
                     {
-                        PagedPatients.PatientsSimple.Add(x);
+                        return;
                     }
 
-                    LoadingSpinnerVisible = false;
-                });
-            });
+                    await RefreshDataAsync().ContinueWith(task =>
+                    {
+                        // The whole list object and its collection are replaced rather than changed in
+                        // place, so bindings see a new instance and redraw.
+                        _ = PagedPatients;
+                        var existingPatients = PagedPatients.PatientsSimple;
+                        PagedPatients = new PagedPatientList { PatientsSimple = new GALLALIACollection<PatientSimple>() };
+                        foreach (var x in existingPatients)
+                        {
+                            PagedPatients.PatientsSimple.Add(x);
+                        }
+
+                        LoadingSpinnerVisible = false;
+                    });
+                }, TaskScheduler.FromCurrentSynchronizationContext()).Unwrap();
+            }
+            catch (Exception e)
+            {
+                ErrorHelper.DisplayAndLogError(e);
+                LoadingSpinnerVisible = false;
+            }
         }
 
         public ICommand AddRemoveWatchlistCommandW =>
@@ -201,6 +209,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 
         private int _page;
         private int _counter;
+        private int _listVersion;
 
         private PatientListType _patientListType;
         private bool _dataRunning = false;
@@ -313,7 +322,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
             };
 
             
-            await App.OSHelper.GenericAsyncSingle<PagedPatientList>(task).ContinueWith(ta =>
+            await App.OSHelper.GenericAsyncSingle<PagedPatientList>(task).ContinueWith(ta => Device.InvokeOnMainThreadAsync(() =>
             {
 
 
@@ -343,7 +352,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
                 }
                 DisplayCountMessage = $"{PagedPatients?.PatientsSimple?.Count} Of {PagedPatients?.TotalCount} Patients.";
                 _dataRunning = false;
-            });
+            })).Unwrap();
             return true;
 
 
@@ -367,7 +376,9 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
             if (_page == 0)
             {
                 PagedPatients = new PagedPatientList();
+                _listVersion++;
             }
+            var version = _listVersion;
             
             var selectedCodes = _selectedFilters.Select(x => x.Code).ToList();
             try
@@ -387,16 +398,21 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
                     // and properties.
                     Device.BeginInvokeOnMainThread(() =>
                     {
-                        if (App.OSHelper.MyResults.SingleResult != null)
+                        if (version != _listVersion)
                         {
-                            var res = (PagedPatientList)App.OSHelper.MyResults.SingleResult;
+                            return;
+                        }
+
+                        var res = task.Status == TaskStatus.RanToCompletion ? task.Result : null;
+                        if (res != null)
+                        {
                             // On page 0 this value is set on the list that is about to be
                             // replaced, so only the value kept on appended pages matters.
                             PagedPatients.MoreAvailable = res.MoreAvailable;
 
                             if (_page == 0)
                             {
-                                PagedPatients = (PagedPatientList)App.OSHelper.MyResults.SingleResult;
+                                PagedPatients = res;
                             }
                             else
                             {
@@ -447,7 +463,16 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
         /// </summary>
         private async void SetUpPage()
         {
-            await LoadPASEntities();
+            try
+            {
+                await LoadPASEntities();
+            }
+            catch (Exception e)
+            {
+                ErrorHelper.DisplayAndLogError(e);
+                LoadingSpinnerVisible = false;
+                return;
+            }
             _patientListType = CacheHelper.TryGetValue(CacheKeyConstants.SearchType, out PatientListType lastSearchedType) ? lastSearchedType : App.UserSettings.DefaultPatientListType;
             FilterChanged();
         }
