@@ -217,7 +217,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
         {
             // The spinner is switched off in the continuation so it goes off whichever path
             // GoToTest took, including an early return or a fault.
-            await GoToTest().ContinueWith(c => { LoadingSpinnerVisible = false; });
+            await GoToTest().ContinueWith(c => { LoadingSpinnerVisible = false; }, TaskScheduler.FromCurrentSynchronizationContext());
         });
 
         private async Task<Patient> GetSelectedPatient()
@@ -360,7 +360,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
 
                         DisplayCountMessage = $"{ResultList?.Count} Tests.";
 
-                    });
+                    }, TaskScheduler.FromCurrentSynchronizationContext());
             }
             catch (Exception ex)
             {
