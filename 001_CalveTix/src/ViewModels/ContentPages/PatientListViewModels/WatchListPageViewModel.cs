@@ -195,7 +195,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
                 // Rows are matched on hospital number, so every row sharing that number is dropped
                 // from the local copy.
                 PagedPatients.PatientsSimple.AddRange(tempPage.PatientsSimple.Where(p => p.HospitalNumber != patient.HospitalNumber));
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
 
@@ -273,8 +273,8 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
         /// </summary>
         public override async Task<bool> LoadDataSimpleAsync(bool addPage)
         {
-            // Blocks overlapping loads. The flag is cleared only in the continuation, so if the
-            // call throws before then it stays set and further loads return false.
+            // Blocks overlapping loads. The flag is cleared in the continuation, or in the catch
+            // block if the call throws.
             if (_dataRunning) return false;
 
             _dataRunning = true;
@@ -326,11 +326,12 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
                         _dataRunning = false;
 
                         LoadingSpinnerVisible = false;
-                    });
+                    }, TaskScheduler.FromCurrentSynchronizationContext());
             }
 
             catch (Exception ex)
             {
+                _dataRunning = false;
                 ErrorHelper.DisplayAndLogError(ex);
                 ListEmpty = true;
                 return false;
