@@ -108,6 +108,12 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
                 }
 
                 _patients = tempPatients;
+                PagedPatients = new PagedPatientList
+                {
+                    MoreAvailable = false,
+                    Patients = _patients,
+                    PatientsSimple = PatientHelper.ConvertPatientToSimplePatient(_patients)
+                };
             }
             catch (Exception exception)
             {
@@ -173,12 +179,12 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
                     // editing. A null result opens nothing.
                     await PatientHelper.GetPatientDetails(savedPatient.HospitalNumber).ContinueWith(ta =>
                     {
+                        var patient = ta.Result;
+
                         // The continuation may run off the UI thread, so the page is opened on the
                         // main thread.
                         Device.BeginInvokeOnMainThread(() =>
                         {
-                            var patient = ta.Result;
-
                             if (patient != null)
                             {
                                 OpenPage(new PatientPage(), new PatientPageViewModel(patient, RefreshTestInfomation));
