@@ -87,6 +87,22 @@ namespace CalveTix.Tests
         }
 
         [Fact]
+        public void QuickNoteHistoryWithTheServerGoneShowsTheConnectionError()
+        {
+            AppProcess.NewInstall("alice.jones@calvetix.example");
+            AppProcess.Run(device =>
+            {
+                Exception crash = null;
+                Looper.MainLooper.UnhandledException += e => crash = e;
+                AppProcess.SignIn(device);
+                OpenPatient(device, "4010232137");
+                AppProcess.OnHost();
+                Input(device, "tap History", "Connection Error");
+                Assert.Null(crash);
+            }, () => server.Stop());
+        }
+
+        [Fact]
         public void QuickNoteIsSavedOnTheServerShownOnTheRecordAndListedInItsHistory()
         {
             Run(device =>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using CalveTix.GALLALIA.Helpers;
 using CalveTix.Models;
 using CalveTix.Views.ContentPages.PatientViews;
 using Xamarin.Forms;
@@ -75,10 +76,17 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
         /// </summary>
         private async void UpdateHistory()
         {
-            var patientInformationHistory = await (await App.ServiceManager).GetPatientInformationHistoryByPatientAsync(CurrentPatient);
+            try
+            {
+                var patientInformationHistory = await (await App.ServiceManager).GetPatientInformationHistoryByPatientAsync(CurrentPatient);
 
 
-            PatientInformations = patientInformationHistory.OrderByDescending(or => or.AddedDate).ToList();
+                PatientInformations = patientInformationHistory.OrderByDescending(or => or.AddedDate).ToList();
+            }
+            catch (Exception ex)
+            {
+                ErrorLogHelper.Log(ex);
+            }
         }
 
         private void OpenHistoryItem()
