@@ -181,17 +181,20 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
 
         /// <summary>
         /// The one-second delays before and after the refresh keep IsBusy and the pull indicator
-        /// visible for at least that long. The control's own IsRefreshing is read but never reset
-        /// here.
+        /// visible for at least that long. The control's own IsRefreshing is reset once the
+        /// refresh has finished.
         /// </summary>
         private async void ExecuteRefreshCommand(SfPullToRefresh pullToRefresh)
         {
             var isRefreshing = pullToRefresh.IsRefreshing;
+            IsRefreshing = true;
             IsBusy = true;
             await Task.Delay(1000);
             await RefreshDataAsync();
             IsBusy = false;
             await Task.Delay(1000);
+            pullToRefresh.IsRefreshing = false;
+            IsRefreshing = false;
         }
 
         public bool IsBusy
@@ -377,8 +380,8 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
 
             try
             {
-                // The outer await covers only the continuation being scheduled, so the finally
-                // hides the spinner before the result checks and navigation inside it run.
+                // The continuation is unwrapped, so the await covers the result checks and
+                // navigation inside it before the finally hides the spinner.
                 await (await App.ServiceManager)
                     .GetRequestResultItemsByPatientSimpleAsync(CurrentPatient)
                     .ContinueWith(async ta =>
@@ -411,7 +414,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
                                 OpenPage(new TestsPage(ctx), ctx);
                             });
                         }
-                    });
+                    }).Unwrap();
             }
             catch (Exception ex)
             {
