@@ -271,6 +271,9 @@ namespace CalveTix.Tests
                 Input(device, "tap Ward A1 Acute Medicine", "Label: Ward A1 Acute Medicine\n  Button Transfer");
                 device.Input($"type TransferDatePicker {DateTime.Today.AddDays(-1):yyyy-MM-dd}");
                 Input(device, "tap Transfer", "Label: Transfer Failed\n  Label: Another transfer has been recorded after this date or time");
+                Input(device, "tap OK", "Button Transfer");
+                device.Input($"type TransferDatePicker {DateTime.Today:yyyy-MM-dd}");
+                Input(device, "tap Transfer", "Patient Transferred Successfully");
             });
         }
 

@@ -117,16 +117,16 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
 
         private async void SetPage()
         {
-            TransferDate = DateTime.Now;
+            TransferDate = DateTime.Today;
             TransferTime = DateTime.Now.TimeOfDay;
             
             LoadingSpinnerVisible = true;
 
             try
             {
-                // task.Result inside ContinueWith wraps a load failure in an AggregateException,
-                // which the general catch below shows and logs. _pasEntities then keeps its
-                // previous value, so on first load SetPickerItems runs against a null field.
+                // GetPASEntitiesAsync shows and logs a load failure and gives null; a failure to
+                // reach the service manager lands in the catch below. Either way _pasEntities is
+                // null after a failed first load, and SetPickerItems is skipped.
                 await (await App.ServiceManager).GetPASEntitiesAsync(false)
                     .ContinueWith(task => { _pasEntities = task.Result; });
             }
@@ -139,7 +139,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
                 LoadingSpinnerVisible = false;
             }
 
-            SetPickerItems();
+            if (_pasEntities != null) SetPickerItems();
         }
 
         private void CheckButtonStates()
@@ -362,6 +362,8 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
 
         private void SelectWard()
         {
+            if (_pasEntities == null) return;
+
             // SingleOrDefault throws if more than one hospital is flagged Selected. When no
             // hospital is selected, the user gets the alert below.
             List<Ward> wards = _pasEntities.Hospitals
@@ -393,6 +395,8 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
 
         private void SelectSpecialty()
         {
+            if (_pasEntities == null) return;
+
             OpenPage(
                 new LongPickerPage(),
                 new Shared.LongPickerPageViewModel(
@@ -409,6 +413,8 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
 
         private void SelectClinician()
         {
+            if (_pasEntities == null) return;
+
             // The null branch lists each clinician once by code, even if they appear under several
             // specialties; it keeps the first occurrence.
             var clinicians = SelectedSpecialty == null
