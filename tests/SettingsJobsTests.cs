@@ -144,6 +144,9 @@ namespace CalveTix.Tests
                 AppProcess.SignIn(device);
                 OpenSettings(device);
 
+                // Choosing a hospital that holds the default ward keeps it.
+                device.Input("tap Taf Valley University Hospital");
+                Input(device, "tap Taf Valley University Hospital", "Label: Ward A1 Acute Medicine");
                 device.Input("tap Taf Valley University Hospital");
                 device.Input("tap Llandaff Community Hospital");
                 // The hospital's wards only; the old default ward is dropped.

@@ -219,6 +219,9 @@ namespace CalveTix.ViewModels.ContentPages
 
         private async void PopulateSettings()
         {
+            // This runs before the first await, while _firstLoad is still set, so the switch
+            // reflects the stored choice even when biometrics are unavailable.
+            IsFingerprintEnabled = _localSettings.FingerprintEnabled;
             FingerprintHeader = ReferenceDataConstants.AndroidFingerprintFaceHeading;
             FingerprintDetails = ReferenceDataConstants.AndroidFingerprintFaceDetails;
             IsFingerprintAvailable = await Plugin.Fingerprint.CrossFingerprint.Current.IsAvailableAsync();
@@ -234,9 +237,6 @@ namespace CalveTix.ViewModels.ContentPages
                 }
             }
 
-            // This runs after the availability check, so the switch reflects the stored choice
-            // even when biometrics are unavailable.
-            IsFingerprintEnabled = _localSettings.FingerprintEnabled;
             SelectedPatientListType = App.UserSettings.DefaultPatientListType;
             SelectedResultListType = App.UserSettings.DefaultResultListType;    
             // The default hospital is marked Selected so the picker opens with it ticked. An
@@ -375,7 +375,7 @@ namespace CalveTix.ViewModels.ContentPages
             HospitalDescription = eventArgs.SelectedItem.Code == null ? SelectionConstants.Hospital : eventArgs.SelectedItem.Description;
             var availableWards = _pasEntities.Hospitals
                 .SingleOrDefault(h => h.Code == App.UserSettings.DefaultHospital);
-            if (availableWards == null || availableWards.Wards.All(w => w.Code != App.UserSettings.DefaultHospital))
+            if (availableWards == null || availableWards.Wards.All(w => !App.UserSettings.DefaultWards.Contains(w.Code)))
             {
                 WardDescription = SelectionConstants.Ward;
                 App.UserSettings.DefaultWards = new List<string>();
