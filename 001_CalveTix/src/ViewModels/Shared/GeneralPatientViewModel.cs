@@ -212,6 +212,7 @@ namespace CalveTix.ViewModels.Shared
             catch (Exception e)
             {
                 ErrorHelper.DisplayAndLogError(e);
+                LoadingSpinnerVisible = false;
                 return false;
             }
 
