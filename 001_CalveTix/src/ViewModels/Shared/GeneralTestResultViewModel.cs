@@ -55,13 +55,20 @@ namespace CalveTix.ViewModels.Shared
             if (!string.IsNullOrWhiteSpace(patientReportId) &&
                 (CurrentPatient?.Notifications?.Select(x => x.ReportID)?.Contains(patientReportId) ?? false))
             {
-                var notificationsCount = await (await App.ServiceManager).AcknowledgeNotificationsAsync(new List<string> { patientReportId });
+                try
+                {
+                    var notificationsCount = await (await App.ServiceManager).AcknowledgeNotificationsAsync(new List<string> { patientReportId });
 
-                // Listeners are told to refresh before the badge count is updated with the value
-                // the service returned.
-                RefreshData?.Invoke(this, new GeneralEventArgs(true, ""));
+                    // Listeners are told to refresh before the badge count is updated with the value
+                    // the service returned.
+                    RefreshData?.Invoke(this, new GeneralEventArgs(true, ""));
 
-                NotificationHelper.SetNotificationCount(notificationsCount);
+                    NotificationHelper.SetNotificationCount(notificationsCount);
+                }
+                catch (Exception)
+                {
+                    // The acknowledgement could not be sent; the notification stays pending.
+                }
             }
         }
 
