@@ -120,6 +120,14 @@ namespace CalveTix.Tests
                 screen = Input(device, "tap ViewPDF", "Histopathology report - page 1");
                 Assert.Contains("Label: PDF Test Result\n", screen);
                 Input(device, "type pageNumberEntry 2", "page 2: no malignancy seen");
+
+                // The PDF result page, once left, closes no popup when the screen turns.
+                Input(device, "tap Close", "PDF Test Result Page");
+                Input(device, "back", "Patient Tests");
+                device.Input("tap SideMenuButton");
+                Input(device, "tap Profile", "popup ProfilePopupPage");
+                device.Input("rotate");
+                Assert.Contains("popup ProfilePopupPage", device.Screen());
             });
         }
 

@@ -254,8 +254,9 @@ namespace CalveTix.ViewModels.Shared
         #region constructor
         /// <summary>
         /// Steps run in order inside one try. A failure stops the rest: for example, if
-        /// PopulateSideMenu throws, Rotation never runs and the display-change handler is never
-        /// attached. The error is shown and logged, and the object is still created.
+        /// PopulateSideMenu throws, Rotation does not run here and the display-change handler is
+        /// not attached until ShowTopPage shows the page. The error is shown and logged, and the
+        /// object is still created.
         /// </summary>
         protected GeneralViewModel() : base()
         {
@@ -490,6 +491,14 @@ namespace CalveTix.ViewModels.Shared
             contentView.Content = navigationItem.Page.Content;
             //maintain mutable viewmodel properties
             MaintainViewModelProperties(navigationItem);
+            //Only the shown view model listens for display changes
+            if (currentPage.BindingContext is GeneralViewModel previousViewModel)
+            {
+                DeviceDisplay.MainDisplayInfoChanged -= previousViewModel.OnMainDisplayInfoChanged;
+            }
+            DeviceDisplay.MainDisplayInfoChanged -= navigationItem.ViewModel.OnMainDisplayInfoChanged;
+            DeviceDisplay.MainDisplayInfoChanged += navigationItem.ViewModel.OnMainDisplayInfoChanged;
+            navigationItem.ViewModel.Rotation();
             //Set the binding context
             currentPage.BindingContext = navigationItem.ViewModel;
             //Fire the onAppearing on the viewModel
@@ -557,10 +566,9 @@ namespace CalveTix.ViewModels.Shared
         private void PopulateSideMenu()
         { 
             // This blocks on the database call. When no health board matches the user's issuing
-            // authority, FirstOrDefault gives null and the next line throws into the constructor's
-            // catch.
+            // authority, FirstOrDefault gives null and the display name is left null.
             var healthBoard = App.PhoneDatabase.GetItemsAsync<HealthBoard>().Result.Where(x => x.IssuingAuthority == App.User.CurrentIssuingAuthority).FirstOrDefault();
-            HealthBoardDisplayName = healthBoard.DisplayName;
+            HealthBoardDisplayName = healthBoard?.DisplayName;
         }
         #endregion
         #region toolbaritem methods

@@ -69,7 +69,6 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
             RefreshData += refreshData;
             Result = testResult;
             CurrentPatient = currentPatient;
-            DeviceDisplay.MainDisplayInfoChanged += OnMainDisplayInfoChanged;
             // Called once with nulls so CanOpenPDF matches the starting screen. The handler never
             // reads its arguments.
             OnMainDisplayInfoChanged(null, null);
@@ -97,8 +96,9 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
             }
             ShowComments = Comments.Any();
         }
-        async void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e)
+        public override async void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e)
         {
+            base.OnMainDisplayInfoChanged(sender, e);
             // Cleared first so the button stays off while popups close and the alert shows. Only
             // the else branch turns it back on, so returning early leaves it off.
             CanOpenPDF = false;
