@@ -50,20 +50,22 @@ namespace CalveTix.Droid.DataAccess
             // Every wrapper builds a fresh completion source per call, so each returned task ends
             // at most once.
             var taskCompletionSource = new TaskCompletionSource<GetScreenTimeoutCompletedEventArgs>();
+            var callState = new object();
             // The handler is attached before the call starts, so a completion raised at once
             // cannot be missed. It stays attached after the task ends, and each later call adds
             // one more handler to this event.
             client.GetScreenTimeoutCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 // The task's value is the whole event args object, not an unpacked result, so
-                // callers read .Result and any other fields themselves. The handler does not check
-                // which call raised the event, so any completion of this operation on the same
-                // client finishes the first task that is still pending.
+                // callers read .Result and any other fields themselves. The handler skips
+                // completions of other calls of this operation on the same client, told apart by
+                // callState.
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The call is started only after the handler is in place. Any exception thrown
             // synchronously here reaches the caller directly, not through the returned task.
-            client.GetScreenTimeoutAsync(authorisationRequirements);
+            client.GetScreenTimeoutAsync(authorisationRequirements, callState);
             // The returned task ends only when the Completed event fires. If it never fires, the
             // task stays pending, because no timeout is applied here.
             return taskCompletionSource.Task;
@@ -76,13 +78,15 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetMaximumMultiSelectAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetMaximumMultiSelectCompletedEventArgs>();
+            var callState = new object();
             // Shares the client's GetMaximumMultiSelectCompleted event with any other pending call
-            // of this operation on the same client.
+            // of this operation on the same client; callState picks out this call's completion.
             client.GetMaximumMultiSelectCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetMaximumMultiSelectAsync(authorisationRequirements);
+            client.GetMaximumMultiSelectAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -91,15 +95,17 @@ namespace CalveTix.Droid.DataAccess
            string azureToken, string email, AuthorisationAuditData authorisationAuditData, string notificationToken) //AuthoriseUserAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuthoriseUserCompletedEventArgs>();
-            // A completion of any AuthoriseUser call on this client ends this task, because the
-            // handler does not filter by call.
+            var callState = new object();
+            // Only the completion of this AuthoriseUser call ends this task, as the handler
+            // checks callState.
             client.AuthoriseUserCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The arguments go to the service in the order they arrive: the Azure token, then the
             // email, the audit data and the notification token.
-            client.AuthoriseUserAsync(azureToken, email, authorisationAuditData, notificationToken);
+            client.AuthoriseUserAsync(azureToken, email, authorisationAuditData, notificationToken, callState);
             return taskCompletionSource.Task;
         }
 
@@ -111,11 +117,13 @@ namespace CalveTix.Droid.DataAccess
             string notificationToken, AuthorisationRequirements authorisationRequirements) //UpdateNotificationTokenAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdateNotificationTokenCompletedEventArgs>();
+            var callState = new object();
             client.UpdateNotificationTokenCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdateNotificationTokenAsync(notificationToken, authorisationRequirements);
+            client.UpdateNotificationTokenAsync(notificationToken, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -127,11 +135,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //ValidateAuthorisationAsync
         {
             var taskCompletionSource = new TaskCompletionSource<ValidateAuthorisationCompletedEventArgs>();
+            var callState = new object();
             client.ValidateAuthorisationCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.ValidateAuthorisationAsync(authorisationAuditData, authorisationRequirements);
+            client.ValidateAuthorisationAsync(authorisationAuditData, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -141,11 +151,13 @@ namespace CalveTix.Droid.DataAccess
            AuthorisationRequirements authorisationRequirements) //GetPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientAsync(domain, patientId, authorisationRequirements);
+            client.GetPatientAsync(domain, patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -158,11 +170,13 @@ namespace CalveTix.Droid.DataAccess
            AuthorisationRequirements authorisationRequirements) //SearchForPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchForPatientCompletedEventArgs>();
+            var callState = new object();
             client.SearchForPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.SearchForPatientAsync(domain, patientId, authorisationRequirements);
+            client.SearchForPatientAsync(domain, patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -175,11 +189,13 @@ namespace CalveTix.Droid.DataAccess
            AuthorisationRequirements authorisationRequirements) //SearchForPatientSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchForPatientSimpleCompletedEventArgs>();
+            var callState = new object();
             client.SearchForPatientSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.SearchForPatientSimpleAsync(domain, patientId, authorisationRequirements);
+            client.SearchForPatientSimpleAsync(domain, patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -191,11 +207,13 @@ namespace CalveTix.Droid.DataAccess
             string wardCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByWardCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByWardAsync(wardCode, page, authorisationRequirements);
+            client.GetPatientsByWardAsync(wardCode, page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -207,11 +225,13 @@ namespace CalveTix.Droid.DataAccess
             string wardCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByWardSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByWardSimpleAsync(wardCode, page, authorisationRequirements);
+            client.GetPatientsByWardSimpleAsync(wardCode, page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -222,14 +242,16 @@ namespace CalveTix.Droid.DataAccess
             List<string> wardCodes, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardMultipleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardMultipleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByWardMultipleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // ToArray copies the list before the call, so later changes to wardCodes do not affect
             // the request. A null list throws NullReferenceException here, after the handler is
             // already attached, and the returned task is then never produced.
-            client.GetPatientsByWardMultipleAsync(wardCodes.ToArray(), page, authorisationRequirements);
+            client.GetPatientsByWardMultipleAsync(wardCodes.ToArray(), page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -241,13 +263,15 @@ namespace CalveTix.Droid.DataAccess
             List<string> wardCodes, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardMultipleSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardMultipleSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByWardMultipleSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The copy via ToArray has the same null rule as GetPatientsByWardMultipleAsyncTask: a
             // null list throws before the call starts.
-            client.GetPatientsByWardMultipleSimpleAsync(wardCodes.ToArray(), page, authorisationRequirements);
+            client.GetPatientsByWardMultipleSimpleAsync(wardCodes.ToArray(), page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -258,11 +282,13 @@ namespace CalveTix.Droid.DataAccess
             string clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByClinicianCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByClinicianAsync(clinicianCode, page, authorisationRequirements);
+            client.GetPatientsByClinicianAsync(clinicianCode, page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -274,13 +300,15 @@ namespace CalveTix.Droid.DataAccess
             List<string> clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianMultipleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianMultipleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByClinicianMultipleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // A null clinicianCode list throws here, synchronously, before the service call is
             // made.
-            client.GetPatientsByClinicianMultipleAsync(clinicianCode.ToArray(), page, authorisationRequirements);
+            client.GetPatientsByClinicianMultipleAsync(clinicianCode.ToArray(), page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -291,11 +319,13 @@ namespace CalveTix.Droid.DataAccess
             string clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByClinicianSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByClinicianSimpleAsync(clinicianCode, page, authorisationRequirements);
+            client.GetPatientsByClinicianSimpleAsync(clinicianCode, page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -307,13 +337,15 @@ namespace CalveTix.Droid.DataAccess
             List<string> clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianMultipleSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianMultipleSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsByClinicianMultipleSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // A null list throws before the call. An empty list is sent as an empty array, and the
             // service decides what that returns.
-            client.GetPatientsByClinicianMultipleSimpleAsync(clinicianCode.ToArray(), page, authorisationRequirements);
+            client.GetPatientsByClinicianMultipleSimpleAsync(clinicianCode.ToArray(), page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -324,11 +356,13 @@ namespace CalveTix.Droid.DataAccess
             string specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtyAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtyCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsBySpecialtyCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsBySpecialtyAsync(specialtyCode, page, authorisationRequirements);
+            client.GetPatientsBySpecialtyAsync(specialtyCode, page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -339,13 +373,15 @@ namespace CalveTix.Droid.DataAccess
             List<string> specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtyMultipleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtyMultipleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsBySpecialtyMultipleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The array is taken when the call starts, so later changes to the list are not seen
             // by the service.
-            client.GetPatientsBySpecialtyMultipleAsync(specialtyCode.ToArray(), page, authorisationRequirements);
+            client.GetPatientsBySpecialtyMultipleAsync(specialtyCode.ToArray(), page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -356,11 +392,13 @@ namespace CalveTix.Droid.DataAccess
             string specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtySimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtySimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsBySpecialtySimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsBySpecialtySimpleAsync(specialtyCode, page, authorisationRequirements);
+            client.GetPatientsBySpecialtySimpleAsync(specialtyCode, page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -372,13 +410,15 @@ namespace CalveTix.Droid.DataAccess
             List<string> specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtyMultipleSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtyMultipleSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientsBySpecialtyMultipleSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // A null list throws here before the call, after the handler has already been
             // attached.
-            client.GetPatientsBySpecialtyMultipleSimpleAsync(specialtyCode.ToArray(), page, authorisationRequirements);
+            client.GetPatientsBySpecialtyMultipleSimpleAsync(specialtyCode.ToArray(), page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -389,11 +429,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetDocumentTypesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetDocumentTypesCompletedEventArgs>();
+            var callState = new object();
             client.GetDocumentTypesCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetDocumentTypesAsync(authorisationRequirements);
+            client.GetDocumentTypesAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -402,11 +444,13 @@ namespace CalveTix.Droid.DataAccess
             int page, AuthorisationRequirements authorisationRequirements) //GetWatchListPatientsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListPatientsCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListPatientsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetWatchListPatientsAsync(page, authorisationRequirements);
+            client.GetWatchListPatientsAsync(page, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -418,12 +462,14 @@ namespace CalveTix.Droid.DataAccess
             int page, string userId, AuthorisationRequirements authorisationRequirements) //GetWatchListPatientsByUsedIdAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListPatientsByUsedIdCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListPatientsByUsedIdCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // page comes before userId here, which is the order the service operation takes.
-            client.GetWatchListPatientsByUsedIdAsync(page, userId, authorisationRequirements);
+            client.GetWatchListPatientsByUsedIdAsync(page, userId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -435,11 +481,13 @@ namespace CalveTix.Droid.DataAccess
             int page, string userId, AuthorisationRequirements authorisationRequirements) //GetWatchListPatientsByUsedIdSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListPatientsByUsedIdSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListPatientsByUsedIdSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetWatchListPatientsByUsedIdSimpleAsync(page, userId, authorisationRequirements);
+            client.GetWatchListPatientsByUsedIdSimpleAsync(page, userId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -450,11 +498,13 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //UpdatePatientOnWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdatePatientOnWatchListCompletedEventArgs>();
+            var callState = new object();
             client.UpdatePatientOnWatchListCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdatePatientOnWatchListAsync(patient, authorisationRequirements);
+            client.UpdatePatientOnWatchListAsync(patient, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -466,11 +516,13 @@ namespace CalveTix.Droid.DataAccess
             string domain, string patientId, AuthorisationRequirements authorisationRequirements) //IsPatientOnWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<IsPatientOnWatchListCompletedEventArgs>();
+            var callState = new object();
             client.IsPatientOnWatchListCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.IsPatientOnWatchListAsync(domain, patientId, authorisationRequirements);
+            client.IsPatientOnWatchListAsync(domain, patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -479,11 +531,13 @@ namespace CalveTix.Droid.DataAccess
             string patientId, AuthorisationRequirements authorisationRequirements) //GetToDoItemsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetToDoItemsByPatientCompletedEventArgs>();
+            var callState = new object();
             client.GetToDoItemsByPatientCompleted += (sender, eventArgs) =>
             { 
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetToDoItemsByPatientAsync(patientId, authorisationRequirements);
+            client.GetToDoItemsByPatientAsync(patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -492,11 +546,13 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //GetNotificationsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetNotificationsByPatientCompletedEventArgs>();
+            var callState = new object();
             client.GetNotificationsByPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetNotificationsByPatientAsync(patient, authorisationRequirements);
+            client.GetNotificationsByPatientAsync(patient, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -505,11 +561,13 @@ namespace CalveTix.Droid.DataAccess
             string patientId, string text, AuthorisationRequirements authorisationRequirements) //AddPatientInformationAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AddPatientInformationCompletedEventArgs>();
+            var callState = new object();
             client.AddPatientInformationCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.AddPatientInformationAsync(patientId, text, authorisationRequirements);
+            client.AddPatientInformationAsync(patientId, text, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -520,11 +578,13 @@ namespace CalveTix.Droid.DataAccess
             string patientId, AuthorisationRequirements authorisationRequirements) //GetPatientInformationHistoryByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientInformationHistoryByPatientCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientInformationHistoryByPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientInformationHistoryByPatientAsync(patientId, authorisationRequirements);
+            client.GetPatientInformationHistoryByPatientAsync(patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -533,11 +593,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetPASEntitiesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPASEntitiesCompletedEventArgs>();
+            var callState = new object();
             client.GetPASEntitiesCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPASEntitiesAsync(authorisationRequirements);
+            client.GetPASEntitiesAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -549,11 +611,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetPASEntitiesFreshAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPASEntitiesFreshCompletedEventArgs>();
+            var callState = new object();
             client.GetPASEntitiesFreshCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPASEntitiesFreshAsync(authorisationRequirements);
+            client.GetPASEntitiesFreshAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -564,11 +628,13 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AdtModel adtModel, AuthorisationRequirements authorisationRequirements) //TransferPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<TransferPatientCompletedEventArgs>();
+            var callState = new object();
             client.TransferPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.TransferPatientAsync(patient, adtModel, authorisationRequirements);
+            client.TransferPatientAsync(patient, adtModel, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -581,15 +647,17 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements, string hospitalNumber) //GetPatientAdmissionDetailsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientAdmissionDetailsCompletedEventArgs>();
-            // Because two wrappers share this event, a pending task from either one can be ended
-            // by a completion started by the other.
+            var callState = new object();
+            // Two wrappers share this event; callState keeps a completion started by the other
+            // from ending this task.
             client.GetPatientAdmissionDetailsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The argument order is swapped compared with this method's own parameters:
             // hospitalNumber goes first, then the authorisation data.
-            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements);
+            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -598,11 +666,13 @@ namespace CalveTix.Droid.DataAccess
             ScreenshotAudit[] screenshotAudits, AuthorisationRequirements authorisationRequirements) //AuditUserScreenshotsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuditUserScreenshotsCompletedEventArgs>();
+            var callState = new object();
             client.AuditUserScreenshotsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.AuditUserScreenshotsAsync(screenshotAudits, authorisationRequirements);
+            client.AuditUserScreenshotsAsync(screenshotAudits, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -611,11 +681,13 @@ namespace CalveTix.Droid.DataAccess
             ErrorLog[] errorLogs, AuthorisationRequirements authorisationRequirements) //UpdateErrorLogsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdateErrorLogsCompletedEventArgs>();
+            var callState = new object();
             client.UpdateErrorLogsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdateErrorLogsAsync(errorLogs, authorisationRequirements);
+            client.UpdateErrorLogsAsync(errorLogs, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -624,11 +696,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements, string newAzureToken) //UpdateAzureTokenAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdateAzureTokenCompletedEventArgs>();
+            var callState = new object();
             client.UpdateAzureTokenCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdateAzureTokenAsync(authorisationRequirements, newAzureToken);
+            client.UpdateAzureTokenAsync(authorisationRequirements, newAzureToken, callState);
             return taskCompletionSource.Task;
         }
 
@@ -637,11 +711,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetUserAlertAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetUserAlertCompletedEventArgs>();
+            var callState = new object();
             client.GetUserAlertCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetUserAlertAsync(authorisationRequirements);
+            client.GetUserAlertAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -650,11 +726,13 @@ namespace CalveTix.Droid.DataAccess
             string[] reportIds, AuthorisationRequirements authorisationRequirements) //AcknowledgeNotificationsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AcknowledgeNotificationsCompletedEventArgs>();
+            var callState = new object();
             client.AcknowledgeNotificationsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.AcknowledgeNotificationsAsync(reportIds, authorisationRequirements);
+            client.AcknowledgeNotificationsAsync(reportIds, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -663,11 +741,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetReferralsAwaitingPrioritisationCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetReferralsAwaitingPrioritisationCountCompletedEventArgs>();
+            var callState = new object();
             client.GetReferralsAwaitingPrioritisationCountCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetReferralsAwaitingPrioritisationCountAsync(authorisationRequirements);
+            client.GetReferralsAwaitingPrioritisationCountAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -679,11 +759,13 @@ namespace CalveTix.Droid.DataAccess
             string gmcCode, AuthorisationRequirements authorisationRequirements) //GetDALsAwaitingSignOffCountByGMCAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetDALsAwaitingSignOffCountByGMCCompletedEventArgs>();
+            var callState = new object();
             client.GetDALsAwaitingSignOffCountByGMCCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetDALsAwaitingSignOffCountByGMCAsync(gmcCode, authorisationRequirements);
+            client.GetDALsAwaitingSignOffCountByGMCAsync(gmcCode, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -693,13 +775,15 @@ namespace CalveTix.Droid.DataAccess
             //GetTestResultPublisherAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetTestResultPublisherCompletedEventArgs>();
+            var callState = new object();
             client.GetTestResultPublisherCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // Reordered for the service: the authorisation data first, then specNumber, orgId,
             // site and department.
-            client.GetTestResultPublisherAsync(authorisationRequirements, specNumber, orgId, site, department);
+            client.GetTestResultPublisherAsync(authorisationRequirements, specNumber, orgId, site, department, callState);
             return taskCompletionSource.Task;
         }
 
@@ -711,11 +795,13 @@ namespace CalveTix.Droid.DataAccess
             string gmcCode, AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSignOfListByGMCAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSignOfListByGMCCompletedEventArgs>();
+            var callState = new object();
             client.GetResultsAwaitingSignOfListByGMCCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSignOfListByGMCAsync(gmcCode, authorisationRequirements);
+            client.GetResultsAwaitingSignOfListByGMCAsync(gmcCode, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -727,11 +813,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSignOfListByTeamAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSignOfListByTeamCompletedEventArgs>();
+            var callState = new object();
             client.GetResultsAwaitingSignOfListByTeamCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSignOfListByTeamAsync(authorisationRequirements);
+            client.GetResultsAwaitingSignOfListByTeamAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -743,11 +831,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSignOfListByUserAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSignOfListByUserCompletedEventArgs>();
+            var callState = new object();
             client.GetResultsAwaitingSignOfListByUserCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSignOfListByUserAsync(authorisationRequirements);
+            client.GetResultsAwaitingSignOfListByUserAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -760,11 +850,13 @@ namespace CalveTix.Droid.DataAccess
             string gmcCode, AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSingOffCountByGMCAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSingOffCountByGMCCompletedEventArgs>();
+            var callState = new object();
             client.GetResultsAwaitingSingOffCountByGMCCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSingOffCountByGMCAsync(gmcCode, authorisationRequirements);
+            client.GetResultsAwaitingSingOffCountByGMCAsync(gmcCode, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -775,11 +867,13 @@ namespace CalveTix.Droid.DataAccess
             string reportID, AuthorisationRequirements authorisationRequirements) //GetResultAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultCompletedEventArgs>();
+            var callState = new object();
             client.GetResultCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultAsync(reportID, authorisationRequirements);
+            client.GetResultAsync(reportID, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -792,11 +886,13 @@ namespace CalveTix.Droid.DataAccess
             string reportID) //GetResultBySpecimenNumberAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultBySpecimenNumberCompletedEventArgs>();
+            var callState = new object();
             client.GetResultBySpecimenNumberCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultBySpecimenNumberAsync(specimenNumber, site, department, orgCode, authorisationRequirements, reportID);
+            client.GetResultBySpecimenNumberAsync(specimenNumber, site, department, orgCode, authorisationRequirements, reportID, callState);
             return taskCompletionSource.Task;
         }
 
@@ -808,11 +904,13 @@ namespace CalveTix.Droid.DataAccess
             string requestNumber, AuthorisationRequirements authorisationRequirements) //GetRequestAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetRequestCompletedEventArgs>();
+            var callState = new object();
             client.GetRequestCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetRequestAsync(requestNumber, authorisationRequirements);
+            client.GetRequestAsync(requestNumber, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -821,12 +919,14 @@ namespace CalveTix.Droid.DataAccess
             string requestNumber, AuthorisationRequirements authorisationRequirements) //GetRequestRadAsync
         {
             var taskCompleteSource = new TaskCompletionSource<GetRequestRadCompletedEventArgs>();
+            var callState = new object();
             // Attaches to GetRequestRadCompleted, which is separate from GetRequestCompleted.
             client.GetRequestRadCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompleteSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetRequestRadAsync(requestNumber, authorisationRequirements);
+            client.GetRequestRadAsync(requestNumber, authorisationRequirements, callState);
             return taskCompleteSource.Task;
         }
 
@@ -837,8 +937,10 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListCountCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListCountCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 // The multi-line lambda still returns the event args unchanged, just like the
                 // one-line lambdas earlier in the file.
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
@@ -846,7 +948,7 @@ namespace CalveTix.Droid.DataAccess
                     return eventArgs;
                 });
             };
-            client.GetWatchListCountAsync(authorisationRequirements);
+            client.GetWatchListCountAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -857,14 +959,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListTestResultCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListTestResultCountCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListTestResultCountCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetWatchListTestResultCountAsync(authorisationRequirements);
+            client.GetWatchListTestResultCountAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -875,14 +979,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListOverDueToDoCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListOverDueToDoCountCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListOverDueToDoCountCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetWatchListOverDueToDoCountAsync(authorisationRequirements);
+            client.GetWatchListOverDueToDoCountAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -894,14 +1000,16 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //AddPatientToWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AddPatientToWatchListCompletedEventArgs>();
+            var callState = new object();
             client.AddPatientToWatchListCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.AddPatientToWatchListAsync(patient, authorisationRequirements);
+            client.AddPatientToWatchListAsync(patient, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -913,14 +1021,16 @@ namespace CalveTix.Droid.DataAccess
             string domain, string patientId, AuthorisationRequirements authorisationRequirements) //RemovePatientFromWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<RemovePatientFromWatchListCompletedEventArgs>();
+            var callState = new object();
             client.RemovePatientFromWatchListCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.RemovePatientFromWatchListAsync(domain, patientId, authorisationRequirements);
+            client.RemovePatientFromWatchListAsync(domain, patientId, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -931,14 +1041,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetToDoCategoriesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetToDoCategoriesCompletedEventArgs>();
+            var callState = new object();
             client.GetToDoCategoriesCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetToDoCategoriesAsync(authorisationRequirements);
+            client.GetToDoCategoriesAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -946,14 +1058,16 @@ namespace CalveTix.Droid.DataAccess
             ToDoItem toDoItem, AuthorisationRequirements authorisationRequirements) //SaveToDoItemAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveToDoItemCompletedEventArgs>();
+            var callState = new object();
             client.SaveToDoItemCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveToDoItemAsync(toDoItem, authorisationRequirements);
+            client.SaveToDoItemAsync(toDoItem, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -965,16 +1079,18 @@ namespace CalveTix.Droid.DataAccess
             string hospitalNumber, AuthorisationRequirements authorisationRequirements) //GetPatientAdmissionDetailsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientAdmissionDetailsCompletedEventArgs>();
+            var callState = new object();
             // This is the second handler source on GetPatientAdmissionDetailsCompleted. Each
-            // completion runs the handlers of both wrappers.
+            // completion runs the handlers of both wrappers, and only the call's own one goes on.
             client.GetPatientAdmissionDetailsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements);
+            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -986,14 +1102,16 @@ namespace CalveTix.Droid.DataAccess
             ScreenshotAudit screenshotAudit, AuthorisationRequirements authorisationRequirements) //AuditUserScreenshotAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuditUserScreenshotCompletedEventArgs>();
+            var callState = new object();
             client.AuditUserScreenshotCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.AuditUserScreenshotAsync(screenshotAudit, authorisationRequirements);
+            client.AuditUserScreenshotAsync(screenshotAudit, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1005,14 +1123,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //LogOutAsync
         {
             var taskCompletionSource = new TaskCompletionSource<LogOutCompletedEventArgs>();
+            var callState = new object();
             client.LogOutCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.LogOutAsync(authorisationRequirements);
+            client.LogOutAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1023,14 +1143,16 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //AuditResultSummaryViewedAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuditResultSummaryViewedCompletedEventArgs>();
+            var callState = new object();
             client.AuditResultSummaryViewedCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.AuditResultSummaryViewedAsync(patient, authorisationRequirements);
+            client.AuditResultSummaryViewedAsync(patient, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1041,14 +1163,16 @@ namespace CalveTix.Droid.DataAccess
             string type, AuthorisationRequirements authorisationRequirements) //GetReferenceDataAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetReferenceDataCompletedEventArgs>();
+            var callState = new object();
             client.GetReferenceDataCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetReferenceDataAsync(type, authorisationRequirements);
+            client.GetReferenceDataAsync(type, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1059,14 +1183,16 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //GetRequestResultItemsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetRequestResultItemsByPatientCompletedEventArgs>();
+            var callState = new object();
             client.GetRequestResultItemsByPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetRequestResultItemsByPatientAsync(patient, authorisationRequirements);
+            client.GetRequestResultItemsByPatientAsync(patient, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1077,14 +1203,16 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //GetRequestResultItemsByPatientSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetRequestResultItemsByPatientSimpleCompletedEventArgs>();
+            var callState = new object();
             client.GetRequestResultItemsByPatientSimpleCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetRequestResultItemsByPatientSimpleAsync(patient, authorisationRequirements);
+            client.GetRequestResultItemsByPatientSimpleAsync(patient, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1097,14 +1225,16 @@ namespace CalveTix.Droid.DataAccess
             //SignOffTestReportAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SignOffTestReportCompletedEventArgs>();
+            var callState = new object();
             client.SignOffTestReportCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SignOffTestReportAsync(reportID, specimenNumber, actionTaken, additionalInformation, authorisationRequirements);
+            client.SignOffTestReportAsync(reportID, specimenNumber, actionTaken, additionalInformation, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1113,14 +1243,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetNotificationSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetNotificationSettingsCompletedEventArgs>();
+            var callState = new object();
             client.GetNotificationSettingsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetNotificationSettingsAsync(authorisationRequirements);
+            client.GetNotificationSettingsAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1131,14 +1263,16 @@ namespace CalveTix.Droid.DataAccess
             NotificationSetting notificationSettings, AuthorisationRequirements authorisationRequirements) //SaveNotificationSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveNotificationSettingsCompletedEventArgs>();
+            var callState = new object();
             client.SaveNotificationSettingsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveNotificationSettingsAsync(notificationSettings, authorisationRequirements);
+            client.SaveNotificationSettingsAsync(notificationSettings, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1147,14 +1281,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetUserSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetUserSettingsCompletedEventArgs>();
+            var callState = new object();
             client.GetUserSettingsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetUserSettingsAsync(authorisationRequirements);
+            client.GetUserSettingsAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1165,14 +1301,16 @@ namespace CalveTix.Droid.DataAccess
             UserSetting userSettings, AuthorisationRequirements authorisationRequirements) //SaveUserSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveUserSettingsCompletedEventArgs>();
+            var callState = new object();
             client.SaveUserSettingsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveUserSettingsAsync(userSettings, authorisationRequirements);
+            client.SaveUserSettingsAsync(userSettings, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1181,14 +1319,16 @@ namespace CalveTix.Droid.DataAccess
             string path, AuthorisationRequirements authorisationRequirements) //GetPDFLinkAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPDFLinkCompletedEventArgs>();
+            var callState = new object();
             client.GetPDFLinkCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetPDFLinkAsync(path, authorisationRequirements);
+            client.GetPDFLinkAsync(path, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1200,14 +1340,16 @@ namespace CalveTix.Droid.DataAccess
             string url, AuthorisationRequirements authorisationRequirements) //GetPDFBytesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPDFBytesCompletedEventArgs>();
+            var callState = new object();
             client.GetPDFBytesCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetPDFBytesAsync(url, authorisationRequirements);
+            client.GetPDFBytesAsync(url, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1218,14 +1360,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetUserHealthBoardsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetUserHealthBoardsCompletedEventArgs>();
+            var callState = new object();
             client.GetUserHealthBoardsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetUserHealthBoardsAsync(authorisationRequirements);
+            client.GetUserHealthBoardsAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1234,14 +1378,16 @@ namespace CalveTix.Droid.DataAccess
             string nhsNumber, AuthorisationRequirements authorisationRequirements) //SearchEMPIByNHSNumberAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchEMPIByNHSNumberCompletedEventArgs>();
+            var callState = new object();
             client.SearchEMPIByNHSNumberCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SearchEMPIByNHSNumberAsync(nhsNumber, authorisationRequirements);
+            client.SearchEMPIByNHSNumberAsync(nhsNumber, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1252,14 +1398,16 @@ namespace CalveTix.Droid.DataAccess
             EMPISearchCriteria searchCriteria, AuthorisationRequirements authorisationRequirements) //SearchEMPIBySearchCriteriaAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchEMPIBySearchCriteriaCompletedEventArgs>();
+            var callState = new object();
             client.SearchEMPIBySearchCriteriaCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SearchEMPIBySearchCriteriaAsync(searchCriteria, authorisationRequirements);
+            client.SearchEMPIBySearchCriteriaAsync(searchCriteria, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1268,14 +1416,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetMessageOfTheDayAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetMessageOfTheDayCompletedEventArgs>();
+            var callState = new object();
             client.GetMessageOfTheDayCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetMessageOfTheDayAsync(authorisationRequirements);
+            client.GetMessageOfTheDayAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1287,14 +1437,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements, int os) //GetVersionCheckAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetVersionCheckCompletedEventArgs>();
+            var callState = new object();
             client.GetVersionCheckCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetVersionCheckAsync(authorisationRequirements, os);
+            client.GetVersionCheckAsync(authorisationRequirements, os, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1305,14 +1457,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetTimeSettingAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetTimeSettingCompletedEventArgs>();
+            var callState = new object();
             client.GetTimeSettingCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetTimeSettingAsync(authorisationRequirements);
+            client.GetTimeSettingAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1323,14 +1477,16 @@ namespace CalveTix.Droid.DataAccess
             NotificationTimeSetting timeSetting, AuthorisationRequirements authorisationRequirements) //SaveNotificationTimeSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveNotificationTimeSettingsCompletedEventArgs>();
+            var callState = new object();
             client.SaveNotificationTimeSettingsCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveNotificationTimeSettingsAsync(timeSetting, authorisationRequirements);
+            client.SaveNotificationTimeSettingsAsync(timeSetting, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1339,14 +1495,16 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListUsersAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListUsersCompletedEventArgs>();
+            var callState = new object();
             client.GetWatchListUsersCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetWatchListUsersAsync(authorisationRequirements);
+            client.GetWatchListUsersAsync(authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1358,14 +1516,16 @@ namespace CalveTix.Droid.DataAccess
             string patientId, string domain, AuthorisationRequirements authorisationRequirements) //GetDocumentDetailsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetDocumentDetailsByPatientCompletedEventArgs>();
+            var callState = new object();
             client.GetDocumentDetailsByPatientCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetDocumentDetailsByPatientAsync(patientId, domain, authorisationRequirements);
+            client.GetDocumentDetailsByPatientAsync(patientId, domain, authorisationRequirements, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1377,8 +1537,10 @@ namespace CalveTix.Droid.DataAccess
             string userId, AuthorisationRequirements authorisationRequirements) //GetPatientHistoryAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientHistoryCompletedEventArgs>();
+            var callState = new object();
             client.GetPatientHistoryCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
@@ -1386,7 +1548,7 @@ namespace CalveTix.Droid.DataAccess
             };
             // authorisationRequirements is dereferenced here, so a null value throws
             // NullReferenceException synchronously, after the handler is attached.
-            client.GetPatientHistoryAsync(authorisationRequirements, userId, authorisationRequirements.IssuingAuthority);
+            client.GetPatientHistoryAsync(authorisationRequirements, userId, authorisationRequirements.IssuingAuthority, callState);
             return taskCompletionSource.Task;
         }
 
@@ -1398,8 +1560,10 @@ namespace CalveTix.Droid.DataAccess
             string userId, AuthorisationRequirements authorisationRequirements, Patient patient) //SetPatientHistoryAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SetPatientHistoryCompletedEventArgs>();
+            var callState = new object();
             client.SetPatientHistoryCompleted += (sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
@@ -1407,7 +1571,7 @@ namespace CalveTix.Droid.DataAccess
             };
             // Reordered for the service: the authorisation data first, then the patient, then
             // userId.
-            client.SetPatientHistoryAsync(authorisationRequirements, patient, userId);
+            client.SetPatientHistoryAsync(authorisationRequirements, patient, userId, callState);
             return taskCompletionSource.Task;
         }
     }
