@@ -1389,7 +1389,7 @@ namespace CalveTix.Droid.DataAccess
 
             return new PatientIdentificationInformationStructure
             {
-                PatientIdentifier = patient.PatientIdentifier.ToAppIdentifierStructures().ToArray(),
+                PatientIdentifier = patient.PatientIdentifier.ToAppIdentifierStructures()?.ToArray() ?? new IdentifierStructure[0],
                 Name = patient.Name.ToAppPersonNameStructure(),
                 DateOfBirth = patient.DateOfBirth,
                 DateOfBirthSpecified = patient.DateOfBirthSpecified,
@@ -1741,7 +1741,7 @@ namespace CalveTix.Droid.DataAccess
             }
 
             // The results that end up in the response are converted inside this block. A failure
-            // while converting them makes the whole response null, not just the results.
+            // while converting them keeps the converted requests and the results held so far.
             try
             {
                 results = requestResultResponse.Results?.ToAppResultListItems();
@@ -1754,7 +1754,11 @@ namespace CalveTix.Droid.DataAccess
             }
             catch (Exception)
             {
-                return null;
+                return new RequestResultResponse
+                {
+                    Requests = requests,
+                    Results = results
+                };
             }
         }
 
