@@ -38,14 +38,17 @@ namespace Android.Views
 
 	public class MotionEvent : Java.Lang.Object
 	{
-		public MotionEvent(MotionEventActions action, float rawX)
+		readonly float x;
+
+		public MotionEvent(MotionEventActions action, float x)
 		{
 			Action = action;
-			RawX = rawX;
+			this.x = x;
 		}
 
 		public MotionEventActions Action { get; }
-		public float RawX { get; }
+
+		public float GetX() => x;
 	}
 
 	public class View : Java.Lang.Object
@@ -57,7 +60,7 @@ namespace Android.Views
 
 		public IBinder WindowToken { get; set; }
 
-		public int Right { get; set; }
+		public int Width { get; set; }
 
 		public Drawable Background { get; set; }
 

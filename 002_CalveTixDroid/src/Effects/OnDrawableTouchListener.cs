@@ -12,13 +12,13 @@ namespace CalveTix.Droid.Effects
 
             if (motionEvent.Action == MotionEventActions.Up)
             {
-                // Index 2 is the right drawable. Null when no icon is set, and RawX compared with
+                // Index 2 is the right drawable. Null when no icon is set, and GetX() compared with
                 // null is false, so the touch passes through.
-                float? clearButtonStart = editText.Right - editText.GetCompoundDrawables()[2]?.Bounds?.Width();
+                float? clearButtonStart = editText.Width - editText.GetCompoundDrawables()[2]?.Bounds?.Width();
 
-                // RawX is a screen coordinate while Right is relative to the parent, so this
-                // matches only when the parent starts at the screen's left edge.
-                if (motionEvent.RawX >= clearButtonStart)
+                // GetX() and Width are both relative to the view itself, so the parent's
+                // position on screen does not matter.
+                if (motionEvent.GetX() >= clearButtonStart)
                 {
                     editText.Text = string.Empty;
                     return true;
