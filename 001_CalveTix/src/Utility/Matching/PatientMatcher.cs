@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CalveTix.GALLALIA.Constants;
 using CalveTix.GALLALIA.Extensions;
 using CalveTix.Utility.Matching.PatientDemographics;
 
@@ -27,16 +28,16 @@ namespace CalveTix.Utility.Matching
             var engine = new MatcherEngine();
 
             // Surname is always added, so it is always counted.
-            engine.Add(LASTNAME, new NameMatcher(p1.Lastname, p2.Lastname), 1);
+            engine.Add(LASTNAME, new NameMatcher(p1.Lastname, p2.Lastname), MatchingWeights.LastNameWeighting);
 
             if (!AreBothNull(p1.Forenames, p2.Forenames))
             {
-                engine.Add(FORENAMES, new FirstNameMatcher(p1.Forenames, p2.Forenames), 2);
+                engine.Add(FORENAMES, new FirstNameMatcher(p1.Forenames, p2.Forenames), MatchingWeights.FirstNameWeighting);
             }
 
             if (!AreBothNull(p1.HospitalNumber, p2.HospitalNumber))
             {
-                engine.Add(HOSPITALNUMBER, new IdentifierMatcher(p1.HospitalNumber, p2.HospitalNumber), 2);
+                engine.Add(HOSPITALNUMBER, new IdentifierMatcher(p1.HospitalNumber, p2.HospitalNumber), MatchingWeights.HospitalNumberWeighting);
             }
 
             // Both numbers are compared in display form, so spacing differences do not count.
@@ -53,17 +54,17 @@ namespace CalveTix.Utility.Matching
             // engine but ignored.
             if (!AreBothNull(p1.NhsNumber, p2.NhsNumber))
             {
-                engine.Add(NHSNUMBER, nhsmatch, 1);
+                engine.Add(NHSNUMBER, nhsmatch, MatchingWeights.NhsNumberWeighting);
             }
 
             if (!AreBothNull(p1.Gender, p2.Gender))
             {
-                engine.Add(GENDER, new GenderMatcher(p1.Gender, p2.Gender), 2);
+                engine.Add(GENDER, new GenderMatcher(p1.Gender, p2.Gender), MatchingWeights.GenderWeighting);
             }
 
             if (!AreBothNull(p1.Dob, p2.Dob))
             {
-                engine.Add(DOB, new DateMatcher(p1.Dob, p2.Dob), 3);
+                engine.Add(DOB, new DateMatcher(p1.Dob, p2.Dob), MatchingWeights.DobWeighting);
             }
 
             var addressMatcher = new AddressMatcher(p1.AddressLines, p2.AddressLines);
@@ -76,11 +77,11 @@ namespace CalveTix.Utility.Matching
             }
 
             addressMatcher.CorrectionFactor = 0.25m;
-            engine.Add(ADDRESS, addressMatcher, 3);
+            engine.Add(ADDRESS, addressMatcher, MatchingWeights.AddressWeighting);
 
             if (!AreBothNull(p1.Postcode, p2.Postcode))
             {
-                engine.Add(POSTCODE, new PostcodeMatcher(p1.Postcode, p2.Postcode), 1);
+                engine.Add(POSTCODE, new PostcodeMatcher(p1.Postcode, p2.Postcode), MatchingWeights.PostcodeWeighting);
             }
 
             engine.Calculate();
