@@ -1714,9 +1714,6 @@ namespace CalveTix.Droid.DataAccess
                 return null;
             }
 
-            var test = requestResultResponse.RequestsSimple;
-            var test2 = requestResultResponse.ResultsSimple;
-
             var requests = new List<RequestResultItem>();
             var results = new List<ResultListItem>();
 
