@@ -86,7 +86,7 @@ namespace CalveTix.Droid
         {
             // The night mode is set on the activity delegate before the Forms resources are
             // swapped, so native and Forms colours change together.
-            Delegate.SetLocalNightMode(theme == ThemeState.Light ? (int)AppCompatDelegate.ModeNightNo : (int)AppCompatDelegate.ModeNightYes);
+            Delegate.SetLocalNightMode(theme == ThemeState.Light ? AppCompatDelegate.ModeNightNo : AppCompatDelegate.ModeNightYes);
             SetTheme(theme);
         }
 

@@ -50,7 +50,7 @@ namespace CalveTix.GALLALIA.Behaviors
 
 			// TotalExtent is read by reflection from the visual container. If the container or the
 			// property is missing, the height stays as it was.
-			var totalExtent = visualContainer?.GetType().GetRuntimeProperties()?.FirstOrDefault(x => x.Name == "TotalExtent")?.GetValue(visualContainer) as object;
+			var totalExtent = visualContainer?.GetType().GetRuntimeProperties()?.FirstOrDefault(x => x.Name == "TotalExtent")?.GetValue(visualContainer);
             
             if (totalExtent == null)
                 return;

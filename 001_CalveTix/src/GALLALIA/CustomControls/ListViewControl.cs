@@ -45,7 +45,7 @@ namespace CalveTix.GALLALIA.CustomControls
             }
             else
             {
-                IEnumerable itemsSource = this.ItemsSource as IEnumerable;
+                IEnumerable itemsSource = this.ItemsSource;
                 object[] items = itemsSource.ToList<object>().ToArray();
 
                 // Every row is given the first item's height, so total height is that rows height

@@ -202,7 +202,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels
                     // opened read-only.
                     for (var i = 0; i < PagedPatients.Patients.Count; i++)
                     {
-                        if ((object)PagedPatients.PatientsSimple[i] == (object)savedPatient)
+                        if (PagedPatients.PatientsSimple[i] == savedPatient)
                         {
                             readOnlyPatient = PagedPatients.Patients[i];
                         }
