@@ -131,7 +131,7 @@ namespace CalveTix.Droid
 
             // Notification channels exist only from API 26. The id "TestResults" has to match the
             // channel id used when posting.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 NotificationChannel channel = new NotificationChannel("TestResults", "Test Result Notifications", NotificationImportance.High)
                 {

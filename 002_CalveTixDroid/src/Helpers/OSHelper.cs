@@ -97,7 +97,7 @@ namespace CalveTix.Droid.Helpers
             await Essentials.SecureStorage.SetAsync(SecureStorageConstants.DisableNotifications, false.ToString());
             // Notification channels exist only from API level 26. Creating a channel with an id
             // that already exists does not make a second channel.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 var channel = new Android.App.NotificationChannel("TestResults", "Test Result Notifications", Android.App.NotificationImportance.High)
                 {
@@ -132,7 +132,7 @@ namespace CalveTix.Droid.Helpers
         {
             // The flag is stored as text, so true is saved as "True".
             await Essentials.SecureStorage.SetAsync(SecureStorageConstants.DisableNotifications, true.ToString());
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 Android.App.NotificationManager notificationManager = (Android.App.NotificationManager)_context.GetSystemService(Android.App.Activity.NotificationService);
                 notificationManager.NotificationChannels.Clear();
