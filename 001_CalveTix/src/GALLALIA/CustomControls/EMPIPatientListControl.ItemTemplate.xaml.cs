@@ -63,18 +63,18 @@ namespace CalveTix.GALLALIA.CustomControls
                 IsDeceasedLabel.HorizontalTextAlignment = TextAlignment.Center;
                 IsDeceasedLabel.FontSize = Device.GetNamedSize (NamedSize.Title, typeof (Label));
                 IsDeceased.Children.Add (IsDeceasedLabel);
-                var Grid2 = new Grid ();
-                Grid2.RowSpacing = 1;
-                Grid2.Padding = new Thickness (15, 0, 0, 15);
-                Grid2.HorizontalOptions = LayoutOptions.FillAndExpand;
+                var detailsGrid = new Grid ();
+                detailsGrid.RowSpacing = 1;
+                detailsGrid.Padding = new Thickness (15, 0, 0, 15);
+                detailsGrid.HorizontalOptions = LayoutOptions.FillAndExpand;
                 // FindConverter returns null when the key is missing or is not a converter. The
                 // binding then has no converter and passes the raw value through.
-                Grid2.SetBinding (VisualElement.BackgroundColorProperty, new Binding ("IsDeceased", converter: FindConverter ("DeceasedItemConverter")));
-                Grid2.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Auto });
-                Grid2.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Auto });
-                Grid2.RowDefinitions.Add (new RowDefinition { Height = GridLength.Auto });
-                Grid2.RowDefinitions.Add (new RowDefinition { Height = GridLength.Auto });
-                Grid2.RowDefinitions.Add (new RowDefinition { Height = GridLength.Auto });
+                detailsGrid.SetBinding (VisualElement.BackgroundColorProperty, new Binding ("IsDeceased", converter: FindConverter ("DeceasedItemConverter")));
+                detailsGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Auto });
+                detailsGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = GridLength.Auto });
+                detailsGrid.RowDefinitions.Add (new RowDefinition { Height = GridLength.Auto });
+                detailsGrid.RowDefinitions.Add (new RowDefinition { Height = GridLength.Auto });
+                detailsGrid.RowDefinitions.Add (new RowDefinition { Height = GridLength.Auto });
                 var FormattedName = new Label ();
                 FormattedName.SetBinding (Label.TextProperty, "FormattedName");
                 Grid.SetRow (FormattedName, 0);
@@ -87,7 +87,7 @@ namespace CalveTix.GALLALIA.CustomControls
                 FormattedName.FontAttributes = FontAttributes.Bold;
                 FormattedName.LineBreakMode = LineBreakMode.TailTruncation;
                 FormattedName.MaxLines = 1;
-                Grid2.Children.Add (FormattedName);
+                detailsGrid.Children.Add (FormattedName);
                 var NotInLocalPAS = new Label ();
                 NotInLocalPAS.Text = "Not In Local PAS";
                 Grid.SetColumn (NotInLocalPAS, 0);
@@ -101,7 +101,7 @@ namespace CalveTix.GALLALIA.CustomControls
                 NotInLocalPAS.FontAttributes = FontAttributes.Bold;
                 NotInLocalPAS.LineBreakMode = LineBreakMode.NoWrap;
                 NotInLocalPAS.VerticalOptions = LayoutOptions.CenterAndExpand;
-                Grid2.Children.Add (NotInLocalPAS);
+                detailsGrid.Children.Add (NotInLocalPAS);
                 var NhsNumberStackLayout = new StackLayout ();
                 // This shares row 1, column 0 with HospitalNumberStackLayout. The two visibility
                 // bindings are opposites, so one of them shows at a time.
@@ -118,7 +118,7 @@ namespace CalveTix.GALLALIA.CustomControls
                 FormattedNhsNumber.FontSize = 12;
                 FormattedNhsNumber.FontAttributes = FontAttributes.Bold;
                 NhsNumberStackLayout.Children.Add (FormattedNhsNumber);
-                Grid2.Children.Add (NhsNumberStackLayout);
+                detailsGrid.Children.Add (NhsNumberStackLayout);
                 var HospitalNumberStackLayout = new StackLayout ();
                 Grid.SetRow (HospitalNumberStackLayout, 1);
                 Grid.SetColumn (HospitalNumberStackLayout, 0);
@@ -136,7 +136,7 @@ namespace CalveTix.GALLALIA.CustomControls
                 HospitalNumber.FontSize = 12;
                 HospitalNumber.FontAttributes = FontAttributes.Bold;
                 HospitalNumberStackLayout.Children.Add (HospitalNumber);
-                Grid2.Children.Add (HospitalNumberStackLayout);
+                detailsGrid.Children.Add (HospitalNumberStackLayout);
                 var DobStackLayout = new StackLayout ();
                 Grid.SetRow (DobStackLayout, 1);
                 // Date of birth takes column 1 so it sits beside whichever identifier is shown in
@@ -152,16 +152,16 @@ namespace CalveTix.GALLALIA.CustomControls
                 FormattedDateOfBirth.FontSize = 12;
                 FormattedDateOfBirth.FontAttributes = FontAttributes.Bold;
                 DobStackLayout.Children.Add (FormattedDateOfBirth);
-                Grid2.Children.Add (DobStackLayout);
-                var Grid1 = new Grid ();
-                // Both children sit in row 0, column 0 of Grid1. Children added later are drawn
-                // above earlier ones, so Grid2 covers the IsDeceased banner. Changing this order
+                detailsGrid.Children.Add (DobStackLayout);
+                var overlayGrid = new Grid ();
+                // Both children sit in row 0, column 0 of overlayGrid. Children added later are drawn
+                // above earlier ones, so detailsGrid covers the IsDeceased banner. Changing this order
                 // changes which layer shows.
-                Grid1.Children.Add (IsDeceased);
-                Grid1.Children.Add (Grid2);
-                var StackLayout1 = new StackLayout ();
-                StackLayout1.Children.Add (Grid1);
-                FrameTileEffect.Content = StackLayout1;
+                overlayGrid.Children.Add (IsDeceased);
+                overlayGrid.Children.Add (detailsGrid);
+                var frameContent = new StackLayout ();
+                frameContent.Children.Add (overlayGrid);
+                FrameTileEffect.Content = frameContent;
                 PatientViewCell.View = FrameTileEffect;
                 return PatientViewCell;
             });

@@ -487,7 +487,7 @@ namespace CalveTix.ViewModels.ContentPages
             else
             {
                 //Create the config object
-                var emsip = new FindEMPIPatientConfig()
+                var empiConfig = new FindEMPIPatientConfig()
                 {
                     Patients = patients,
                     NHSNumber = NHSNumberSearch,
@@ -500,7 +500,7 @@ namespace CalveTix.ViewModels.ContentPages
                     }
                 };
 
-                OpenPage(new EMPISearchResultPage(), new EMPISearchResultPageViewModel(emsip, PageTimer));
+                OpenPage(new EMPISearchResultPage(), new EMPISearchResultPageViewModel(empiConfig, PageTimer));
             }
 
             LoadingSpinnerVisible = false;
