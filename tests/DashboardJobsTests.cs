@@ -9,7 +9,7 @@ using static CalveTix.Tests.AppProcess;
 namespace CalveTix.Tests
 {
     /// <summary>
-    /// J6 dashboard counts, J7 switch organisation, J37 message of the day and user alert, J38 diagnostics:
+    /// Dashboard counts, switch organisation, message of the day and user alert, diagnostics:
     /// the app started as MainActivity starts it, against the stand-in server.
     /// </summary>
     public class DashboardJobsTests : IDisposable

@@ -7,7 +7,7 @@ using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
-    /// <summary>Finding a patient: by NHS or hospital number (J8), by barcode (J9), in the eMPI (J10); the read-only eMPI patient (J13).</summary>
+    /// <summary>Finding a patient: by NHS or hospital number, by barcode, in the eMPI; the read-only eMPI patient.</summary>
     public class FindPatientJobsTests : IDisposable
     {
         readonly Server.Server server = AppProcess.StartServer();
@@ -27,7 +27,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J8_AnNhsNumberWithTwoRegistrationsListsBothAndARowOpensThatPatient()
+        public void AnNhsNumberWithTwoRegistrationsListsBothAndARowOpensThatPatient()
         {
             Run(device =>
             {
@@ -42,7 +42,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J9_TheHeaderBarcodeScanFindsTheScannedPatient()
+        public void TheHeaderBarcodeScanFindsTheScannedPatient()
         {
             Run(device =>
             {
@@ -55,7 +55,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J10_AnEmpiSearchByNameAndDateOfBirthListsTheMatchesAndOneWithALocalNumberOpensItsRecord()
+        public void AnEmpiSearchByNameAndDateOfBirthListsTheMatchesAndOneWithALocalNumberOpensItsRecord()
         {
             Run(device =>
             {
@@ -72,7 +72,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J13_AnEmpiPatientOfAnotherHealthBoardOpensReadOnlyWithTheirTests()
+        public void AnEmpiPatientOfAnotherHealthBoardOpensReadOnlyWithTheirTests()
         {
             Run(device =>
             {
@@ -89,7 +89,7 @@ namespace CalveTix.Tests
         // The rules and branches the jobs rest on.
 
         [Fact]
-        public void J8_ANumberTheAppRefusesOrTheServerDoesNotKnowIsAlertedAndAHospitalNumberIsSearchedAsOne()
+        public void ANumberTheAppRefusesOrTheServerDoesNotKnowIsAlertedAndAHospitalNumberIsSearchedAsOne()
         {
             Run(device =>
             {
@@ -108,7 +108,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J8_TheHeaderBoxSearchesTheNumberTypedIntoIt()
+        public void TheHeaderBoxSearchesTheNumberTypedIntoIt()
         {
             Run(device =>
             {
@@ -122,7 +122,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J8_BackFromAPatientTheResultListIsSearchedAgainAndIsNotCalledEmpty()
+        public void BackFromAPatientTheResultListIsSearchedAgainAndIsNotCalledEmpty()
         {
             Run(device =>
             {
@@ -139,7 +139,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J9_WithoutTheCameraPermissionTheScannerStaysClosed()
+        public void WithoutTheCameraPermissionTheScannerStaysClosed()
         {
             Run(device =>
             {
@@ -151,7 +151,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J9_TheFindPagesScanIconScansAnNhsNumberWithTwoRegistrationsIntoTheResultList()
+        public void TheFindPagesScanIconScansAnNhsNumberWithTwoRegistrationsIntoTheResultList()
         {
             Run(device =>
             {
@@ -164,7 +164,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J10_SearchStaysOffUntilForenameSurnameAndDateOfBirthAreAllGivenAndAnEmptyAnswerIsNotFound()
+        public void SearchStaysOffUntilForenameSurnameAndDateOfBirthAreAllGivenAndAnEmptyAnswerIsNotFound()
         {
             Run(device =>
             {
@@ -184,7 +184,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J10_BackFromAPatientAnNhsNumberSearchIsRepeatedByNhsNumber()
+        public void BackFromAPatientAnNhsNumberSearchIsRepeatedByNhsNumber()
         {
             Run(device =>
             {
@@ -201,7 +201,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J13_AReadOnlyPatientWithNoTestsOrDocumentsIsToldSo()
+        public void AReadOnlyPatientWithNoTestsOrDocumentsIsToldSo()
         {
             Run(device =>
             {

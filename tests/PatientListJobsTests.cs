@@ -9,7 +9,7 @@ using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
-    // J11 patient lists, J14 watch-list add and remove, J15 watch lists, J25 recently viewed patients.
+    // Patient lists, watch-list add and remove, watch lists, recently viewed patients.
     public class PatientListJobsTests : IDisposable
     {
         readonly Server.Server server = AppProcess.StartServer();

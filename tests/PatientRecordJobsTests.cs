@@ -11,7 +11,7 @@ using static CalveTix.Tests.AppProcess;
 namespace CalveTix.Tests
 {
     /// <summary>
-    /// J12 patient record, J16 quick note, J17 to-dos, J24 documents, J26 transfer: the app started as MainActivity
+    /// Patient record, quick note, to-dos, documents, transfer: the app started as MainActivity
     /// starts it, signed in, a patient found on the Find tab, against the stand-in server.
     /// </summary>
     public class PatientRecordJobsTests : IDisposable

@@ -45,7 +45,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J27_APushShowsInAQueuedPopupAndOffersTheWatchList()
+        public void APushShowsInAQueuedPopupAndOffersTheWatchList()
         {
             AppProcess.NewInstall();
             AppProcess.Run(device =>
@@ -76,7 +76,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J28_EachNotificationSwitchIsSavedAndShownOnANewStart()
+        public void EachNotificationSwitchIsSavedAndShownOnANewStart()
         {
             AppProcess.NewInstall();
             AppProcess.Run(device =>
@@ -107,7 +107,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J29_TheWeeklyScheduleIsSavedOnGoingBackAndShownAgain()
+        public void TheWeeklyScheduleIsSavedOnGoingBackAndShownAgain()
         {
             AppProcess.NewInstall("rhian.owen@calvetix.example");
             AppProcess.Run(device =>
@@ -136,7 +136,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J30_ListDefaultsAreSavedOnTheServerAndThePatientListFollowsThem()
+        public void ListDefaultsAreSavedOnTheServerAndThePatientListFollowsThem()
         {
             AppProcess.NewInstall();
             AppProcess.Run(device =>
@@ -191,7 +191,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J31_RefreshListFiltersFetchesFreshPasEntities()
+        public void RefreshListFiltersFetchesFreshPasEntities()
         {
             AppProcess.NewInstall("carys.davies@calvetix.example");
             AppProcess.Run(device =>
@@ -209,7 +209,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J32_TheFingerprintSwitchIsSavedWithADisclaimerAndOffersFingerprintUnlock()
+        public void TheFingerprintSwitchIsSavedWithADisclaimerAndOffersFingerprintUnlock()
         {
             Environment.SetEnvironmentVariable("CALVETIX_FINGERPRINT", "match");
             AppProcess.NewInstall();
@@ -224,7 +224,7 @@ namespace CalveTix.Tests
                 Assert.True(Stored<LocalSettings>().FingerprintEnabled);
             });
 
-            // J3 follows it: a new start offers the fingerprint, which unlocks; turned off, it is saved with no disclaimer.
+            // Unlocking follows it: a new start offers the fingerprint, which unlocks; turned off, it is saved with no disclaimer.
             AppProcess.Run(device =>
             {
                 Shows(device, "Button FingerprintButton");
@@ -240,7 +240,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J33_TheProfilePopupShowsTheSignedInUser()
+        public void TheProfilePopupShowsTheSignedInUser()
         {
             AppProcess.NewInstall("rhian.owen@calvetix.example");
             AppProcess.Run(device =>
@@ -262,7 +262,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J34_CallSupportDialsTheNumberOfTheCurrentHealthBoard()
+        public void CallSupportDialsTheNumberOfTheCurrentHealthBoard()
         {
             AppProcess.NewInstall("rhian.owen@calvetix.example");
             AppProcess.Run(device =>
@@ -295,7 +295,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J35_InfectionControlGuidanceOpensFromTheLoginScreenAndTheShell()
+        public void InfectionControlGuidanceOpensFromTheLoginScreenAndTheShell()
         {
             AppProcess.NewInstall();
             AppProcess.Run(device =>
@@ -317,7 +317,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J36_AnErrorIsLoggedShownBeforeAndAfterSignInAndUploaded()
+        public void AnErrorIsLoggedShownBeforeAndAfterSignInAndUploaded()
         {
             AppProcess.NewInstall();
             // The back-end is down at the first sign-in, and back for the second.

@@ -13,7 +13,7 @@ using static CalveTix.Tests.AppProcess;
 namespace CalveTix.Tests
 {
     /// <summary>
-    /// Signing in, resuming a stored session, unlocking, logging out and the register page (J1-J5),
+    /// Signing in, resuming a stored session, unlocking, logging out and the register page,
     /// each started as MainActivity starts it, against the stand-in server.
     /// </summary>
     public class SignInJobsTests : IDisposable
@@ -57,7 +57,7 @@ namespace CalveTix.Tests
         static string PageName(Host.AndroidDevice device) => device.Page?.GetType().Name;
 
         [Fact]
-        public void J1_SignInSetsAPinAndOpensTheDashboard()
+        public void SignInSetsAPinAndOpensTheDashboard()
         {
             AppProcess.NewInstall("alice.jones@calvetix.example");
             Environment.SetEnvironmentVariable("FIREBASE_TOKEN", "token-of-alices-phone");
@@ -85,7 +85,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J2_ASecondStartResumesTheSessionBehindTheUnlockPage()
+        public void ASecondStartResumesTheSessionBehindTheUnlockPage()
         {
             AppProcess.NewInstall("bethan.williams@calvetix.example");
             AppProcess.Run(device => AppProcess.SignIn(device));
@@ -99,7 +99,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J3_ATimedOutSessionLocksAndUnlocksByPinWithTheVersionCheck()
+        public void ATimedOutSessionLocksAndUnlocksByPinWithTheVersionCheck()
         {
             RestartServer(Seed(screenTimeout: 3000, requiredUpdate: true));
             AppProcess.NewInstall("carys.davies@calvetix.example");
@@ -120,7 +120,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J4_LogOutFromTheMenuClearsTheDevice()
+        public void LogOutFromTheMenuClearsTheDevice()
         {
             AppProcess.NewInstall("alice.jones@calvetix.example");
 
@@ -147,7 +147,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J5_RegisterOpensFromTheLoginPageAndGoesBack()
+        public void RegisterOpensFromTheLoginPageAndGoesBack()
         {
             AppProcess.NewInstall();
 

@@ -12,7 +12,7 @@ using static CalveTix.Tests.AppProcess;
 
 namespace CalveTix.Tests
 {
-    // J18-J23, J39: a patient's tests, acknowledging, results, requests, unsigned results, sign-off, identity mismatch.
+    // A patient's tests, acknowledging, results, requests, unsigned results, sign-off, identity mismatch.
     public class TestResultJobsTests : IDisposable
     {
         readonly Server.Server server = AppProcess.StartServer();
@@ -39,7 +39,7 @@ namespace CalveTix.Tests
         static int Count(string text, string part) => text.Split(new[] { part }, StringSplitOptions.None).Length - 1;
 
         [Fact]
-        public void J18_TestsListShowsFlagsAndCountsAndTheFilterNarrowsAndSorts()
+        public void TestsListShowsFlagsAndCountsAndTheFilterNarrowsAndSorts()
         {
             Run(device =>
             {
@@ -66,7 +66,7 @@ namespace CalveTix.Tests
             });
         }
         [Fact]
-        public void J19_AcknowledgingClearsTheNewFlagsAndTheBadgeFollows()
+        public void AcknowledgingClearsTheNewFlagsAndTheBadgeFollows()
         {
             Run(device =>
             {
@@ -90,7 +90,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J20_AResultShowsItsItemsAfterTheSensitiveCheckAndPdfsOpenInTheViewer()
+        public void AResultShowsItsItemsAfterTheSensitiveCheckAndPdfsOpenInTheViewer()
         {
             Environment.SetEnvironmentVariable("CALVETIX_DISPLAY", "1600x2560@2");
             Run(device =>
@@ -132,7 +132,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J21_ALaboratoryAndARadiologyRequestOpenOnTheirPages()
+        public void ALaboratoryAndARadiologyRequestOpenOnTheirPages()
         {
             Run(device =>
             {
@@ -152,7 +152,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J22_UnsignedResultsInMyNameAndPlacedByMeOpenTheirResult()
+        public void UnsignedResultsInMyNameAndPlacedByMeOpenTheirResult()
         {
             Run(device =>
             {
@@ -174,7 +174,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J23_SigningOffAskedForThePinRecordsItAndTheListRefreshes()
+        public void SigningOffAskedForThePinRecordsItAndTheListRefreshes()
         {
             Run(device =>
             {
@@ -203,7 +203,7 @@ namespace CalveTix.Tests
         }
 
         [Fact]
-        public void J39_AResultNamingTheResultDifferentlyShowsAMismatchAndItsFields()
+        public void AResultNamingTheResultDifferentlyShowsAMismatchAndItsFields()
         {
             Run(device =>
             {
