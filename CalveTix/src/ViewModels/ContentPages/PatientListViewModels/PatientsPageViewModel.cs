@@ -152,7 +152,6 @@ namespace CalveTix.ViewModels.ContentPages.PatientListViewModels
                     {
                         // The whole list object and its collection are replaced rather than changed in
                         // place, so bindings see a new instance and redraw.
-                        _ = PagedPatients;
                         var existingPatients = PagedPatients.PatientsSimple;
                         PagedPatients = new PagedPatientList { PatientsSimple = new GALLALIACollection<PatientSimple>() };
                         foreach (var x in existingPatients)
