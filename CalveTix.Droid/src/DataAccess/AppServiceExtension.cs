@@ -20,6 +20,12 @@ namespace CalveTix.Droid.DataAccess
         /// </summary>
         private static void TransferCompletion<T>(TaskCompletionSource<T> taskCompletionSource, AsyncCompletedEventArgs eventArgs, Func<T> getResult)
         {
+            // Each call passes its own task source as the user state. The client is shared, so a
+            // completion of another call of the same operation reaches this handler too, and is
+            // skipped.
+            if (!ReferenceEquals(eventArgs.UserState, taskCompletionSource))
+                return;
+
             // A non-null Error always wins, so the awaiting caller gets the service or transport
             // exception rather than a reply object.
             if(eventArgs.Error != null)
@@ -50,22 +56,20 @@ namespace CalveTix.Droid.DataAccess
             // Every wrapper builds a fresh completion source per call, so each returned task ends
             // at most once.
             var taskCompletionSource = new TaskCompletionSource<GetScreenTimeoutCompletedEventArgs>();
-            var callState = new object();
             // The handler is attached before the call starts, so a completion raised at once
             // cannot be missed. It stays attached after the task ends, and each later call adds
             // one more handler to this event.
             client.GetScreenTimeoutCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 // The task's value is the whole event args object, not an unpacked result, so
-                // callers read .Result and any other fields themselves. The handler skips
+                // callers read .Result and any other fields themselves. TransferCompletion skips
                 // completions of other calls of this operation on the same client, told apart by
-                // callState.
+                // their user state.
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The call is started only after the handler is in place. Any exception thrown
             // synchronously here reaches the caller directly, not through the returned task.
-            client.GetScreenTimeoutAsync(authorisationRequirements, callState);
+            client.GetScreenTimeoutAsync(authorisationRequirements, taskCompletionSource);
             // The returned task ends only when the Completed event fires. If it never fires, the
             // task stays pending, because no timeout is applied here.
             return taskCompletionSource.Task;
@@ -78,15 +82,13 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetMaximumMultiSelectAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetMaximumMultiSelectCompletedEventArgs>();
-            var callState = new object();
             // Shares the client's GetMaximumMultiSelectCompleted event with any other pending call
-            // of this operation on the same client; callState picks out this call's completion.
+            // of this operation on the same client; the user state picks out this call's completion.
             client.GetMaximumMultiSelectCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetMaximumMultiSelectAsync(authorisationRequirements, callState);
+            client.GetMaximumMultiSelectAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -95,17 +97,15 @@ namespace CalveTix.Droid.DataAccess
            string azureToken, string email, AuthorisationAuditData authorisationAuditData, string notificationToken) //AuthoriseUserAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuthoriseUserCompletedEventArgs>();
-            var callState = new object();
-            // Only the completion of this AuthoriseUser call ends this task, as the handler
-            // checks callState.
+            // Only the completion of this AuthoriseUser call ends this task, as TransferCompletion
+            // checks the user state.
             client.AuthoriseUserCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The arguments go to the service in the order they arrive: the Azure token, then the
             // email, the audit data and the notification token.
-            client.AuthoriseUserAsync(azureToken, email, authorisationAuditData, notificationToken, callState);
+            client.AuthoriseUserAsync(azureToken, email, authorisationAuditData, notificationToken, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -117,13 +117,11 @@ namespace CalveTix.Droid.DataAccess
             string notificationToken, AuthorisationRequirements authorisationRequirements) //UpdateNotificationTokenAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdateNotificationTokenCompletedEventArgs>();
-            var callState = new object();
             client.UpdateNotificationTokenCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdateNotificationTokenAsync(notificationToken, authorisationRequirements, callState);
+            client.UpdateNotificationTokenAsync(notificationToken, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -135,13 +133,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //ValidateAuthorisationAsync
         {
             var taskCompletionSource = new TaskCompletionSource<ValidateAuthorisationCompletedEventArgs>();
-            var callState = new object();
             client.ValidateAuthorisationCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.ValidateAuthorisationAsync(authorisationAuditData, authorisationRequirements, callState);
+            client.ValidateAuthorisationAsync(authorisationAuditData, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -151,13 +147,11 @@ namespace CalveTix.Droid.DataAccess
            AuthorisationRequirements authorisationRequirements) //GetPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientAsync(domain, patientId, authorisationRequirements, callState);
+            client.GetPatientAsync(domain, patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -170,13 +164,11 @@ namespace CalveTix.Droid.DataAccess
            AuthorisationRequirements authorisationRequirements) //SearchForPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchForPatientCompletedEventArgs>();
-            var callState = new object();
             client.SearchForPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.SearchForPatientAsync(domain, patientId, authorisationRequirements, callState);
+            client.SearchForPatientAsync(domain, patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -189,13 +181,11 @@ namespace CalveTix.Droid.DataAccess
            AuthorisationRequirements authorisationRequirements) //SearchForPatientSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchForPatientSimpleCompletedEventArgs>();
-            var callState = new object();
             client.SearchForPatientSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.SearchForPatientSimpleAsync(domain, patientId, authorisationRequirements, callState);
+            client.SearchForPatientSimpleAsync(domain, patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -207,13 +197,11 @@ namespace CalveTix.Droid.DataAccess
             string wardCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByWardCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByWardAsync(wardCode, page, authorisationRequirements, callState);
+            client.GetPatientsByWardAsync(wardCode, page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -225,13 +213,11 @@ namespace CalveTix.Droid.DataAccess
             string wardCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByWardSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByWardSimpleAsync(wardCode, page, authorisationRequirements, callState);
+            client.GetPatientsByWardSimpleAsync(wardCode, page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -242,16 +228,14 @@ namespace CalveTix.Droid.DataAccess
             List<string> wardCodes, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardMultipleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardMultipleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByWardMultipleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // ToArray copies the list before the call, so later changes to wardCodes do not affect
             // the request. A null list throws NullReferenceException here, after the handler is
             // already attached, and the returned task is then never produced.
-            client.GetPatientsByWardMultipleAsync(wardCodes.ToArray(), page, authorisationRequirements, callState);
+            client.GetPatientsByWardMultipleAsync(wardCodes.ToArray(), page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -263,15 +247,13 @@ namespace CalveTix.Droid.DataAccess
             List<string> wardCodes, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByWardMultipleSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByWardMultipleSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByWardMultipleSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The copy via ToArray has the same null rule as GetPatientsByWardMultipleAsyncTask: a
             // null list throws before the call starts.
-            client.GetPatientsByWardMultipleSimpleAsync(wardCodes.ToArray(), page, authorisationRequirements, callState);
+            client.GetPatientsByWardMultipleSimpleAsync(wardCodes.ToArray(), page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -282,13 +264,11 @@ namespace CalveTix.Droid.DataAccess
             string clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByClinicianCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByClinicianAsync(clinicianCode, page, authorisationRequirements, callState);
+            client.GetPatientsByClinicianAsync(clinicianCode, page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -300,15 +280,13 @@ namespace CalveTix.Droid.DataAccess
             List<string> clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianMultipleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianMultipleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByClinicianMultipleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // A null clinicianCode list throws here, synchronously, before the service call is
             // made.
-            client.GetPatientsByClinicianMultipleAsync(clinicianCode.ToArray(), page, authorisationRequirements, callState);
+            client.GetPatientsByClinicianMultipleAsync(clinicianCode.ToArray(), page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -319,13 +297,11 @@ namespace CalveTix.Droid.DataAccess
             string clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByClinicianSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsByClinicianSimpleAsync(clinicianCode, page, authorisationRequirements, callState);
+            client.GetPatientsByClinicianSimpleAsync(clinicianCode, page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -337,15 +313,13 @@ namespace CalveTix.Droid.DataAccess
             List<string> clinicianCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsByClinicianMultipleSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsByClinicianMultipleSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsByClinicianMultipleSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // A null list throws before the call. An empty list is sent as an empty array, and the
             // service decides what that returns.
-            client.GetPatientsByClinicianMultipleSimpleAsync(clinicianCode.ToArray(), page, authorisationRequirements, callState);
+            client.GetPatientsByClinicianMultipleSimpleAsync(clinicianCode.ToArray(), page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -356,13 +330,11 @@ namespace CalveTix.Droid.DataAccess
             string specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtyAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtyCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsBySpecialtyCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsBySpecialtyAsync(specialtyCode, page, authorisationRequirements, callState);
+            client.GetPatientsBySpecialtyAsync(specialtyCode, page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -373,15 +345,13 @@ namespace CalveTix.Droid.DataAccess
             List<string> specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtyMultipleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtyMultipleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsBySpecialtyMultipleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The array is taken when the call starts, so later changes to the list are not seen
             // by the service.
-            client.GetPatientsBySpecialtyMultipleAsync(specialtyCode.ToArray(), page, authorisationRequirements, callState);
+            client.GetPatientsBySpecialtyMultipleAsync(specialtyCode.ToArray(), page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -392,13 +362,11 @@ namespace CalveTix.Droid.DataAccess
             string specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtySimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtySimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsBySpecialtySimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientsBySpecialtySimpleAsync(specialtyCode, page, authorisationRequirements, callState);
+            client.GetPatientsBySpecialtySimpleAsync(specialtyCode, page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -410,15 +378,13 @@ namespace CalveTix.Droid.DataAccess
             List<string> specialtyCode, int page, AuthorisationRequirements authorisationRequirements) //GetPatientsBySpecialtyMultipleSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientsBySpecialtyMultipleSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientsBySpecialtyMultipleSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // A null list throws here before the call, after the handler has already been
             // attached.
-            client.GetPatientsBySpecialtyMultipleSimpleAsync(specialtyCode.ToArray(), page, authorisationRequirements, callState);
+            client.GetPatientsBySpecialtyMultipleSimpleAsync(specialtyCode.ToArray(), page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -429,13 +395,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetDocumentTypesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetDocumentTypesCompletedEventArgs>();
-            var callState = new object();
             client.GetDocumentTypesCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetDocumentTypesAsync(authorisationRequirements, callState);
+            client.GetDocumentTypesAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -444,13 +408,11 @@ namespace CalveTix.Droid.DataAccess
             int page, AuthorisationRequirements authorisationRequirements) //GetWatchListPatientsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListPatientsCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListPatientsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetWatchListPatientsAsync(page, authorisationRequirements, callState);
+            client.GetWatchListPatientsAsync(page, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -462,14 +424,12 @@ namespace CalveTix.Droid.DataAccess
             int page, string userId, AuthorisationRequirements authorisationRequirements) //GetWatchListPatientsByUsedIdAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListPatientsByUsedIdCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListPatientsByUsedIdCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // page comes before userId here, which is the order the service operation takes.
-            client.GetWatchListPatientsByUsedIdAsync(page, userId, authorisationRequirements, callState);
+            client.GetWatchListPatientsByUsedIdAsync(page, userId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -481,13 +441,11 @@ namespace CalveTix.Droid.DataAccess
             int page, string userId, AuthorisationRequirements authorisationRequirements) //GetWatchListPatientsByUsedIdSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListPatientsByUsedIdSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListPatientsByUsedIdSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetWatchListPatientsByUsedIdSimpleAsync(page, userId, authorisationRequirements, callState);
+            client.GetWatchListPatientsByUsedIdSimpleAsync(page, userId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -498,13 +456,11 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //UpdatePatientOnWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdatePatientOnWatchListCompletedEventArgs>();
-            var callState = new object();
             client.UpdatePatientOnWatchListCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdatePatientOnWatchListAsync(patient, authorisationRequirements, callState);
+            client.UpdatePatientOnWatchListAsync(patient, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -516,13 +472,11 @@ namespace CalveTix.Droid.DataAccess
             string domain, string patientId, AuthorisationRequirements authorisationRequirements) //IsPatientOnWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<IsPatientOnWatchListCompletedEventArgs>();
-            var callState = new object();
             client.IsPatientOnWatchListCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.IsPatientOnWatchListAsync(domain, patientId, authorisationRequirements, callState);
+            client.IsPatientOnWatchListAsync(domain, patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -531,13 +485,11 @@ namespace CalveTix.Droid.DataAccess
             string patientId, AuthorisationRequirements authorisationRequirements) //GetToDoItemsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetToDoItemsByPatientCompletedEventArgs>();
-            var callState = new object();
             client.GetToDoItemsByPatientCompleted += (sender, eventArgs) =>
             { 
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetToDoItemsByPatientAsync(patientId, authorisationRequirements, callState);
+            client.GetToDoItemsByPatientAsync(patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -546,13 +498,11 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //GetNotificationsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetNotificationsByPatientCompletedEventArgs>();
-            var callState = new object();
             client.GetNotificationsByPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetNotificationsByPatientAsync(patient, authorisationRequirements, callState);
+            client.GetNotificationsByPatientAsync(patient, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -561,13 +511,11 @@ namespace CalveTix.Droid.DataAccess
             string patientId, string text, AuthorisationRequirements authorisationRequirements) //AddPatientInformationAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AddPatientInformationCompletedEventArgs>();
-            var callState = new object();
             client.AddPatientInformationCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.AddPatientInformationAsync(patientId, text, authorisationRequirements, callState);
+            client.AddPatientInformationAsync(patientId, text, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -578,13 +526,11 @@ namespace CalveTix.Droid.DataAccess
             string patientId, AuthorisationRequirements authorisationRequirements) //GetPatientInformationHistoryByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientInformationHistoryByPatientCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientInformationHistoryByPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPatientInformationHistoryByPatientAsync(patientId, authorisationRequirements, callState);
+            client.GetPatientInformationHistoryByPatientAsync(patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -593,13 +539,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetPASEntitiesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPASEntitiesCompletedEventArgs>();
-            var callState = new object();
             client.GetPASEntitiesCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPASEntitiesAsync(authorisationRequirements, callState);
+            client.GetPASEntitiesAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -611,13 +555,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetPASEntitiesFreshAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPASEntitiesFreshCompletedEventArgs>();
-            var callState = new object();
             client.GetPASEntitiesFreshCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetPASEntitiesFreshAsync(authorisationRequirements, callState);
+            client.GetPASEntitiesFreshAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -628,13 +570,11 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AdtModel adtModel, AuthorisationRequirements authorisationRequirements) //TransferPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<TransferPatientCompletedEventArgs>();
-            var callState = new object();
             client.TransferPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.TransferPatientAsync(patient, adtModel, authorisationRequirements, callState);
+            client.TransferPatientAsync(patient, adtModel, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -647,17 +587,15 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements, string hospitalNumber) //GetPatientAdmissionDetailsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientAdmissionDetailsCompletedEventArgs>();
-            var callState = new object();
-            // Two wrappers share this event; callState keeps a completion started by the other
+            // Two wrappers share this event; the user state keeps a completion started by the other
             // from ending this task.
             client.GetPatientAdmissionDetailsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // The argument order is swapped compared with this method's own parameters:
             // hospitalNumber goes first, then the authorisation data.
-            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements, callState);
+            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -666,13 +604,11 @@ namespace CalveTix.Droid.DataAccess
             ScreenshotAudit[] screenshotAudits, AuthorisationRequirements authorisationRequirements) //AuditUserScreenshotsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuditUserScreenshotsCompletedEventArgs>();
-            var callState = new object();
             client.AuditUserScreenshotsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.AuditUserScreenshotsAsync(screenshotAudits, authorisationRequirements, callState);
+            client.AuditUserScreenshotsAsync(screenshotAudits, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -681,13 +617,11 @@ namespace CalveTix.Droid.DataAccess
             ErrorLog[] errorLogs, AuthorisationRequirements authorisationRequirements) //UpdateErrorLogsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdateErrorLogsCompletedEventArgs>();
-            var callState = new object();
             client.UpdateErrorLogsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdateErrorLogsAsync(errorLogs, authorisationRequirements, callState);
+            client.UpdateErrorLogsAsync(errorLogs, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -696,13 +630,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements, string newAzureToken) //UpdateAzureTokenAsync
         {
             var taskCompletionSource = new TaskCompletionSource<UpdateAzureTokenCompletedEventArgs>();
-            var callState = new object();
             client.UpdateAzureTokenCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.UpdateAzureTokenAsync(authorisationRequirements, newAzureToken, callState);
+            client.UpdateAzureTokenAsync(authorisationRequirements, newAzureToken, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -711,13 +643,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetUserAlertAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetUserAlertCompletedEventArgs>();
-            var callState = new object();
             client.GetUserAlertCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetUserAlertAsync(authorisationRequirements, callState);
+            client.GetUserAlertAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -726,13 +656,11 @@ namespace CalveTix.Droid.DataAccess
             string[] reportIds, AuthorisationRequirements authorisationRequirements) //AcknowledgeNotificationsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AcknowledgeNotificationsCompletedEventArgs>();
-            var callState = new object();
             client.AcknowledgeNotificationsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.AcknowledgeNotificationsAsync(reportIds, authorisationRequirements, callState);
+            client.AcknowledgeNotificationsAsync(reportIds, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -741,13 +669,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetReferralsAwaitingPrioritisationCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetReferralsAwaitingPrioritisationCountCompletedEventArgs>();
-            var callState = new object();
             client.GetReferralsAwaitingPrioritisationCountCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetReferralsAwaitingPrioritisationCountAsync(authorisationRequirements, callState);
+            client.GetReferralsAwaitingPrioritisationCountAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -759,13 +685,11 @@ namespace CalveTix.Droid.DataAccess
             string gmcCode, AuthorisationRequirements authorisationRequirements) //GetDALsAwaitingSignOffCountByGMCAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetDALsAwaitingSignOffCountByGMCCompletedEventArgs>();
-            var callState = new object();
             client.GetDALsAwaitingSignOffCountByGMCCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetDALsAwaitingSignOffCountByGMCAsync(gmcCode, authorisationRequirements, callState);
+            client.GetDALsAwaitingSignOffCountByGMCAsync(gmcCode, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -775,15 +699,13 @@ namespace CalveTix.Droid.DataAccess
             //GetTestResultPublisherAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetTestResultPublisherCompletedEventArgs>();
-            var callState = new object();
             client.GetTestResultPublisherCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
             // Reordered for the service: the authorisation data first, then specNumber, orgId,
             // site and department.
-            client.GetTestResultPublisherAsync(authorisationRequirements, specNumber, orgId, site, department, callState);
+            client.GetTestResultPublisherAsync(authorisationRequirements, specNumber, orgId, site, department, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -795,13 +717,11 @@ namespace CalveTix.Droid.DataAccess
             string gmcCode, AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSignOfListByGMCAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSignOfListByGMCCompletedEventArgs>();
-            var callState = new object();
             client.GetResultsAwaitingSignOfListByGMCCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSignOfListByGMCAsync(gmcCode, authorisationRequirements, callState);
+            client.GetResultsAwaitingSignOfListByGMCAsync(gmcCode, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -813,13 +733,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSignOfListByTeamAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSignOfListByTeamCompletedEventArgs>();
-            var callState = new object();
             client.GetResultsAwaitingSignOfListByTeamCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSignOfListByTeamAsync(authorisationRequirements, callState);
+            client.GetResultsAwaitingSignOfListByTeamAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -831,13 +749,11 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSignOfListByUserAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSignOfListByUserCompletedEventArgs>();
-            var callState = new object();
             client.GetResultsAwaitingSignOfListByUserCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSignOfListByUserAsync(authorisationRequirements, callState);
+            client.GetResultsAwaitingSignOfListByUserAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -850,13 +766,11 @@ namespace CalveTix.Droid.DataAccess
             string gmcCode, AuthorisationRequirements authorisationRequirements) //GetResultsAwaitingSingOffCountByGMCAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultsAwaitingSingOffCountByGMCCompletedEventArgs>();
-            var callState = new object();
             client.GetResultsAwaitingSingOffCountByGMCCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultsAwaitingSingOffCountByGMCAsync(gmcCode, authorisationRequirements, callState);
+            client.GetResultsAwaitingSingOffCountByGMCAsync(gmcCode, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -867,13 +781,11 @@ namespace CalveTix.Droid.DataAccess
             string reportID, AuthorisationRequirements authorisationRequirements) //GetResultAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultCompletedEventArgs>();
-            var callState = new object();
             client.GetResultCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultAsync(reportID, authorisationRequirements, callState);
+            client.GetResultAsync(reportID, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -886,13 +798,11 @@ namespace CalveTix.Droid.DataAccess
             string reportID) //GetResultBySpecimenNumberAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetResultBySpecimenNumberCompletedEventArgs>();
-            var callState = new object();
             client.GetResultBySpecimenNumberCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetResultBySpecimenNumberAsync(specimenNumber, site, department, orgCode, authorisationRequirements, reportID, callState);
+            client.GetResultBySpecimenNumberAsync(specimenNumber, site, department, orgCode, authorisationRequirements, reportID, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -904,13 +814,11 @@ namespace CalveTix.Droid.DataAccess
             string requestNumber, AuthorisationRequirements authorisationRequirements) //GetRequestAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetRequestCompletedEventArgs>();
-            var callState = new object();
             client.GetRequestCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetRequestAsync(requestNumber, authorisationRequirements, callState);
+            client.GetRequestAsync(requestNumber, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -919,14 +827,12 @@ namespace CalveTix.Droid.DataAccess
             string requestNumber, AuthorisationRequirements authorisationRequirements) //GetRequestRadAsync
         {
             var taskCompleteSource = new TaskCompletionSource<GetRequestRadCompletedEventArgs>();
-            var callState = new object();
             // Attaches to GetRequestRadCompleted, which is separate from GetRequestCompleted.
             client.GetRequestRadCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompleteSource, eventArgs, () => { return eventArgs; });
             };
-            client.GetRequestRadAsync(requestNumber, authorisationRequirements, callState);
+            client.GetRequestRadAsync(requestNumber, authorisationRequirements, taskCompleteSource);
             return taskCompleteSource.Task;
         }
 
@@ -937,10 +843,8 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListCountCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListCountCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 // The multi-line lambda still returns the event args unchanged, just like the
                 // one-line lambdas earlier in the file.
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
@@ -948,7 +852,7 @@ namespace CalveTix.Droid.DataAccess
                     return eventArgs;
                 });
             };
-            client.GetWatchListCountAsync(authorisationRequirements, callState);
+            client.GetWatchListCountAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -959,16 +863,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListTestResultCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListTestResultCountCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListTestResultCountCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetWatchListTestResultCountAsync(authorisationRequirements, callState);
+            client.GetWatchListTestResultCountAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -979,16 +881,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListOverDueToDoCountAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListOverDueToDoCountCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListOverDueToDoCountCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetWatchListOverDueToDoCountAsync(authorisationRequirements, callState);
+            client.GetWatchListOverDueToDoCountAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1000,16 +900,14 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //AddPatientToWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AddPatientToWatchListCompletedEventArgs>();
-            var callState = new object();
             client.AddPatientToWatchListCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.AddPatientToWatchListAsync(patient, authorisationRequirements, callState);
+            client.AddPatientToWatchListAsync(patient, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1021,16 +919,14 @@ namespace CalveTix.Droid.DataAccess
             string domain, string patientId, AuthorisationRequirements authorisationRequirements) //RemovePatientFromWatchListAsync
         {
             var taskCompletionSource = new TaskCompletionSource<RemovePatientFromWatchListCompletedEventArgs>();
-            var callState = new object();
             client.RemovePatientFromWatchListCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.RemovePatientFromWatchListAsync(domain, patientId, authorisationRequirements, callState);
+            client.RemovePatientFromWatchListAsync(domain, patientId, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1041,16 +937,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetToDoCategoriesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetToDoCategoriesCompletedEventArgs>();
-            var callState = new object();
             client.GetToDoCategoriesCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetToDoCategoriesAsync(authorisationRequirements, callState);
+            client.GetToDoCategoriesAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1058,16 +952,14 @@ namespace CalveTix.Droid.DataAccess
             ToDoItem toDoItem, AuthorisationRequirements authorisationRequirements) //SaveToDoItemAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveToDoItemCompletedEventArgs>();
-            var callState = new object();
             client.SaveToDoItemCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveToDoItemAsync(toDoItem, authorisationRequirements, callState);
+            client.SaveToDoItemAsync(toDoItem, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1079,18 +971,16 @@ namespace CalveTix.Droid.DataAccess
             string hospitalNumber, AuthorisationRequirements authorisationRequirements) //GetPatientAdmissionDetailsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientAdmissionDetailsCompletedEventArgs>();
-            var callState = new object();
             // This is the second handler source on GetPatientAdmissionDetailsCompleted. Each
             // completion runs the handlers of both wrappers, and only the call's own one goes on.
             client.GetPatientAdmissionDetailsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements, callState);
+            client.GetPatientAdmissionDetailsAsync(hospitalNumber, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1102,16 +992,14 @@ namespace CalveTix.Droid.DataAccess
             ScreenshotAudit screenshotAudit, AuthorisationRequirements authorisationRequirements) //AuditUserScreenshotAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuditUserScreenshotCompletedEventArgs>();
-            var callState = new object();
             client.AuditUserScreenshotCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.AuditUserScreenshotAsync(screenshotAudit, authorisationRequirements, callState);
+            client.AuditUserScreenshotAsync(screenshotAudit, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1123,16 +1011,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //LogOutAsync
         {
             var taskCompletionSource = new TaskCompletionSource<LogOutCompletedEventArgs>();
-            var callState = new object();
             client.LogOutCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.LogOutAsync(authorisationRequirements, callState);
+            client.LogOutAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1143,16 +1029,14 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //AuditResultSummaryViewedAsync
         {
             var taskCompletionSource = new TaskCompletionSource<AuditResultSummaryViewedCompletedEventArgs>();
-            var callState = new object();
             client.AuditResultSummaryViewedCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.AuditResultSummaryViewedAsync(patient, authorisationRequirements, callState);
+            client.AuditResultSummaryViewedAsync(patient, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1163,16 +1047,14 @@ namespace CalveTix.Droid.DataAccess
             string type, AuthorisationRequirements authorisationRequirements) //GetReferenceDataAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetReferenceDataCompletedEventArgs>();
-            var callState = new object();
             client.GetReferenceDataCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetReferenceDataAsync(type, authorisationRequirements, callState);
+            client.GetReferenceDataAsync(type, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1183,16 +1065,14 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //GetRequestResultItemsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetRequestResultItemsByPatientCompletedEventArgs>();
-            var callState = new object();
             client.GetRequestResultItemsByPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetRequestResultItemsByPatientAsync(patient, authorisationRequirements, callState);
+            client.GetRequestResultItemsByPatientAsync(patient, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1203,16 +1083,14 @@ namespace CalveTix.Droid.DataAccess
             Patient patient, AuthorisationRequirements authorisationRequirements) //GetRequestResultItemsByPatientSimpleAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetRequestResultItemsByPatientSimpleCompletedEventArgs>();
-            var callState = new object();
             client.GetRequestResultItemsByPatientSimpleCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetRequestResultItemsByPatientSimpleAsync(patient, authorisationRequirements, callState);
+            client.GetRequestResultItemsByPatientSimpleAsync(patient, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1225,16 +1103,14 @@ namespace CalveTix.Droid.DataAccess
             //SignOffTestReportAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SignOffTestReportCompletedEventArgs>();
-            var callState = new object();
             client.SignOffTestReportCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SignOffTestReportAsync(reportID, specimenNumber, actionTaken, additionalInformation, authorisationRequirements, callState);
+            client.SignOffTestReportAsync(reportID, specimenNumber, actionTaken, additionalInformation, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1243,16 +1119,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetNotificationSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetNotificationSettingsCompletedEventArgs>();
-            var callState = new object();
             client.GetNotificationSettingsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetNotificationSettingsAsync(authorisationRequirements, callState);
+            client.GetNotificationSettingsAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1263,16 +1137,14 @@ namespace CalveTix.Droid.DataAccess
             NotificationSetting notificationSettings, AuthorisationRequirements authorisationRequirements) //SaveNotificationSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveNotificationSettingsCompletedEventArgs>();
-            var callState = new object();
             client.SaveNotificationSettingsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveNotificationSettingsAsync(notificationSettings, authorisationRequirements, callState);
+            client.SaveNotificationSettingsAsync(notificationSettings, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1281,16 +1153,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetUserSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetUserSettingsCompletedEventArgs>();
-            var callState = new object();
             client.GetUserSettingsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetUserSettingsAsync(authorisationRequirements, callState);
+            client.GetUserSettingsAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1301,16 +1171,14 @@ namespace CalveTix.Droid.DataAccess
             UserSetting userSettings, AuthorisationRequirements authorisationRequirements) //SaveUserSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveUserSettingsCompletedEventArgs>();
-            var callState = new object();
             client.SaveUserSettingsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveUserSettingsAsync(userSettings, authorisationRequirements, callState);
+            client.SaveUserSettingsAsync(userSettings, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1319,16 +1187,14 @@ namespace CalveTix.Droid.DataAccess
             string path, AuthorisationRequirements authorisationRequirements) //GetPDFLinkAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPDFLinkCompletedEventArgs>();
-            var callState = new object();
             client.GetPDFLinkCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetPDFLinkAsync(path, authorisationRequirements, callState);
+            client.GetPDFLinkAsync(path, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1340,16 +1206,14 @@ namespace CalveTix.Droid.DataAccess
             string url, AuthorisationRequirements authorisationRequirements) //GetPDFBytesAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPDFBytesCompletedEventArgs>();
-            var callState = new object();
             client.GetPDFBytesCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetPDFBytesAsync(url, authorisationRequirements, callState);
+            client.GetPDFBytesAsync(url, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1360,16 +1224,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetUserHealthBoardsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetUserHealthBoardsCompletedEventArgs>();
-            var callState = new object();
             client.GetUserHealthBoardsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetUserHealthBoardsAsync(authorisationRequirements, callState);
+            client.GetUserHealthBoardsAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1378,16 +1240,14 @@ namespace CalveTix.Droid.DataAccess
             string nhsNumber, AuthorisationRequirements authorisationRequirements) //SearchEMPIByNHSNumberAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchEMPIByNHSNumberCompletedEventArgs>();
-            var callState = new object();
             client.SearchEMPIByNHSNumberCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SearchEMPIByNHSNumberAsync(nhsNumber, authorisationRequirements, callState);
+            client.SearchEMPIByNHSNumberAsync(nhsNumber, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1398,16 +1258,14 @@ namespace CalveTix.Droid.DataAccess
             EMPISearchCriteria searchCriteria, AuthorisationRequirements authorisationRequirements) //SearchEMPIBySearchCriteriaAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SearchEMPIBySearchCriteriaCompletedEventArgs>();
-            var callState = new object();
             client.SearchEMPIBySearchCriteriaCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SearchEMPIBySearchCriteriaAsync(searchCriteria, authorisationRequirements, callState);
+            client.SearchEMPIBySearchCriteriaAsync(searchCriteria, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1416,16 +1274,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetMessageOfTheDayAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetMessageOfTheDayCompletedEventArgs>();
-            var callState = new object();
             client.GetMessageOfTheDayCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetMessageOfTheDayAsync(authorisationRequirements, callState);
+            client.GetMessageOfTheDayAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1437,16 +1293,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements, int os) //GetVersionCheckAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetVersionCheckCompletedEventArgs>();
-            var callState = new object();
             client.GetVersionCheckCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetVersionCheckAsync(authorisationRequirements, os, callState);
+            client.GetVersionCheckAsync(authorisationRequirements, os, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1457,16 +1311,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetTimeSettingAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetTimeSettingCompletedEventArgs>();
-            var callState = new object();
             client.GetTimeSettingCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetTimeSettingAsync(authorisationRequirements, callState);
+            client.GetTimeSettingAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1477,16 +1329,14 @@ namespace CalveTix.Droid.DataAccess
             NotificationTimeSetting timeSetting, AuthorisationRequirements authorisationRequirements) //SaveNotificationTimeSettingsAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SaveNotificationTimeSettingsCompletedEventArgs>();
-            var callState = new object();
             client.SaveNotificationTimeSettingsCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.SaveNotificationTimeSettingsAsync(timeSetting, authorisationRequirements, callState);
+            client.SaveNotificationTimeSettingsAsync(timeSetting, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1495,16 +1345,14 @@ namespace CalveTix.Droid.DataAccess
             AuthorisationRequirements authorisationRequirements) //GetWatchListUsersAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetWatchListUsersCompletedEventArgs>();
-            var callState = new object();
             client.GetWatchListUsersCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetWatchListUsersAsync(authorisationRequirements, callState);
+            client.GetWatchListUsersAsync(authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1516,16 +1364,14 @@ namespace CalveTix.Droid.DataAccess
             string patientId, string domain, AuthorisationRequirements authorisationRequirements) //GetDocumentDetailsByPatientAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetDocumentDetailsByPatientCompletedEventArgs>();
-            var callState = new object();
             client.GetDocumentDetailsByPatientCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
                 });
             };
-            client.GetDocumentDetailsByPatientAsync(patientId, domain, authorisationRequirements, callState);
+            client.GetDocumentDetailsByPatientAsync(patientId, domain, authorisationRequirements, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1537,10 +1383,8 @@ namespace CalveTix.Droid.DataAccess
             string userId, AuthorisationRequirements authorisationRequirements) //GetPatientHistoryAsync
         {
             var taskCompletionSource = new TaskCompletionSource<GetPatientHistoryCompletedEventArgs>();
-            var callState = new object();
             client.GetPatientHistoryCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
@@ -1548,7 +1392,7 @@ namespace CalveTix.Droid.DataAccess
             };
             // authorisationRequirements is dereferenced here, so a null value throws
             // NullReferenceException synchronously, after the handler is attached.
-            client.GetPatientHistoryAsync(authorisationRequirements, userId, authorisationRequirements.IssuingAuthority, callState);
+            client.GetPatientHistoryAsync(authorisationRequirements, userId, authorisationRequirements.IssuingAuthority, taskCompletionSource);
             return taskCompletionSource.Task;
         }
 
@@ -1560,10 +1404,8 @@ namespace CalveTix.Droid.DataAccess
             string userId, AuthorisationRequirements authorisationRequirements, Patient patient) //SetPatientHistoryAsync
         {
             var taskCompletionSource = new TaskCompletionSource<SetPatientHistoryCompletedEventArgs>();
-            var callState = new object();
             client.SetPatientHistoryCompleted += (sender, eventArgs) =>
             {
-                if (!ReferenceEquals(eventArgs.UserState, callState)) return;
                 TransferCompletion(taskCompletionSource, eventArgs, () =>
                 {
                     return eventArgs;
@@ -1571,7 +1413,7 @@ namespace CalveTix.Droid.DataAccess
             };
             // Reordered for the service: the authorisation data first, then the patient, then
             // userId.
-            client.SetPatientHistoryAsync(authorisationRequirements, patient, userId, callState);
+            client.SetPatientHistoryAsync(authorisationRequirements, patient, userId, taskCompletionSource);
             return taskCompletionSource.Task;
         }
     }
