@@ -145,6 +145,9 @@ namespace CalveTix.Tests
                 Assert.Contains("Clinical Details:\n  Label: Statin review\n  Label: Problems:\n  Label: Hypercholesterolaemia\n  Label: Medication:\n  Label: Atorvastatin 20 mg at night", screen);
                 device.Input("back");
                 Input(device, "tap Requests", "2 requests.");
+                // An hour on, the sign-in has expired: the tap signs in again before the request is fetched.
+                CalveTix.App.Authorisation.AzureExpiresOn = DateTimeOffset.Now;
+                LoginHelper.ClearAuthenticatorCache();
                 screen = Input(device, "tap CT Head", "Radiology Request H100001");
                 Assert.Contains("CT Head without contrast", screen);
                 Assert.Contains("Fall on ward, on anticoagulants", screen);

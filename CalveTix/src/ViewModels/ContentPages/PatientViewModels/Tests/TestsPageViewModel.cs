@@ -523,6 +523,9 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
         /// </summary>
         private async void OpenTestRequest(bool isRadDepartment = false)
         {
+            // The selected item is captured before any await, because GotToSelectedItem sets
+            // SelectedItem to null as soon as this method yields.
+            var request = SelectedItem;
             LoadingSpinnerVisible = true;
 
             try
@@ -531,9 +534,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
                 {
                     TestRadiologyRequest testRequest = null;
 
-                    // SelectedItem is read before the first await inside this branch, so it is
-                    // still set when the call is made.
-                    await (await App.ServiceManager).GetRequestRadAsync(SelectedItem).ContinueWith(task =>
+                    await (await App.ServiceManager).GetRequestRadAsync(request).ContinueWith(task =>
                     {
                         testRequest = task.Result;
                     }
@@ -549,7 +550,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
                 {
                     TestRequest testRequest = null;
 
-                    await (await App.ServiceManager).GetRequestAsync(SelectedItem).ContinueWith(task =>
+                    await (await App.ServiceManager).GetRequestAsync(request).ContinueWith(task =>
                     {
                         testRequest = task.Result;
                     }
