@@ -382,15 +382,15 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
             {
                 var newNotificationCount = 0;
 
-                // The continuation runs off the UI thread, and task.Result rethrows any service
+                // The continuation runs on the UI thread, and task.Result rethrows any service
                 // failure, which the catch below then handles. The notification list is cleared
-                // and every IsNew flag is reset locally, so the screen no longer shows new results
-                // without waiting for a reload.
+                // and every shown item's IsNew flag is reset locally, so the screen no longer shows
+                // new results without waiting for a reload.
                 await(await App.ServiceManager).AcknowledgeNotificationsAsync(reportIds).ContinueWith(task =>
                 {
                     newNotificationCount = task.Result;
                     CurrentPatient.Notifications = new List<NotificationDetail>();
-                    foreach (var result in _tests.Results)
+                    foreach (var result in TestList)
                     {
                         result.IsNew = false;
                     }
@@ -400,7 +400,7 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
                     TestList = new ObservableCollection<RequestResultItem>(TestList);
 
                     HasNewResults = false;
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
 
                 NotificationHelper.SetNotificationCount(newNotificationCount);
 
