@@ -20,7 +20,7 @@ namespace CalveTix.GALLALIA.CustomControls
         #region Properties
 
         // Need a list to check if this list is a patient list or a test list
-       static bool IsPatientList { get; set; } = true;
+       bool IsPatientList { get; set; } = true;
 
         /// <summary>
         /// Two-way, so the list can write the value back to the bound view model.
@@ -80,17 +80,17 @@ namespace CalveTix.GALLALIA.CustomControls
         /// <summary>
         /// The PatientSimple to goto
         /// </summary>
-        private static PatientSimple patientToGoTo;
+        private PatientSimple patientToGoTo;
 
         /// <summary>
         /// The UnsignedNotification to goto
         /// </summary>
-        private static UnsignedNotification testToGoTo;
+        private UnsignedNotification testToGoTo;
 
         /// <summary>
         /// a bool holding if you should show more patients
         /// </summary>
-        private static bool showMorePatients;
+        private bool showMorePatients;
 
         /// <summary>
         /// LoadMoreCommand
@@ -210,10 +210,8 @@ namespace CalveTix.GALLALIA.CustomControls
                 return;
             }
 
-            // IsPatientList, patientToGoTo and testToGoTo are static, so every ScrollToListView
-            // shares them. Whichever target property changed last, on any instance, decides which
-            // branch runs here.
-            if (IsPatientList)
+            // Whichever target property of this list changed last decides which branch runs here.
+            if (listView.IsPatientList)
             {
                 try
                 {
@@ -229,7 +227,7 @@ namespace CalveTix.GALLALIA.CustomControls
 
                     // Matches on HospitalNumber alone. When several patients share a number, the
                     // first one in the list is the target.
-                    var foundPatient = patients.FirstOrDefault(qry => qry.HospitalNumber == patientToGoTo.HospitalNumber);
+                    var foundPatient = patients.FirstOrDefault(qry => qry.HospitalNumber == listView.patientToGoTo.HospitalNumber);
 
                     if (foundPatient == null)
                         return;
@@ -257,7 +255,7 @@ namespace CalveTix.GALLALIA.CustomControls
 
                 // Compares SpecimenNumber.Value on both sides. This branch has no try/catch, so an
                 // exception here reaches the caller of the property setter.
-                var foundTest = tests.FirstOrDefault(qry => qry.SpecimenNumber.Value == testToGoTo.SpecimenNumber.Value);
+                var foundTest = tests.FirstOrDefault(qry => qry.SpecimenNumber.Value == listView.testToGoTo.SpecimenNumber.Value);
 
                 if (foundTest == null)
                     return;
@@ -280,10 +278,11 @@ namespace CalveTix.GALLALIA.CustomControls
             if (newValue == null)
                 return;
 
-            patientToGoTo = newValue as PatientSimple;
+            var listView = (ScrollToListView)bindable;
+            listView.patientToGoTo = newValue as PatientSimple;
 
-            // Selects the patient branch for every instance, because the flag is shared.
-            IsPatientList = true;
+            // Selects the patient branch for this list only.
+            listView.IsPatientList = true;
         }
 
         /// <summary>
@@ -297,12 +296,7 @@ namespace CalveTix.GALLALIA.CustomControls
             if (newValue == null)
                 return;
 
-            showMorePatients = (bool)newValue;
-
-            // Any change to ShowMore, including the reset at the start of every ItemAppearing,
-            // switches the shared mode to the test branch. After a patient list scrolls,
-            // GotoRecord therefore takes the test path until PatientToReturnTo is set again.
-            IsPatientList = false;
+            ((ScrollToListView)bindable).showMorePatients = (bool)newValue;
         }
 
         /// <summary>
@@ -316,10 +310,11 @@ namespace CalveTix.GALLALIA.CustomControls
             if (newValue == null)
                 return;
 
-            testToGoTo = newValue as UnsignedNotification;
+            var listView = (ScrollToListView)bindable;
+            listView.testToGoTo = newValue as UnsignedNotification;
 
-            // Selects the test branch for every instance, because the flag is shared.
-            IsPatientList = false;
+            // Selects the test branch for this list only.
+            listView.IsPatientList = false;
         }
 
         #endregion
