@@ -44,7 +44,6 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
         public TestResultPageViewModel(Patient patient, TestResult testResult, EventHandler<GeneralEventArgs> refreshData)
         {
             RefreshData += refreshData;
-            DeviceDisplay.MainDisplayInfoChanged += OnMainDisplayInfoChanged;
             // Called once directly so TestResultsVisible is set before any display change.
             OnMainDisplayInfoChanged(null, null);
             CanCarryOnWhenEditingPopup = false;
@@ -197,8 +196,9 @@ namespace CalveTix.ViewModels.ContentPages.PatientViewModels.Tests
 
             LoadingSpinnerVisible = false;
         });
-        public void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e)
+        public override void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e)
         {
+            base.OnMainDisplayInfoChanged(sender, e);
             var width = DeviceDisplay.MainDisplayInfo.Width;
             var density = DeviceDisplay.MainDisplayInfo.Density;
 
